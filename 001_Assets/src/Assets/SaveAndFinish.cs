@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class SaveAndFinish : MonoBehaviour {
+
+    public int nextLevel;
+    public ClickToMove player;
+
+    void OnCollisionEnter(Collision who) {
+    if(who.gameObject.tag == "Player"){
+    collider.enabled = false;
+    player = who.gameObject.GetComponent<ClickToMove>();
+    nextLevel = Application.loadedLevel+1;
+    
+    //Save Game
+    	float newEnemyPer;
+    	newEnemyPer = player.trackEnemy / player.trackEnemyTotal;
+    	PlayerPrefs.SetFloat("enemyPercent", newEnemyPer);
+   
+
+   		float newContPer;
+   		newContPer = player.trackContainers / player.trackContainersTotal;
+   		PlayerPrefs.SetFloat("containerPercent", newContPer);
+   
+
+  	PlayerPrefs.SetInt("currentLevel", nextLevel);
+  	
+  	Application.LoadLevel("Loader");
+  	
+  	
+    }
+    }
+}

@@ -1,0 +1,57 @@
+using System.Collections;
+using UnityEngine;
+
+[System.Serializable]
+public class EarthQuaker : MonoBehaviour
+{
+	public GameObject theCamera;
+	public SmoothFollowNorteDor smoothFollow;
+	public AudioClip rumble;
+	public GameObject target;
+	public ClickToMove krog;
+	public GameObject quakeFX;
+	public EarthQuaker()
+	{
+	}
+
+	public virtual void Start()
+	{
+		target = GameObject.FindGameObjectWithTag("Player");
+		krog = (ClickToMove)target.GetComponent(typeof(ClickToMove));
+		theCamera = GameObject.FindGameObjectWithTag("MainCamera");
+		smoothFollow = (SmoothFollowNorteDor)theCamera.GetComponent(typeof(SmoothFollowNorteDor));
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void OnCollisionEnter(Collision other)
+	{
+		if (other.gameObject.tag == "Player")
+		{
+			collider.enabled = false;
+			StartCoroutine(shakeCam());
+		}
+	}
+
+	public virtual IEnumerator shakeCam()
+	{
+		float shakeAmount;
+		shakeAmount = default(float);
+		Instantiate(quakeFX, new Vector3(target.transform.position.x, target.transform.position.y + 50, target.transform.position.z), Quaternion.Euler(0, 0, 0));
+		audio.PlayOneShot(rumble);
+		int i = 0;
+		while (i < 50)
+		{
+			shakeAmount = UnityEngine.Random.Range(19, 21);
+			smoothFollow.distance = shakeAmount;
+			yield return new WaitForSeconds(0.01f);
+			i += 1;
+		}
+		Destroy(gameObject);
+	}
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,40 @@
+using UnityEngine;
+
+[System.Serializable]
+public class TapOnMe : MonoBehaviour {
+	public bool inPool;
+	
+	public void Start () {
+	
+	}
+	
+	public void Update () {
+		var hit = new RaycastHit();
+		for (var i = 0; i < Input.touchCount; i++) {
+			if ((Input.GetTouch(i).phase == TouchPhase.Began)) {
+				var ray = camera.ScreenPointToRay(Input.GetTouch(i).position);
+				if (Physics.Raycast(ray, out hit)) {
+					if ((hit.transform.gameObject.tag == "Player")) {
+						KrogAction();
+					}
+				}
+			}
+		}
+	}
+	
+	public void KrogAction () {
+		var go = true;
+		if ((inPool == go)) {
+			var myScript = null as ClickToMove;
+			var myObj = GameObject.FindWithTag("Player");
+			myScript = (myObj.GetComponent(typeof(ClickToMove)) as ClickToMove);
+			if (!(myScript.krogBusy)) {
+				myScript.DrinkPool();
+			}
+		}
+	}
+	
+	public void Main () {
+	
+	}
+}

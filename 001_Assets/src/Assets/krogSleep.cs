@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class krogSleep : MonoBehaviour {
+
+	public Material KrogGray2;
+	public GameObject KrogMesh;
+	public bool alreadyAsleep;
+
+void Start () {
+    animation.Play("nap");
+}
+
+
+void Update () {
+
+	bool trueBoolean = true;
+	
+	if(!animation.IsPlaying("nap") || alreadyAsleep == trueBoolean){
+	
+		if(KrogMesh.renderer.material != KrogGray2)
+        	KrogMesh.renderer.material = KrogGray2;
+	
+        if(!animation.IsPlaying("nap2")) animation.Play("nap2");
+       
+	    }
+    }
+
+    
+    
+}

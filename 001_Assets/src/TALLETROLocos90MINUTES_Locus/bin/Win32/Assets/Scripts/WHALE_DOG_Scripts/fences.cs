@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class Fence : MonoBehaviour {
+	public pushButton button;
+	
+	
+	void Update () {
+		if (button.flipped==true) {
+			if (transform.position.y>-4) {
+				float y =transform.position.y-(Time.deltaTime*3);
+				Vector3 pos = transform.position;
+				pos.y = y;
+				transform.position = pos;
+			}
+		}
+	}
+}
