@@ -5,7 +5,7 @@ using UnityEngine;
 public class EarthQuaker : MonoBehaviour
 {
 	public GameObject theCamera;
-	public SmoothFollowNorteDor smoothFollow;
+	public SmoothFollowWhaleDog smoothFollow;
 	public AudioClip rumble;
 	public GameObject target;
 	public ClickToMove krog;
@@ -19,7 +19,7 @@ public class EarthQuaker : MonoBehaviour
 		target = GameObject.FindGameObjectWithTag("Player");
 		krog = (ClickToMove)target.GetComponent(typeof(ClickToMove));
 		theCamera = GameObject.FindGameObjectWithTag("MainCamera");
-		smoothFollow = (SmoothFollowNorteDor)theCamera.GetComponent(typeof(SmoothFollowNorteDor));
+		smoothFollow = (SmoothFollowWhaleDog)theCamera.GetComponent(typeof(SmoothFollowWhaleDog));
 	}
 
 	public virtual void Update()
