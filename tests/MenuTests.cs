@@ -3,6 +3,23 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
+// Clicks on what OnGUI drew and on the 3D items a menu scene holds.
+static class M
+{
+	public static GuiDraw Drawn(string kind, string tex = null, int i = 0) =>
+		Host.Drawn.Where(d => d.kind == kind && (tex == null || d.texture?.name == tex)).ElementAt(i);
+	public static void Click(GuiDraw d, float fx = .5f) => Host.Click(new Vector2(d.rect.x + d.rect.width * fx, Screen.height - d.rect.y - d.rect.height / 2));
+	public static void On(string name) => Host.ClickOn(GameObject.Find(name));
+	// A camera looking down +z and the named items in a row low on the screen, each with a box collider.
+	public static Camera Row(params string[] names)
+	{
+		var cam = Scene.Obj("Main Camera", new Vector3(0, 0, -10), "MainCamera").AddComponent<Camera>();
+		for (int i = 0; i < names.Length; i++) Scene.Obj(names[i], new Vector3(-4 + 2 * i, -4, 0)).Box(Vector3.one);
+		return cam;
+	}
+	public static GameObject Fade() => Host.Prefab(new GameObject("FadeOut"));
+}
+
 public class MenuTests
 {
 	[Fact]
@@ -34,6 +51,44 @@ public class MenuTests
 		Host.ClickOn(GameObject.Find("menuContinue"));
 		Host.Run(1.5f);
 		Assert.Equal("gray", ClickToMove.krogColor);
+		Assert.Equal("Act1_introscene", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void M2_CarouselMenu()
+	{
+		Scene.Fresh();
+		var cam = M.Row("Click_Item", "Click_Next", "Click_Prev", "Click_Krog", "Click_Quit");
+		var carousel = Scene.Obj("Carousel");
+		carousel.AddComponent<MeshRenderer>();
+		carousel.Add<MenuItems>(m => { m.myCamera = cam; m.krog = Scene.Obj("krog"); m.menuGroup = Scene.Obj("MenuGroup").transform; });
+		var page = carousel.renderer.material;
+		M.On("Click_Next");
+		Assert.Equal(-.25f, page.mainTextureOffset.y);
+		M.On("Click_Next");
+		Assert.Equal(-.5f, page.mainTextureOffset.y);
+		M.On("Click_Item");
+		M.Click(M.Drawn("Slider"));
+		Host.ClickGui("Save");
+		Assert.Equal(50, PlayerPrefs.GetInt("volume"));
+		Assert.Equal(.5f, AudioListener.volume);
+		Host.ClickGui("Delete data");
+		Host.Frame();
+		Host.ClickGui("YES");
+		Assert.Equal(new[] { 100, 1, 1, 1 }, new[] { "volume", "krogAttackLevel", "krogSpeedLevel", "krogHealthLevel" }.Select(k => PlayerPrefs.GetInt(k)));
+
+		M.On("Click_Prev");
+		M.On("Click_Prev");
+		Assert.Equal(0, page.mainTextureOffset.y);
+		M.On("Click_Krog");
+		Host.ClickGui("Yes");
+		M.On("Click_Quit");
+		Assert.Equal("http://www.studio-homepage.example", Host.OpenedUrls.Single());
+		Assert.True(Host.Quitted);
+		M.On("Click_Item");
+		Host.Run(.9f);
+		Assert.Equal("MenuScreen", Application.loadedLevelName);
+		Host.Run(.2f);
 		Assert.Equal("Act1_introscene", Application.loadedLevelName);
 	}
 }

@@ -84,6 +84,7 @@ namespace UnityEngine
 		{
 			if (c.awoken || c.destroyed) return;
 			c.awoken = true;
+			if (c is Animation a && a.playAutomatically) a.Play();  // its default clip, as "Play Automatically" does
 			if (c is MonoBehaviour) { Call(c, "Awake", null, false); if (((Behaviour)c).enabled) Call(c, "OnEnable", null, false); }
 		}
 		internal static void AwakeTree(GameObject g)
