@@ -91,4 +91,77 @@ public class MenuTests
 		Host.Run(.2f);
 		Assert.Equal("Act1_introscene", Application.loadedLevelName);
 	}
+
+	[Fact]
+	public void M3_GuiButtonMenu()
+	{
+		Scene.Fresh();
+		Host.ScreenSize(800, 600);
+		PlayerPrefs.SetInt("currentLevel", 3);
+		Host.OnLevel("MenuScreen", () =>
+		{
+			M.Row("menuNew", "menuSettings", "menuContinue", "menuRoam");
+			var fade = M.Fade();
+			foreach (var n in new[] { "menuNew", "menuSettings" }) GameObject.Find(n).Add<guiB_start>(b => b.FadeOut = fade);
+			GameObject.Find("menuContinue").Add<guiB_continue>(b => b.FadeOut = fade);
+			GameObject.Find("menuRoam").Add<guiB_roam>(b => b.FadeOut = fade);
+		});
+		Host.StartLevel("MenuScreen");
+		M.On("menuSettings");
+		M.Click(M.Drawn("Slider"), .6f);
+		M.Click(M.Drawn("Slider", null, 1));
+		Host.ClickGui("Accept");
+		Assert.Equal(1024, Screen.width);
+		Assert.Equal(50, PlayerPrefs.GetInt("volume"));
+		Assert.Equal(.5f, AudioListener.volume);
+
+		M.On("menuContinue");
+		Host.Run(2.1f);
+		Assert.Equal(3, Application.loadedLevel);
+		Host.StartLevel("MenuScreen");
+		M.On("menuNew");
+		Host.Run(1.9f);
+		Assert.Equal(3, PlayerPrefs.GetInt("currentLevel"));
+		Host.Run(.2f);
+		Assert.Equal(new[] { 1, 0 }, new[] { PlayerPrefs.GetInt("currentLevel"), PlayerPrefs.GetInt("eggsRescued", -1) });
+		Assert.Equal(1, Application.loadedLevel);
+		Host.StartLevel("MenuScreen");
+		M.On("menuRoam");
+		Host.Run(2.1f);
+		Assert.StartsWith("Random", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void M4_LevelComplete()
+	{
+		Scene.Fresh("Loader");
+		PlayerPrefs.SetInt("currentLevel", 5);
+		Scene.Obj("Loader").Add<loader>(l => l.gameLevels = new string[19]);
+		Host.Run(9.9f);
+		Assert.True(Host.Drew("Level 3 complete!") && Host.Drew("Please wait") && !Host.Drew("Continue"));
+		M.Click(Host.Drawn.First(d => d.kind == "Button" && d.text == null));
+		Assert.Equal(1, PlayerPrefs.GetInt("promptedToRate"));
+		Assert.Equal("http://www.studio.example/krog/fbshare.html", Host.OpenedUrls.Single());
+		Host.Run(.2f);
+		Host.ClickGui("Continue");
+		Assert.Equal("Act1_castletutorial", Application.loadedLevelName);
+
+		// the level-complete buttons: GUI textures at the bottom left
+		Host.OnLevel("Act1_castlegarden", () =>
+		{
+			foreach (var (n, x) in new[] { ("LCS_next", 0), ("LCS_menu", 200) })
+			{
+				var b = Scene.Obj(n);
+				b.AddComponent<GUITexture>().pixelInset = new Rect(x, 0, 100, 100);
+				b.AddComponent<LCS_Buttons>();
+			}
+		});
+		Host.StartLevel("Act1_castlegarden");
+		Host.Click(new Vector2(50, 50));
+		Assert.Equal("Act1_castletutorial", Application.loadedLevelName);
+		Host.StartLevel("Act1_castlegarden");
+		Host.Click(new Vector2(250, 50));
+		Assert.Equal(4, PlayerPrefs.GetInt("currentLevel"));
+		Assert.Equal("MenuScreen", Application.loadedLevelName);
+	}
 }
