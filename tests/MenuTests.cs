@@ -164,4 +164,55 @@ public class MenuTests
 		Assert.Equal(4, PlayerPrefs.GetInt("currentLevel"));
 		Assert.Equal("MenuScreen", Application.loadedLevelName);
 	}
+
+	// Krog in a level, and his HUD's pause button pressed.
+	static ClickToMove Paused()
+	{
+		Scene.Fresh("Act1_castlegarden");
+		var k = Scene.Krog();
+		Host.Frame();
+		M.Click(Host.Drawn.First(d => d.kind == "Button" && d.text == ""));
+		Host.Frame();
+		return k;
+	}
+
+	[Fact]
+	public void M5_Pause()
+	{
+		var k = Paused();
+		var hud = k.GetComponent<InGameGUI>();
+		Assert.True(!k.enabled && hud.paused && k.GetComponent<inGamePause>() != null);
+		Assert.Equal(0, Time.timeScale);
+		M.Click(Host.Drawn.First(d => d.kind == "Button" && d.text == null));
+		Assert.Equal(1, PlayerPrefs.GetInt("promptedToRate"));
+		Assert.Equal("http://www.krog-share.example/krog/fbshare.html", Host.OpenedUrls.Single());
+		Host.ClickGui("Resume");
+		Host.Frame();
+		Assert.True(k.enabled && !hud.paused && k.GetComponent<inGamePause>() == null);
+		Assert.Equal(1, Time.timeScale);
+
+		// PauseMenuItems: 3D items in front of the camera, under one parent
+		var menu = Scene.Obj("PauseMenu");
+		var cam = Camera.main.transform;
+		var item = Scene.Obj("resume", cam.position + cam.forward * 5);
+		item.Box(Vector3.one);
+		item.transform.parent = menu.transform;
+		item.AddComponent<PauseMenuItems>();
+		Host.Frame();
+		Assert.True(k.krogBusy && Time.timeScale < .001f);
+		Host.ClickOn(item);
+		Host.Frame();
+		Assert.True(!menu && !k.krogBusy);
+		Assert.Equal(1, Time.timeScale);
+
+		Scene.Obj("Settings").AddComponent<SettingsMenu>();
+		Host.Frame();
+		Host.ClickGui("Settings");
+		Host.Frame();
+		Host.ClickGui("Accept");
+		Assert.Equal(800, Screen.width);
+		Host.Frame();
+		Host.ClickGui("Exit to Menu");
+		Assert.Equal("MenuScreen", Application.loadedLevelName);
+	}
 }
