@@ -166,9 +166,10 @@ public class MenuTests
 	}
 
 	// Krog in a level, and his HUD's pause button pressed.
-	static ClickToMove Paused()
+	static ClickToMove Paused(System.Action saved = null)
 	{
 		Scene.Fresh("Act1_castlegarden");
+		saved?.Invoke();
 		var k = Scene.Krog();
 		Host.Frame();
 		M.Click(Host.Drawn.First(d => d.kind == "Button" && d.text == ""));
@@ -214,5 +215,58 @@ public class MenuTests
 		Host.Frame();
 		Host.ClickGui("Exit to Menu");
 		Assert.Equal("MenuScreen", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void M6_UpgradesWhilePaused()
+	{
+		Paused(() =>
+		{
+			PlayerPrefs.SetInt("whitemote", 10);
+			PlayerPrefs.SetInt("krogAttackLevel", 1);
+			Host.Resource("Textures_UI/upgradeUI_add", new Texture2D { name = "add" });
+		});
+		Assert.True(Host.Drew("x 10"));
+		Host.ClickGui("Upgrades");
+		Host.Frame();
+		M.Click(M.Drawn("Button", "add"));
+		Assert.Equal(new[] { 5, 2, 1 }, new[] { "whitemote", "krogAttackLevel", "hasUpgraded" }.Select(p => PlayerPrefs.GetInt(p)));
+		Host.Frame();
+		Assert.Equal(2, Host.Drawn.Count(d => d.texture?.name == "add"));  // health and speed: 5 motes are too few for attack 2
+		Host.ClickGui("< Back");
+		Host.Frame();
+		Assert.True(Host.Drew("Upgrades") && Host.Drew("x 5"));
+	}
+
+	[Fact]
+	public void M7_UpgradeShop()
+	{
+		Scene.Fresh();
+		PlayerPrefs.SetFloat("KrogAttack", 1);
+		PlayerPrefs.SetInt("redmote", 8);
+		var sparks = Host.Prefab(new GameObject("MoteDissipate"));
+		sparks.AddComponent<ParticleSystem>();
+		Host.Resource("Motes/MoteDissipate", sparks);
+		Scene.Obj("Upgrades").Add<upgradeMainMenu>(u => u.instHere = Scene.Obj("Here").transform);
+		Host.Frame();
+		M.Click(M.Drawn("Button", "upgradeHeader_krog"));
+		Host.Frame();
+		M.Click(M.Drawn("Button", "upgrade"));
+		Host.Frame();
+		Host.ClickGui("Yes");
+		Assert.Equal(2, PlayerPrefs.GetFloat("KrogAttack"));
+		Assert.Equal(0, PlayerPrefs.GetInt("redmote"));
+		Assert.Equal(Color.red, GameObject.Find("MoteDissipate(Clone)").GetComponent<ParticleSystem>().startColor);
+		Host.Frame();
+		M.Click(M.Drawn("Button", "upgrade"));
+		Host.Frame();
+		Assert.True(Host.Drew("You do not have enough motes!"));
+		Host.ClickGui("Upgrade Menu");
+		Host.Frame();
+		M.Click(M.Drawn("Button", "upgradeHeader_trooper"));
+		Host.Frame();
+		Assert.True(Host.Drew("locked"));
+		Host.ClickGui("Exit Upgrades");
+		Assert.Equal("Loader", Application.loadedLevelName);
 	}
 }
