@@ -269,4 +269,99 @@ public class MenuTests
 		Host.ClickGui("Exit Upgrades");
 		Assert.Equal("Loader", Application.loadedLevelName);
 	}
+
+	[Fact]
+	public void M8_GameOver()
+	{
+		Scene.Fresh("Act1_castlegarden");
+		var screen = Host.Prefab(new GameObject("GameOverScreen"));
+		screen.AddComponent<GameOver>();
+		Host.Resource("GameOverScreen", screen);
+		var k = Scene.Krog();
+		Host.Frame();
+		k.Health = 0;
+		Host.Frame();
+		Assert.True(k.animation.IsPlaying("die"));
+		Host.Run(1.9f);
+		Assert.False(GameObject.Find("GameOverScreen(Clone)"));
+		Host.Run(.2f);
+		Assert.True(GameObject.Find("GameOverScreen(Clone)") && Host.Drew("Krog was defeated!"));
+		Assert.Equal(0, Time.timeScale);
+		Host.ClickGui("Try again");
+		Assert.Equal("Act1_castlegarden", Application.loadedLevelName);
+		Assert.True(!k);
+		Assert.Equal(1, Time.timeScale);
+	}
+
+	[Fact]
+	public void M9_SavingAndLeaving()
+	{
+		Scene.Fresh("Act1_castlegarden");
+		Scene.Obj("Saver").AddComponent<LevelSaver>();
+		Scene.Obj("Finish").AddComponent<finishThisLevel>();
+		Host.Frame();
+		Assert.Equal(3, PlayerPrefs.GetInt("currentLevel"));
+		Host.Run(1.45f);
+		Assert.Equal("Act1_castlegarden", Application.loadedLevelName);
+		Host.Run(.1f);
+		Assert.Equal(4, PlayerPrefs.GetInt("currentLevel"));
+		Assert.Equal("Act2_confrontdarkkrog", Application.loadedLevelName);
+
+		// Krog in level 3 (castlegarden), touching a box that the piece goes on
+		ClickToMove k = null;
+		GameObject Piece(bool trigger = false)
+		{
+			Host.StartLevel("Act1_castlegarden");
+			PlayerPrefs.DeleteAll();
+			k = Scene.Krog();
+			var g = Scene.Obj("Piece");
+			g.Box(Vector3.one, trigger);
+			g.AddComponent<AudioSource>();
+			return g;
+		}
+		Piece().AddComponent<SaveAndFinish>();
+		k.trackEnemy = 2; k.trackEnemyTotal = 4; k.trackContainers = 1; k.trackContainersTotal = 4;
+		Host.Frame();
+		Assert.Equal(new[] { .5f, .25f }, new[] { PlayerPrefs.GetFloat("enemyPercent"), PlayerPrefs.GetFloat("containerPercent") });
+		Assert.Equal(4, PlayerPrefs.GetInt("currentLevel"));
+		Assert.Equal("Loader", Application.loadedLevelName);
+
+		Piece().AddComponent(System.Type.GetType("nextLevel, Krog.Assets"));
+		k.trackEnemy = 3;
+		Host.Frame();
+		Assert.Equal(new[] { 4, 3 }, new[] { PlayerPrefs.GetInt("currentLevel"), PlayerPrefs.GetInt("enemiesDefeated") });
+		Host.Run(.12f);
+		Assert.Equal("Loader", Application.loadedLevelName);
+
+		Piece(true).AddComponent(System.Type.GetType("nextLevel, Krog.Scripts"));
+		Host.Frame();
+		Assert.Equal("Act2_confrontdarkkrog1", Application.loadedLevelName);
+
+		fallOnTouch.blockTriggered = false;
+		var block = Piece();
+		block.Add<fallOnTouch>(f => { f.fadeOut = M.Fade(); f.musicMaker = Scene.Obj("Music"); f.musicMaker.AddComponent<AudioSource>(); });
+		Host.Run(.5f);
+		Assert.True(block.transform.position.y < -4 && block.audio.played.Count == 1);
+		Host.Run(.55f);
+		Assert.Equal(4, PlayerPrefs.GetInt("currentLevel"));
+		Assert.Equal("Loader", Application.loadedLevelName);
+
+		var end = Piece();
+		var victory = new AudioClip();
+		end.Add<EndOfLevel>(e => { e.loadScreen = Host.Prefab(new GameObject("LoadScreen")); e.victoryClip = victory; });
+		Host.Frames(2);
+		Assert.True(end.audio.played.Single() == victory && GameObject.Find("LoadScreen(Clone)") && k.krogBusy);
+
+		Host.StartLevel("Act2_confrontdarkkrog1");
+		Host.ClipLength("cue", 7);
+		var scene = Scene.Obj("Scene");
+		scene.Add<Animation>(a => a.clip = new AnimationClip { name = "cue" });
+		var audio = scene.AddComponent<AudioSource>();
+		scene.Add<continueLevel>(c => c.sounds = new AudioClip[4]);
+		Host.Run(1.4f);
+		Assert.Single(audio.played);
+		Host.Run(5.7f);
+		Assert.Equal(4, audio.played.Count);
+		Assert.Equal("Act2_confrontdarkkrog2", Application.loadedLevelName);
+	}
 }

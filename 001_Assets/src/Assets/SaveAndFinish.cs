@@ -13,12 +13,12 @@ public class SaveAndFinish : MonoBehaviour {
     
     //Save Game
     	float newEnemyPer;
-    	newEnemyPer = player.trackEnemy / player.trackEnemyTotal;
+    	newEnemyPer = (float)player.trackEnemy / player.trackEnemyTotal;
     	PlayerPrefs.SetFloat("enemyPercent", newEnemyPer);
    
 
    		float newContPer;
-   		newContPer = player.trackContainers / player.trackContainersTotal;
+   		newContPer = (float)player.trackContainers / player.trackContainersTotal;
    		PlayerPrefs.SetFloat("containerPercent", newContPer);
    
 
