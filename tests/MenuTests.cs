@@ -147,7 +147,7 @@ public class MenuTests
 		Assert.Equal("Act1_castletutorial", Application.loadedLevelName);
 
 		// the level-complete buttons: GUI textures at the bottom left
-		Host.OnLevel("Act1_castlegarden", () =>
+		System.Action buttons = () =>
 		{
 			foreach (var (n, x) in new[] { ("LCS_next", 0), ("LCS_menu", 200) })
 			{
@@ -155,7 +155,9 @@ public class MenuTests
 				b.AddComponent<GUITexture>().pixelInset = new Rect(x, 0, 100, 100);
 				b.AddComponent<LCS_Buttons>();
 			}
-		});
+		};
+		Host.OnLevel("Act1_castlegarden", buttons);
+		Host.OnLevel("Random2", buttons);
 		Host.StartLevel("Act1_castlegarden");
 		Host.Click(new Vector2(50, 50));
 		Assert.Equal("Act1_castletutorial", Application.loadedLevelName);
@@ -163,6 +165,9 @@ public class MenuTests
 		Host.Click(new Vector2(250, 50));
 		Assert.Equal(4, PlayerPrefs.GetInt("currentLevel"));
 		Assert.Equal("MenuScreen", Application.loadedLevelName);
+		Host.StartLevel("Random2");
+		Host.Click(new Vector2(50, 50));
+		Assert.StartsWith("Random", Application.loadedLevelName);
 	}
 
 	// Krog in a level, and his HUD's pause button pressed.
@@ -363,5 +368,58 @@ public class MenuTests
 		Host.Run(5.7f);
 		Assert.Equal(4, audio.played.Count);
 		Assert.Equal("Act2_confrontdarkkrog2", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void M10_BuildingLevels()
+	{
+		Scene.Fresh("Random1");
+		int Clones(string name) => UnityEngine.Object.FindObjectsOfType(typeof(Transform)).Count(t => t.name.StartsWith(name) && t.name.EndsWith("(Clone)"));
+		// two prefabs in each prefab list, named after the list
+		void Lists(Component c, string prefix)
+		{
+			foreach (var f in c.GetType().GetFields().Where(f => f.FieldType == typeof(GameObject[])))
+				f.SetValue(c, new[] { Host.Prefab(new GameObject(prefix + f.Name + "a")), Host.Prefab(new GameObject(prefix + f.Name + "b")) });
+		}
+		Scene.Obj("Generator").Add<RandomLevelGenerator01>(g => Lists(g, "R"));
+		Scene.Obj("LevelGenerator").Add<ThreebGenerator>(g => Lists(g, "T"));
+		var part2 = Scene.Obj("Part2");
+		part2.Box(Vector3.one).gameObject.AddComponent<loadPart2>();
+		var part3 = Scene.Obj("Part3");
+		part3.Box(Vector3.one).gameObject.AddComponent<loadPart3>();
+		var bump = Scene.Obj("Bump").AddComponent<bumpUp>();
+		Host.Frame();
+		Assert.All(new[] { "oneByOne", "oneByTwo", "oneByThree", "oneByFour", "oneByFive", "twoByOne", "twoByTwo", "twoByThree", "twoByFour", "twoByFive" }, n => Assert.Equal(1, Clones("R" + n)));
+		Assert.Equal(new[] { 1, 1, 2 }, new[] { Clones("ToneByOne"), Clones("TtwoByOne"), Clones("T") });
+		part2.collider.enabled = false;
+		Host.Frames(3);
+		Assert.Equal(new[] { 1, 1, 4 }, new[] { Clones("ToneByTwo"), Clones("TtwoByTwo"), Clones("T") });
+		part3.collider.enabled = false;
+		Host.Frames(3);
+		Assert.Equal(new[] { 1, 1, 6 }, new[] { Clones("ToneByThree"), Clones("TtwoByThree"), Clones("T") });
+		Host.Run(.1f);
+		Assert.Equal(12.7f, bump.transform.position.y);
+	}
+
+	[Fact]
+	public void M11_NewsPanel()
+	{
+		var file = System.IO.Path.GetTempFileName();
+		System.IO.File.WriteAllBytes(file, new byte[] { 137, 80, 78, 71 });
+		var fallBack = new Texture2D();
+		CheckForUpdates News()
+		{
+			var news = Scene.Obj("News").Add<CheckForUpdates>(c => { c.url = new System.Uri(file).AbsoluteUri; c.fallBack = fallBack; });
+			Host.Frame();
+			Assert.Same(fallBack, M.Drawn("Label").texture);
+			return news;
+		}
+		// on WiFi the image is read from the file; then Start clears isConnectedToInternet, so the panel draws fallBack
+		Scene.Fresh();
+		Assert.NotNull(News().updateCheck);
+		Scene.Fresh();
+		Host.Reachability(iPhoneNetworkReachability.NotReachable);
+		Assert.True(News().www == null);
+		System.IO.File.Delete(file);
 	}
 }
