@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 // Clicks on what OnGUI drew and on the 3D items a menu scene holds.
-static class M
+static class Menus
 {
 	public static GuiDraw Drawn(string kind, string tex = null, int i = 0) =>
 		Host.Drawn.Where(d => d.kind == kind && (tex == null || d.texture?.name == tex)).ElementAt(i);
@@ -58,17 +58,17 @@ public class MenuTests
 	public void M2_CarouselMenu()
 	{
 		Scene.Fresh();
-		var cam = M.Row("Click_Item", "Click_Next", "Click_Prev", "Click_Krog", "Click_Quit");
+		var cam = Menus.Row("Click_Item", "Click_Next", "Click_Prev", "Click_Krog", "Click_Quit");
 		var carousel = Scene.Obj("Carousel");
 		carousel.AddComponent<MeshRenderer>();
 		carousel.Add<MenuItems>(m => { m.myCamera = cam; m.krog = Scene.Obj("krog"); m.menuGroup = Scene.Obj("MenuGroup").transform; });
 		var page = carousel.renderer.material;
-		M.On("Click_Next");
+		Menus.On("Click_Next");
 		Assert.Equal(-.25f, page.mainTextureOffset.y);
-		M.On("Click_Next");
+		Menus.On("Click_Next");
 		Assert.Equal(-.5f, page.mainTextureOffset.y);
-		M.On("Click_Item");
-		M.Click(M.Drawn("Slider"));
+		Menus.On("Click_Item");
+		Menus.Click(Menus.Drawn("Slider"));
 		Host.ClickGui("Save");
 		Assert.Equal(50, PlayerPrefs.GetInt("volume"));
 		Assert.Equal(.5f, AudioListener.volume);
@@ -77,15 +77,15 @@ public class MenuTests
 		Host.ClickGui("YES");
 		Assert.Equal(new[] { 100, 1, 1, 1 }, new[] { "volume", "krogAttackLevel", "krogSpeedLevel", "krogHealthLevel" }.Select(k => PlayerPrefs.GetInt(k)));
 
-		M.On("Click_Prev");
-		M.On("Click_Prev");
+		Menus.On("Click_Prev");
+		Menus.On("Click_Prev");
 		Assert.Equal(0, page.mainTextureOffset.y);
-		M.On("Click_Krog");
+		Menus.On("Click_Krog");
 		Host.ClickGui("Yes");
-		M.On("Click_Quit");
+		Menus.On("Click_Quit");
 		Assert.Equal("http://www.studio-homepage.example", Host.OpenedUrls.Single());
 		Assert.True(Host.Quitted);
-		M.On("Click_Item");
+		Menus.On("Click_Item");
 		Host.Run(.9f);
 		Assert.Equal("MenuScreen", Application.loadedLevelName);
 		Host.Run(.2f);
@@ -100,33 +100,33 @@ public class MenuTests
 		PlayerPrefs.SetInt("currentLevel", 3);
 		Host.OnLevel("MenuScreen", () =>
 		{
-			M.Row("menuNew", "menuSettings", "menuContinue", "menuRoam");
-			var fade = M.Fade();
+			Menus.Row("menuNew", "menuSettings", "menuContinue", "menuRoam");
+			var fade = Menus.Fade();
 			foreach (var n in new[] { "menuNew", "menuSettings" }) GameObject.Find(n).Add<guiB_start>(b => b.FadeOut = fade);
 			GameObject.Find("menuContinue").Add<guiB_continue>(b => b.FadeOut = fade);
 			GameObject.Find("menuRoam").Add<guiB_roam>(b => b.FadeOut = fade);
 		});
 		Host.StartLevel("MenuScreen");
-		M.On("menuSettings");
-		M.Click(M.Drawn("Slider"), .6f);
-		M.Click(M.Drawn("Slider", null, 1));
+		Menus.On("menuSettings");
+		Menus.Click(Menus.Drawn("Slider"), .6f);
+		Menus.Click(Menus.Drawn("Slider", null, 1));
 		Host.ClickGui("Accept");
 		Assert.Equal(1024, Screen.width);
 		Assert.Equal(50, PlayerPrefs.GetInt("volume"));
 		Assert.Equal(.5f, AudioListener.volume);
 
-		M.On("menuContinue");
+		Menus.On("menuContinue");
 		Host.Run(2.1f);
 		Assert.Equal(3, Application.loadedLevel);
 		Host.StartLevel("MenuScreen");
-		M.On("menuNew");
+		Menus.On("menuNew");
 		Host.Run(1.9f);
 		Assert.Equal(3, PlayerPrefs.GetInt("currentLevel"));
 		Host.Run(.2f);
 		Assert.Equal(new[] { 1, 0 }, new[] { PlayerPrefs.GetInt("currentLevel"), PlayerPrefs.GetInt("eggsRescued", -1) });
 		Assert.Equal(1, Application.loadedLevel);
 		Host.StartLevel("MenuScreen");
-		M.On("menuRoam");
+		Menus.On("menuRoam");
 		Host.Run(2.1f);
 		Assert.StartsWith("Random", Application.loadedLevelName);
 	}
@@ -139,7 +139,7 @@ public class MenuTests
 		Scene.Obj("Loader").Add<loader>(l => l.gameLevels = new string[19]);
 		Host.Run(9.9f);
 		Assert.True(Host.Drew("Level 3 complete!") && Host.Drew("Please wait") && !Host.Drew("Continue"));
-		M.Click(Host.Drawn.First(d => d.kind == "Button" && d.text == null));
+		Menus.Click(Host.Drawn.First(d => d.kind == "Button" && d.text == null));
 		Assert.Equal(1, PlayerPrefs.GetInt("promptedToRate"));
 		Assert.Equal("http://www.studio.example/krog/fbshare.html", Host.OpenedUrls.Single());
 		Host.Run(.2f);
@@ -177,7 +177,7 @@ public class MenuTests
 		saved?.Invoke();
 		var k = Scene.Krog();
 		Host.Frame();
-		M.Click(Host.Drawn.First(d => d.kind == "Button" && d.text == ""));
+		Menus.Click(Host.Drawn.First(d => d.kind == "Button" && d.text == ""));
 		Host.Frame();
 		return k;
 	}
@@ -189,7 +189,7 @@ public class MenuTests
 		var hud = k.GetComponent<InGameGUI>();
 		Assert.True(!k.enabled && hud.paused && k.GetComponent<inGamePause>() != null);
 		Assert.Equal(0, Time.timeScale);
-		M.Click(Host.Drawn.First(d => d.kind == "Button" && d.text == null));
+		Menus.Click(Host.Drawn.First(d => d.kind == "Button" && d.text == null));
 		Assert.Equal(1, PlayerPrefs.GetInt("promptedToRate"));
 		Assert.Equal("http://www.krog-share.example/krog/fbshare.html", Host.OpenedUrls.Single());
 		Host.ClickGui("Resume");
@@ -234,7 +234,7 @@ public class MenuTests
 		Assert.True(Host.Drew("x 10"));
 		Host.ClickGui("Upgrades");
 		Host.Frame();
-		M.Click(M.Drawn("Button", "add"));
+		Menus.Click(Menus.Drawn("Button", "add"));
 		Assert.Equal(new[] { 5, 2, 1 }, new[] { "whitemote", "krogAttackLevel", "hasUpgraded" }.Select(p => PlayerPrefs.GetInt(p)));
 		Host.Frame();
 		Assert.Equal(2, Host.Drawn.Count(d => d.texture?.name == "add"));  // health and speed: 5 motes are too few for attack 2
@@ -254,21 +254,21 @@ public class MenuTests
 		Host.Resource("Motes/MoteDissipate", sparks);
 		Scene.Obj("Upgrades").Add<upgradeMainMenu>(u => u.instHere = Scene.Obj("Here").transform);
 		Host.Frame();
-		M.Click(M.Drawn("Button", "upgradeHeader_krog"));
+		Menus.Click(Menus.Drawn("Button", "upgradeHeader_krog"));
 		Host.Frame();
-		M.Click(M.Drawn("Button", "upgrade"));
+		Menus.Click(Menus.Drawn("Button", "upgrade"));
 		Host.Frame();
 		Host.ClickGui("Yes");
 		Assert.Equal(2, PlayerPrefs.GetFloat("KrogAttack"));
 		Assert.Equal(0, PlayerPrefs.GetInt("redmote"));
 		Assert.Equal(Color.red, GameObject.Find("MoteDissipate(Clone)").GetComponent<ParticleSystem>().startColor);
 		Host.Frame();
-		M.Click(M.Drawn("Button", "upgrade"));
+		Menus.Click(Menus.Drawn("Button", "upgrade"));
 		Host.Frame();
 		Assert.True(Host.Drew("You do not have enough motes!"));
 		Host.ClickGui("Upgrade Menu");
 		Host.Frame();
-		M.Click(M.Drawn("Button", "upgradeHeader_trooper"));
+		Menus.Click(Menus.Drawn("Button", "upgradeHeader_trooper"));
 		Host.Frame();
 		Assert.True(Host.Drew("locked"));
 		Host.ClickGui("Exit Upgrades");
@@ -344,7 +344,7 @@ public class MenuTests
 
 		fallOnTouch.blockTriggered = false;
 		var block = Piece();
-		block.Add<fallOnTouch>(f => { f.fadeOut = M.Fade(); f.musicMaker = Scene.Obj("Music"); f.musicMaker.AddComponent<AudioSource>(); });
+		block.Add<fallOnTouch>(f => { f.fadeOut = Menus.Fade(); f.musicMaker = Scene.Obj("Music"); f.musicMaker.AddComponent<AudioSource>(); });
 		Host.Run(.5f);
 		Assert.True(block.transform.position.y < -4 && block.audio.played.Count == 1);
 		Host.Run(.55f);
@@ -411,7 +411,7 @@ public class MenuTests
 		{
 			var news = Scene.Obj("News").Add<CheckForUpdates>(c => { c.url = new System.Uri(file).AbsoluteUri; c.fallBack = fallBack; });
 			Host.Frame();
-			Assert.Same(fallBack, M.Drawn("Label").texture);
+			Assert.Same(fallBack, Menus.Drawn("Label").texture);
 			return news;
 		}
 		// on WiFi the image is read from the file; then Start clears isConnectedToInternet, so the panel draws fallBack
