@@ -407,19 +407,17 @@ public class MenuTests
 		var file = System.IO.Path.GetTempFileName();
 		System.IO.File.WriteAllBytes(file, new byte[] { 137, 80, 78, 71 });
 		var fallBack = new Texture2D();
-		CheckForUpdates News()
+		Texture News()
 		{
-			var news = Scene.Obj("News").Add<CheckForUpdates>(c => { c.url = new System.Uri(file).AbsoluteUri; c.fallBack = fallBack; });
+			Scene.Obj("News").Add<CheckForUpdates>(c => { c.url = new System.Uri(file).AbsoluteUri; c.fallBack = fallBack; });
 			Host.Frame();
-			Assert.Same(fallBack, Menus.Drawn("Label").texture);
-			return news;
+			return Menus.Drawn("Label").texture;
 		}
-		// on WiFi the image is read from the file; then Start clears isConnectedToInternet, so the panel draws fallBack
 		Scene.Fresh();
-		Assert.NotNull(News().updateCheck);
+		Assert.Equal(new System.Uri(file).AbsoluteUri, News().name);  // the texture downloaded from the file
 		Scene.Fresh();
 		Host.Reachability(iPhoneNetworkReachability.NotReachable);
-		Assert.True(News().www == null);
+		Assert.Same(fallBack, News());
 		System.IO.File.Delete(file);
 	}
 }

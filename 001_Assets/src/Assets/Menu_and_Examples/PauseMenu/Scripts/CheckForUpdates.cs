@@ -28,7 +28,6 @@ public class CheckForUpdates : MonoBehaviour
 			yield return www;
 			updateCheck = www.texture;
 		}
-		isConnectedToInternet = false;
 	}
 
 	public virtual void OnGUI()
