@@ -1,0 +1,114 @@
+// Jobs E1-E11: the enemies and their spawners.
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+static class E
+{
+	// Krog in a fresh level, his box standing on his feet (the enemies cast at 1-2 units above them).
+	public static ClickToMove Krog(Vector3 at = default)
+	{
+		Scene.Fresh();
+		ClickToMove.Dashing = false;
+		var k = Scene.Krog(at);
+		var b = (BoxCollider)k.collider;
+		b.center = new Vector3(0, 1.5f, 0);
+		b.size = new Vector3(2, 3, 3);
+		return k;
+	}
+	public static GameObject P(string name) => Host.Prefab(new GameObject(name));
+	// An enemy's body (animation, audio, a unit box) and, given a reach, a trigger of that size.
+	public static GameObject Body(string name, Vector3 at, float reach = 0, string tag = null)
+	{
+		var g = Scene.Obj(name, at, tag);
+		g.AddComponent<Animation>();
+		g.AddComponent<AudioSource>();
+		g.Box(Vector3.one);
+		if (reach > 0) g.Box(Vector3.one * reach, true);
+		return g;
+	}
+	public static int N(string name) => Object.FindObjectsOfType(typeof(Transform)).Count(t => t.name == name);
+	public static bool Plays(this GameObject g, string clip) => g.animation.IsPlaying(clip);
+	public static bool Plays(this Component c, string clip) => c.animation.IsPlaying(clip);
+	public static void Until(Func<bool> done, float seconds)
+	{
+		for (int n = (int)(seconds / Host.Step); n > 0 && !done(); n--) Host.Frame();
+	}
+	// A dash into g as DashAttack makes it (Dashing for 0.2 s), Krog touching g; then he steps back and 1.3 s pass.
+	public static void Dash(ClickToMove k, GameObject g)
+	{
+		var p = k.transform.position;
+		k.transform.position = g.transform.position + Vector3.back * 1.8f;
+		ClickToMove.Dashing = true;
+		Host.Run(0.2f);
+		ClickToMove.Dashing = false;
+		k.transform.position = p;
+		k.rigidbody.velocity = Vector3.zero;
+		Host.Run(1.3f);
+	}
+}
+
+public class EnemyTests
+{
+	[Fact]
+	public void E1_BasicEnemy()
+	{
+		var k = E.Krog();
+		Scene.Obj("Ground", new Vector3(0, -5, 0)).Box(new Vector3(100, 10, 100));
+		var bubble = E.P("hurtBubble");
+		bubble.AddComponent<SphereCollider>().isTrigger = true;
+		bubble.AddComponent<hurtBubbleController>();
+		Host.Resource("hurtBubble", bubble);
+		var g = Scene.Obj("Grunt", new Vector3(0, 2, -15));
+		g.AddComponent<Animation>();
+		g.AddComponent<AudioSource>();
+		g.AddComponent<SphereCollider>();
+		g.AddComponent<movementController>();
+		g.AddComponent<stayGrounded>();
+		g.AddComponent<healthController>();
+		g.Add<meleeAttackController>(m => m.bubbleDistanceForward = 1);
+		Host.Run(0.5f);
+		Assert.True(g.Plays("idle"));
+		Assert.InRange(g.transform.position.y, 0, 0.1f);
+
+		k.transform.position = new Vector3(0, 0, -6);
+		Host.Run(0.5f);
+		Assert.True(g.Plays("walk"));
+		Assert.True(g.transform.forward.z > 0.99f && g.transform.position.z > -14.5f);
+		E.Until(() => k.Health < 8, 4);
+		Assert.True(g.Plays("attack"));
+		Assert.Equal(7, k.Health);
+		Assert.True(k.Plays("hit"));
+	}
+
+	[Fact]
+	public void E2_EnemyHitAndDeath()
+	{
+		var k = E.Krog();
+		PlayerPrefs.SetInt("krogAttackLevel", 2);
+		var drop = E.P("Drop");
+		healthController Foe(float z, float hp)
+		{
+			var g = E.Body("Foe", new Vector3(0, 0, z));
+			g.AddComponent<movementController>();
+			return g.Add<healthController>(h => { h.health = hp; h.spawnOnDeath = drop; });
+		}
+		var a = Foe(6, 3);
+		var b = Foe(9, 2);
+		Host.Run(1.1f);
+		var p = Host.ScreenPoint(new Vector3(0, 0, 20));
+		Host.Click(p);
+		Host.Click(p);
+		Assert.True(ClickToMove.Dashing);
+		Host.Run(0.3f);
+		Assert.Equal(1, a.health);
+		Assert.True(a.Plays("hit"));
+		Assert.True(b.Plays("die"));
+		Host.Run(1);
+		Assert.False(b);
+		Assert.Equal(1, E.N("Drop(Clone)"));
+		Assert.True(a);
+	}
+}
