@@ -111,4 +111,97 @@ public class EnemyTests
 		Assert.Equal(1, E.N("Drop(Clone)"));
 		Assert.True(a);
 	}
+
+	[Fact]
+	public void E3_LocomanSoldier()
+	{
+		var k = E.Krog();
+		Host.ClipLength("attack", 1.5f);
+		var g = E.Body("Locoman", new Vector3(0, 0, 15), 30);
+		g.Add<LocomenBasic>(l => l.HitParticle = E.P("Spark"));
+		Host.Run(0.4f);
+		Assert.True(g.Plays("walk"));
+		Assert.Equal(1, k.trackEnemyTotal);
+		E.Until(() => k.Health < 8, 3);
+		Host.Frame();
+		Assert.Equal(7, k.Health);
+		Assert.True(k.Plays("hit"));
+		Assert.Equal(1, E.N("Spark(Clone)"));
+		E.Dash(k, g);
+		Assert.Equal(1, k.trackEnemy);
+		Assert.False(g);
+	}
+
+	[Fact]
+	public void E4_PatrollingLocoman()
+	{
+		var k = E.Krog();
+		Host.ClipLength("attack", 1.5f);
+		GameObject a = Scene.Obj("wp0", new Vector3(20, 0, 0)), b = Scene.Obj("wp1", new Vector3(20, 0, 10));
+		var g = E.Body("Patrol", a.transform.position, 8);
+		var l = g.Add<LocomenPathing>(p => { p.path = new[] { a, b }; p.HitParticle = E.P("Spark"); });
+		Host.Run(2.5f);
+		Assert.True(g.Plays("walk"));
+		Assert.Equal(0, l.n);
+		Assert.InRange(g.transform.position.z, 3, 6);
+
+		k.transform.position = g.transform.position + new Vector3(0, 0, -5);
+		E.Until(() => k.Health < 8, 3);
+		Assert.True(g.Plays("attack"));
+		Assert.Equal(7, k.Health);
+		for (int i = 0; i < 3; i++) E.Dash(k, g);
+		Assert.Equal(1, k.trackEnemy);
+		Assert.False(g);
+	}
+
+	[Fact]
+	public void E5_GardenFood()
+	{
+		var k = E.Krog();
+		Scene.Obj("j_jaw_mid").transform.parent = k.transform;
+		var obj = Scene.Obj("ObjectiveText").AddComponent<Objectives>();
+		var lev = Scene.Obj("Level00_CastleGarden").AddComponent<level00vars>();
+		var arrow = Scene.Obj("guideArrow");
+		arrow.AddComponent<MeshRenderer>();
+		var guide = arrow.Add<Tutorial_Arrows>(t =>
+		{
+			t.followTarget = t.currentTarget = t.firstTarget = t.returnTarget = t.foodTarget = k.transform;
+			t.guideText = Scene.Obj("Guide").AddComponent<GUIText>();
+		});
+		var mouth = E.P("LocoInMouth");
+		mouth.AddComponent<Animation>();
+		mouth.AddComponent<AudioSource>();
+		mouth.Box(Vector3.one, true);
+		mouth.AddComponent<LocomenInMouth>();
+		var food = E.Body("LocoFood", default, 12);
+		food.Add<LocomenFood>(f => { f.locoHealth = 1; f.HitParticle = E.P("Spark"); f.mouthLoco = mouth; });
+		Host.Prefab(food);
+		var tunnel = Scene.Obj("Tunnel", new Vector3(0, 0, 6));
+		tunnel.AddComponent<MeshRenderer>();
+		tunnel.Box(Vector3.one * 12, true);
+		tunnel.Add<tunnelSpawner>(t => t.locoFood = food);
+		var mrs = E.Body("MrsKrog", new Vector3(40, 0, 0), 4, "Objective");
+		mrs.Add<mrsKrogbehavior>(m => m.mySpeech = E.P("Speech"));
+		Host.Run(3);
+		var loco = GameObject.Find("LocoFood(Clone)");
+		Assert.NotNull(loco);
+		E.Dash(k, loco);
+		Assert.False(loco);
+		Assert.True(lev.locoInMouth);
+		Assert.Equal(1, obj.progress);
+		Assert.Equal(1, E.N("LocoInMouth(Clone)"));
+
+		k.transform.position = new Vector3(40, 0, -1);
+		Host.Frames(2);
+		Assert.Equal(1, lev.dropCount);
+		Assert.False(lev.locoInMouth);
+		Assert.True(mrs.Plays("hop"));
+		Assert.Equal(2, obj.progress);
+		obj.progress = 4;
+		Host.Frame();
+		Assert.False(mrs);
+		Assert.Equal(1, E.N("Speech(Clone)"));
+		Host.Run(5);
+		Assert.Equal(0, E.N("LocoFood(Clone)"));
+	}
 }
