@@ -204,4 +204,80 @@ public class EnemyTests
 		Host.Run(5);
 		Assert.Equal(0, E.N("LocoFood(Clone)"));
 	}
+
+	[Fact]
+	public void E6_Blockmen()
+	{
+		var k = E.Krog();
+		Host.ClipLength("attackranged", 1.5f);
+		Transform Shot(string name)
+		{
+			var s = E.P(name);
+			s.AddComponent<Rigidbody>();
+			s.Box(Vector3.one);
+			s.Add<BlockmanProjectile>(p => p.HitParticle = E.P("Spark"));
+			return s.transform;
+		}
+		var rock = Shot("Rock");
+		var basic = E.Body("Basic", new Vector3(0, 0, 15), 28);
+		basic.Add<BlockmanBasic>(b => { b.projectile = rock; b.HitParticle = E.P("Spark"); });
+		E.Body("Turret", new Vector3(15, 0, 0), 28).Add<BlockmanTurret>(t => t.projectile = Shot("Bolt"));
+		var adv = E.Body("Advanced", new Vector3(-15, 0, 0), 28);
+		adv.Add<BlockmanAdvanced>(b => { b.projectile = Shot("Block"); b.HitParticle = E.P("Spark"); });
+		var friend = E.Body("Friendly", new Vector3(0, 0, -15));
+		friend.AddComponent<BlockmanFriendly>();
+		Host.Run(0.5f);
+		Assert.True(basic.Plays("walk"));
+		Assert.True(friend.Plays("idle"));
+		Host.Run(3.5f);
+		Assert.True(basic.Plays("attackranged"));
+		Assert.True(E.N("Rock(Clone)") > 0 && E.N("Bolt(Clone)") > 0 && E.N("Block(Clone)") > 0);
+
+		foreach (var g in new[] { basic, basic, adv, adv }) E.Dash(k, g);
+		Assert.Equal(2, k.trackEnemy);
+		Assert.False(basic || adv);
+		Object.Instantiate(rock, k.transform.position, Quaternion.identity);
+		((Transform)Object.Instantiate(rock, k.transform.position, Quaternion.identity)).localScale = Vector3.one * 3;
+		Host.Frame();
+		Assert.Equal(5, k.Health);
+	}
+
+	[Fact]
+	public void E7_Censors()
+	{
+		var k = E.Krog();
+		var fx = E.P("Spark");
+		var c = E.Body("Censor", new Vector3(0, 0, 10), 30);
+		var zap = Scene.Obj("Zap");
+		zap.transform.parent = c.transform;
+		var aim = Scene.Obj("Target");
+		aim.Box(Vector3.one * 2, true);
+		aim.Add<CensorTarget>(t => t.hitFX = fx);
+		var cs = c.Add<Censor>(x => { x.targetingSphere = aim; x.zapSource = zap; x.chargeParticle = x.hitFX = x.deathFX = fx; });
+		Host.Frame();
+		var beam = c.GetComponent<LineRenderer>();
+		E.Until(() => beam.enabled, 1);
+		Host.Run(0.26f);
+		Assert.True(beam.enabled);
+		Assert.Equal(7, k.Health);
+		Host.Run(0.06f);
+		Assert.False(beam.enabled);
+		E.Dash(k, c);
+		Assert.Equal(2, cs.Health);
+		E.Until(() => cs.state == "recharge", 8);
+		E.Dash(k, c);
+		Assert.Equal(0.5f, cs.Health);
+
+		for (int i = 0; i < 30; i++) Scene.Obj("Maybe").AddComponent<ChanceOfExisting>();
+		var dialog = Scene.Obj("Dialog");
+		var d = E.Body("Damaged", new Vector3(30, 0, 0));
+		d.Add<damagedCensor>(x => { x.deathFX = fx; x.dialog = dialog; });
+		Host.Frame();
+		Assert.InRange(E.N("Maybe"), 15, 25);
+		k.transform.position = new Vector3(30, 0, -1.8f);
+		Host.Run(0.5f);
+		Assert.True(d.Plays("idle"));
+		E.Dash(k, d);
+		Assert.False(d || dialog);
+	}
 }
