@@ -34,7 +34,7 @@ static class E
 	public static bool Plays(this Component c, string clip) => c.animation.IsPlaying(clip);
 	public static void Until(Func<bool> done, float seconds)
 	{
-		for (int n = (int)(seconds / Host.Step); n > 0 && !done(); n--) Host.Frame();
+		for (int n = (int)(seconds / Host.Step); n > 0; n--) { Host.Frame(); if (done()) return; }
 	}
 	// A dash into g as DashAttack makes it (Dashing for 0.2 s), Krog touching g; then he steps back and 1.3 s pass.
 	public static void Dash(ClickToMove k, GameObject g)
@@ -279,5 +279,37 @@ public class EnemyTests
 		Assert.True(d.Plays("idle"));
 		E.Dash(k, d);
 		Assert.False(d || dialog);
+	}
+
+	[Fact]
+	public void E8_Vines()
+	{
+		var k = E.Krog();
+		var fx = E.P("Spark");
+		var snap = E.Body("SnapVine", new Vector3(0, 0, 6), 10);
+		snap.transform.rotation = Quaternion.Euler(0, 180, 0);
+		snap.Add<SnapVine>(v => { v.pushAmount = 10; v.pushDamage = 1; v.pushDelay = 0.5f; v.hitParticle = fx; });
+		E.Until(() => k.Health < 8, 1);
+		Assert.True(snap.Plays("attack") && k.Plays("hit"));
+		Assert.Equal(7, k.Health);
+		Assert.Equal(-10, k.rigidbody.velocity.z, 3);
+
+		var smash = E.Body("SmashVine", new Vector3(20, 0, 0), 6);
+		var sv = smash.Add<SmashVine>(v => { v.Health = 2; v.pushAmount = 5; v.pushDamage = 1; v.hitParticle = v.getHitParticle = fx; v.smashPos = smash.transform; });
+		k.rigidbody.velocity = Vector3.zero;
+		k.transform.position = new Vector3(20, 0, -2.5f);
+		Host.Run(0.5f);
+		Assert.Equal(6, k.Health);
+		Assert.Equal(5, k.rigidbody.velocity.y, 3);
+		E.Dash(k, smash);
+		Assert.Null(smash.GetComponent<SmashVine>());
+
+		var wall = E.Body("VineWall", new Vector3(-20, 0, 0));
+		wall.AddComponent<VineWall>();
+		E.Dash(k, wall);
+		Assert.True(wall.collider.enabled);
+		E.Dash(k, wall);
+		Assert.False(wall.collider.enabled);
+		Assert.Equal(0.64f, wall.transform.localScale.y, 3);
 	}
 }
