@@ -312,4 +312,42 @@ public class EnemyTests
 		Assert.False(wall.collider.enabled);
 		Assert.Equal(0.64f, wall.transform.localScale.y, 3);
 	}
+
+	[Fact]
+	public void E9_ThrownRock()
+	{
+		var k = E.Krog();
+		var rock = Scene.Obj("Rock", new Vector3(0, 10, 20));
+		rock.Box(Vector3.one, true);
+		rock.Add<throwingRock>(r => { r.speed = 15; r.hitParticle = E.P("Burst"); });
+		Host.Run(0.5f);
+		k.transform.position = new Vector3(10, 0, 0);
+		E.Until(() => !rock, 3);
+		Assert.False(rock);
+		Assert.Equal(1, E.N("Burst(Clone)"));
+		Assert.True(k.Plays("hit"));
+		Assert.Equal(8, k.Health);
+	}
+
+	[Fact]
+	public void E10_Corruption()
+	{
+		var k = E.Krog();
+		var puddle = E.P("Puddle");
+		puddle.Box(Vector3.one * 6, true);
+		puddle.AddComponent<corruptionAoE>();
+		Host.Resource("Debuffs/corruptionAoEtrap", puddle);
+		var g = E.Body("Corrupted", new Vector3(0, 0, 3), 20);
+		g.Add<LocomenBasic>(l => l.HitParticle = E.P("Spark"));
+		g.AddComponent<corruptedLocoman>();
+		Host.Run(0.2f);
+		E.Dash(k, g);
+		Assert.False(g);
+		Assert.Equal(1, E.N("Puddle(Clone)"));
+		Assert.NotNull(k.GetComponent<corruptionDoT>());
+		k.transform.position = new Vector3(0, 0, -10);
+		Host.Run(3);
+		Assert.Equal(6.5f, k.Health);
+		Assert.Null(k.GetComponent<corruptionDoT>());
+	}
 }
