@@ -350,4 +350,75 @@ public class EnemyTests
 		Assert.Equal(6.5f, k.Health);
 		Assert.Null(k.GetComponent<corruptionDoT>());
 	}
+
+	[Fact]
+	public void E11_Spawners()
+	{
+		var k = E.Krog();
+		GameObject noHelm = E.P("NoHelm"), left = E.P("Leftovers"), soldier = E.P("CaveSoldier");
+		soldier.AddComponent<Rigidbody>();
+		Scene.Obj("Worker").Add<factoryLocomanWorker>(f => f.spawn = "red");
+		Scene.Obj("Worker").Add<factoryLocomanWorker>(f => { f.spawn = "blue"; f.soldier = false; });
+		Scene.Obj("Seed").Add<LocoSpawn_Green>(s => s.hatchPlant = E.P("Plant"));
+		Scene.Obj("Fresh").Add<LocomenFreshGreen>(s => s.locoSoldier = E.P("Soldier"));
+		E.Body("LocoPlant", new Vector3(3, 0, 0), 8).Add<LocoPlant>(p => { p.LocoNoHelm = noHelm; p.Leftovers = left; });
+		E.Body("LocoPlant", new Vector3(-3, 0, 0), 8).Add<LocoPlant_Blue>(p => { p.LocoNoHelm = noHelm; p.Leftovers = left; });
+		E.Body("LocoPlant", new Vector3(0, 0, 30)).Add<LocoPlant_Green>(p => { p.LocoNoHelm = noHelm; p.Leftovers = left; p.openAutomatically = true; });
+		E.Body("LocoPlant", new Vector3(0, 0, -3), 8).Add<LocoPlant_Red>(p => { p.LocoNoHelm = noHelm; p.Leftovers = left; });
+		E.Body("Touch", new Vector3(0, 0, 1)).Add<SpawnOnTouch>(s => s.WhatWillISpawn = E.P("Egg"));
+		E.Body("Pool", new Vector3(-10, 0, 0), 24).Add<SpawningPoolGreen>(s => s.hatchPlant = E.P("PoolPlant"));
+		E.Body("Mushrooms", new Vector3(10, 0, 0), 24).Add<MushroomSpawn>(s => s.mushroomToSpawn = E.P("Mushroom"));
+		var cave = E.Body("Cave", new Vector3(0, 0, 8), 20);
+		cave.AddComponent<MeshFilter>();
+		var door = cave.Add<cavedoor02>(c => { c.hatchSoldier = soldier; c.hitParticle = c.breakingParticles = E.P("Rubble"); c.baseMeshes = new[] { new Mesh(), new Mesh(), new Mesh(), new Mesh() }; });
+		Host.Frame();
+		Assert.Equal(0, E.N("Worker"));
+		Assert.Equal(2, E.N("LocomenSoldierRed(Clone)") + E.N("LocomenWorkerBlue(Clone)"));
+		Assert.Equal(1, E.N("Egg(Clone)"));
+		Assert.True(GameObject.Find("LocoPlant").Plays("budding"));
+		Host.Run(1.1f);
+		Assert.Equal(1, E.N("Soldier(Clone)"));
+		Host.Run(1);
+		Assert.Equal(8, E.N("NoHelm(Clone)") + E.N("Leftovers(Clone)"));
+		Assert.Equal(0, E.N("LocoPlant"));
+		Host.Run(3);
+		Assert.Equal(1, E.N("Plant(Clone)"));
+		Host.Run(4.5f);
+		Assert.Equal(1, E.N("PoolPlant(Clone)"));
+		int n = E.N("CaveSoldier(Clone)");
+		Assert.True(n > 0);
+
+		k.transform.position = new Vector3(100, 0, 0);
+		Host.Run(10);
+		Assert.Equal(1, E.N("PoolPlant(Clone)"));
+		Assert.Equal(1, E.N("Mushroom(Clone)"));
+		Assert.Equal(n, E.N("CaveSoldier(Clone)"));
+		for (int i = 0; i < 3; i++) E.Dash(k, cave);
+		Assert.True(E.N("CaveSoldier(Clone)") >= n + 6);
+		Assert.Same(door.baseMeshes[3], cave.GetComponent<MeshFilter>().mesh);
+		Assert.False(door.activeSpawning);
+	}
+
+	// Krog walking (not dashing) into enemies does nothing to them.
+	[Fact]
+	public void E2_WalkingIntoEnemiesHarmsNone()
+	{
+		var k = E.Krog();
+		var foe = E.Body("Foe", new Vector3(0, 0, 5));
+		foe.AddComponent<movementController>();
+		var h = foe.Add<healthController>(x => x.health = 2);
+		var wall = E.Body("VineWall", new Vector3(0, 0, 10)).AddComponent<VineWall>();
+		var block = E.Body("Blockman", new Vector3(0, 0, 15)).AddComponent<BlockmanBasic>();
+		Host.Run(1.1f);
+		Host.Press(Host.ScreenPoint(new Vector3(0, 0, 20)));
+		Host.Run(1.5f);
+		Host.Release();
+		Host.Frame();
+		Assert.True(k.transform.position.z > 17);
+		Assert.Equal(2, h.health);
+		Assert.False(foe.Plays("hit"));
+		Assert.Equal(2, wall.Health);
+		Assert.Equal(3, block.Health);
+		Assert.Equal(0, k.trackEnemy);
+	}
 }

@@ -26,13 +26,13 @@ public class SpawningPoolGreen : MonoBehaviour {
 		}
 	}
 	
-	public void OnTriggernStay (Collider collision) {
+	public void OnTriggerStay (Collider collision) {
 		if ((collision.gameObject.tag == "Player")) {
 			activeSpawning = true;
 		}
 	}
 	
-	public void OnTriggernExit (Collider collision) {
+	public void OnTriggerExit (Collider collision) {
 		if ((collision.gameObject.tag == "Player")) {
 			activeSpawning = false;
 		}
