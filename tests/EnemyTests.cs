@@ -8,11 +8,11 @@ using Object = UnityEngine.Object;
 static class E
 {
 	// Krog in a fresh level, his box standing on his feet (the enemies cast at 1-2 units above them).
-	public static ClickToMove Krog(Vector3 at = default)
+	public static ClickToMove Krog()
 	{
 		Scene.Fresh();
 		ClickToMove.Dashing = false;
-		var k = Scene.Krog(at);
+		var k = Scene.Krog();
 		var b = (BoxCollider)k.collider;
 		b.center = new Vector3(0, 1.5f, 0);
 		b.size = new Vector3(2, 3, 3);
@@ -149,7 +149,10 @@ public class EnemyTests
 		E.Until(() => k.Health < 8, 3);
 		Assert.True(g.Plays("attack"));
 		Assert.Equal(7, k.Health);
-		for (int i = 0; i < 3; i++) E.Dash(k, g);
+		E.Dash(k, g);
+		E.Dash(k, g);
+		Assert.True(g);
+		E.Dash(k, g);
 		Assert.Equal(1, k.trackEnemy);
 		Assert.False(g);
 	}
