@@ -64,7 +64,7 @@ public static class Scene
 		Obj("EdgeFlash");
 		var button = Obj("ActionButton");
 		button.AddComponent<GUITexture>();
-		button.AddComponent<ActionButton>();
+		button.Add<ActionButton>(b => b.buttonImages = new[] { new Texture2D { name = "noAction" }, new Texture2D { name = "drink" }, new Texture2D { name = "drinking" } });
 
 		var krog = Obj("whaledog", position, "Player");
 		krog.AddComponent<Animation>();

@@ -104,7 +104,7 @@ public class ClickToMove : MonoBehaviour
 		actionGUI = GameObject.Find("ActionButton");
 		buttonScript = actionGUI.GetComponent(typeof(ActionButton))as ActionButton;
 		//Zero Stuff out
-		var KrogColorsSelect = PlayerPrefs.GetInt (krogColor);
+		var KrogColorsSelect = PlayerPrefs.GetInt ("krogColor");
 		ChangeColor(KrogColorsSelect);
 		numberOfPools = 0;
 		
