@@ -168,4 +168,193 @@ public class KrogTests
 		Host.Frame();
 		Assert.True(k.animation.IsPlaying("drinkpool"));
 	}
+
+	[Fact]
+	public void K6_Hud()
+	{
+		var k = K.Krog(() =>
+		{
+			PlayerPrefs.SetInt("whitemote", 7);
+			foreach (var t in new[] { "gameUI_healthBar", "upgradeAvailable" }) Host.Resource("Textures_UI/" + t, new Texture2D { name = t });
+		});
+		Scene.Obj("HUD").Add<GameHUD>(h => h.healthPieImages = K.Textures("pie1", "pie2", "pie3", "pie4", "pie5", "pie6"));
+		k.Health = 3;
+		Host.Run(1);
+		string[] drawn() => Host.Drawn.Select(d => d.texture?.name).ToArray();
+		Assert.True(Host.Drew("x 7"));
+		Assert.Contains("upgradeAvailable", drawn());
+		Assert.Contains("pie3", drawn());
+		Assert.InRange(Host.Drawn.Single(d => d.texture?.name == "gameUI_healthBar").rect.x, -302, -296);  // 3/8 of the bar shows
+		PlayerPrefs.SetInt("hasUpgraded", 1);
+		k.SendMessage("UpdateMotes");
+		Host.Frame();
+		Assert.DoesNotContain("upgradeAvailable", drawn());
+		k.Health = 0;
+		Host.Frame();
+		Assert.Empty(Host.Drawn);
+	}
+
+	[Fact]
+	public void K7_ScreenLayout()
+	{
+		Scene.Fresh("Act1_castlegarden");
+		Host.ScreenSize(1000, 500);
+		var title = Scene.Obj("Title");
+		title.AddComponent<GUIText>();
+		title.Add<TextAligner>(a => a.percentageY = 50);
+		var loading = Scene.Obj("LoadingScreen");
+		loading.Add<LoadingScreen>(l => l.shouldHide = true);
+		Host.Frame();
+		Assert.Equal(250, title.guiText.pixelOffset.y);
+
+		Host.ScreenSize(800, 600);
+		var back = Scene.Obj("Background");
+		back.AddComponent<GUITexture>();
+		back.Add<CenterGUI>(c => c.fill = c.aCenter = true);
+		var menu = Scene.Obj("MenuBackground");
+		menu.AddComponent<GUITexture>();
+		menu.Add<menuCenter>();
+		var window = Scene.Obj("DialogWindow");
+		window.AddComponent<GUIText>();
+		var box = Scene.Obj("DialogBoxObj");
+		box.transform.parent = Scene.Obj("Dialog").transform;
+		box.AddComponent<GUITexture>();
+		box.Add<DialogBox>();
+		Host.Frame();
+		Assert.Equal(new Rect(-400, -300, 800, 600), back.guiTexture.pixelInset);
+		Assert.Equal(-399.9f, menu.guiTexture.pixelInset.x, 3);  // 4:3 of the height, centred
+		Assert.Equal(600, menu.guiTexture.pixelInset.height);
+		Assert.False(box.guiTexture.enabled);
+		window.guiText.text = "Hello";
+		Host.Frame();
+		Assert.True(box.guiTexture.enabled);
+		Host.Run(0.9f);
+		Assert.True(loading.active);
+		Host.Run(0.1f);
+		Assert.False(loading.active);
+	}
+
+	[Fact]
+	public void K8_FollowCamera()
+	{
+		var k = K.Krog();
+		var cam = GameObject.Find("Camera");
+		var follow = cam.GetComponent<SmoothFollowWhaleDog>();
+		var statue = Scene.Obj("Statue", new Vector3(-40, 0, 10));
+		statue.AddComponent<Animation>();
+		var zoom = Scene.Obj("ZoomArea", new Vector3(30, 0, 0));
+		zoom.Box(new Vector3(10, 10, 10), true);
+		zoom.Add<ZoomArea>(z => { z.ZoomHeight = 10; z.ZoomDistance = 12; });
+		var focus = Scene.Obj("FocusZone", new Vector3(-30, 0, 0));
+		focus.Box(new Vector3(10, 10, 10), true);
+		focus.Add<cameraFocusShift>(f => f.thisFocus = statue.transform);
+		Host.Frame();
+		K.Near(new Vector3(0, 20, -20), cam.transform.position);
+		k.transform.position = new Vector3(30, 0, 0);
+		Host.Frame();
+		K.Near(new Vector3(30, 10, -12), cam.transform.position);
+		k.transform.position = new Vector3(-30, 0, 0);
+		Host.Frames(2);
+		K.Near(new Vector3(-40, 20, -10), cam.transform.position);  // zoom left, the statue in focus
+		k.transform.position = Vector3.zero;
+		Host.Frames(2);
+		Assert.Equal(k.transform, follow.target);
+
+		Scene.Obj("LookAtStatue").Add<cameraLookAt>(l => { l.who = "Statue"; l.customHeight = 8; l.customDistance = 9; l.animate = true; l.animationName = "wave"; });
+		Host.Frame();
+		K.Near(new Vector3(-40, 8, 1), cam.transform.position);
+		Assert.True(statue.animation.IsPlaying("wave"));
+		cam.SendMessage("ChangeTarget", k.transform);
+		Host.Frame();
+		K.Near(new Vector3(0, 8, -9), cam.transform.position);
+
+		var quake = Scene.Obj("Quake");
+		quake.Box(new Vector3(4, 4, 4));
+		quake.AddComponent<AudioSource>();
+		quake.Add<EarthQuaker>(q => q.quakeFX = Host.Prefab(new GameObject("QuakeFX")));
+		Host.Frame();
+		Assert.InRange(follow.distance, 19, 20);
+		Assert.NotNull(GameObject.Find("QuakeFX(Clone)"));
+		Host.Run(1.1f);
+		Assert.False(quake);
+
+		cam.SendMessage("DestroyCamera");
+		var stays = cam.transform.position;
+		k.transform.position = new Vector3(5, 0, 5);
+		Host.Frame();
+		K.Near(stays, cam.transform.position);
+	}
+
+	[Fact]
+	public void K9_Cursor()
+	{
+		var k = K.Krog();
+		var follower = Scene.Obj("Cursor", new Vector3(20, 0, 0));
+		follower.AddComponent<Animation>();
+		var follow = follower.Add<CursorFollow>();
+		Host.Run(0.5f);
+		Assert.Equal(15, follower.transform.position.x, 1);
+		Assert.True(follower.animation.IsPlaying("walk"));
+		Host.Run(1);
+		Assert.InRange(follower.transform.position.x, 5.8f, 6.01f);
+		Assert.True(follower.animation.IsPlaying("idle"));
+		follow.Depart();
+		Host.Run(1);
+		Assert.Equal(16, follower.transform.position.x, 0);
+		Host.Run(3.1f);
+		Assert.False(follower);
+
+		Scene.Fresh("Level03_hostilecursors2");
+		Scene.Camera();
+		var cursor = Scene.Obj("Cursor");
+		cursor.AddComponent<Animation>();
+		cursor.Add<CursorController>();
+		Host.Press(Host.ScreenPoint(new Vector3(10, 0, 0)));
+		Host.Run(1.9f);
+		K.Near(Vector3.zero, cursor.transform.position);
+		Host.Run(0.5f);
+		K.Near(Vector3.right, cursor.transform.forward);
+		Assert.True(cursor.animation.IsPlaying("walk"));
+		cursor.SendMessage("Freeze", true);
+		var at = cursor.transform.position;
+		Host.Run(0.5f);
+		K.Near(at, cursor.transform.position);
+
+		var mobs = new[] { Scene.Obj("Monitor1"), Scene.Obj("Monitor2"), Scene.Obj("Mob") };
+		var actor = Scene.Obj("CursorActor").Add<cursorTargetWalk>(w =>
+		{
+			w.firstMob = mobs[0]; w.secondMob = mobs[1]; w.thirdMob = mobs[2];
+			w.firstTarget = Scene.Obj("Target1", new Vector3(0, 0, 20)).transform;
+			w.secondTarget = Scene.Obj("Target2", new Vector3(-20, 0, 0)).transform;
+		});
+		Host.Frame();
+		K.Near(Vector3.zero, actor.transform.position);
+		Object.Destroy(mobs[0]);
+		Object.Destroy(mobs[1]);
+		Host.Frames(2);
+		Assert.True(actor.transform.position.z > 0);
+		Object.Destroy(mobs[2]);
+		Host.Run(2);
+		Assert.InRange(Vector3.Distance(actor.transform.position, new Vector3(-20, 0, 0)), 0, 1);
+	}
+
+	[Fact]
+	public void K10_FastForward()
+	{
+		Scene.Fresh("Act1_castlegarden");
+		var button = Scene.Obj("FastForward", new Vector3(0.9f, 0.1f, 0));
+		button.AddComponent<GUITexture>().pixelInset = new Rect(-32, -32, 64, 64);
+		var ff = button.Add<fastforward>(f => { f.upButton = new Texture2D(); f.downButton = new Texture2D(); });
+		Host.Press(new Vector2(0.9f * 1024, 0.1f * 768));
+		Host.Frame();
+		Assert.Equal(10, Time.timeScale);
+		Assert.Equal(ff.downButton, K.Shown(button));
+		float t = Time.time;
+		Host.Frames(10);
+		Assert.Equal(t + 2, Time.time, 3);
+		Host.Release();
+		Host.Frame();
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(ff.upButton, K.Shown(button));
+	}
 }
