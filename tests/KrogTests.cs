@@ -74,6 +74,19 @@ public class KrogTests
 	}
 
 	[Fact]
+	public void K2_SlowOrScatteredClicksDoNotDash()
+	{
+		var k = K.Krog();
+		Host.Click(K.Ground(k, 0, 10));
+		Host.Run(1.5f);
+		Host.Click(K.Ground(k, 0, 10));  // a second later
+		Host.Click(K.Ground(k, 10, 0));  // at once, but elsewhere
+		Assert.False(ClickToMove.Dashing);
+		Assert.False(k.animation.IsPlaying("dash"));
+		Assert.Empty(k.audio.played);
+	}
+
+	[Fact]
 	public void K3_StatsAndColour()
 	{
 		var k = K.Krog(() => { PlayerPrefs.SetInt("krogSpeedLevel", 2); PlayerPrefs.SetInt("krogHealthLevel", 3); });
