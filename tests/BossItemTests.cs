@@ -1,0 +1,157 @@
+// Jobs B1-B5 and I1-I7: bosses, breakables, items, pools, objectives, props and trip-wires.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+static class BI
+{
+	public static Vector3 V(float x, float y, float z) => new Vector3(x, y, z);
+	// Krog in a fresh level, past his first second (his Update waits for it).
+	public static ClickToMove Krog(Vector3 at = default)
+	{
+		ClickToMove.Dashing = false;
+		ClickToMove.krogColor = "gray";
+		Scene.Fresh("Act1_castlegarden");
+		var k = Scene.Krog(at);
+		Host.Run(1.1f);
+		return k;
+	}
+	// A scene object with a box collider and the sound, animation and renderer the scripts reach for.
+	public static GameObject Solid(string name, Vector3 at, float size = 2, bool trigger = false)
+	{
+		var g = Scene.Obj(name, at);
+		g.Box(Vector3.one * size, trigger);
+		g.AddComponent<AudioSource>();
+		g.AddComponent<Animation>();
+		g.AddComponent<MeshRenderer>();
+		return g;
+	}
+	public static GameObject Prefab(string name, bool audio = false)
+	{
+		var g = Host.Prefab(new GameObject(name));
+		if (audio) g.AddComponent<AudioSource>();
+		return g;
+	}
+	// Krog's dash as a player makes it: two quick clicks on one point of the ground.
+	public static void Dash(Vector3 at)
+	{
+		Host.Frame();
+		if (Time.time % 1 > 0.8f) Host.Run(0.3f);
+		var p = Host.ScreenPoint(at);
+		Host.Click(p);
+		Host.Click(p);
+	}
+	public static void Until(System.Func<bool> done, float seconds = 15)
+	{
+		for (int n = (int)(seconds / Host.Step); n > 0 && !done(); n--) Host.Frame();
+		Assert.True(done());
+	}
+	// A dash's contact as DashAttack makes it: Dashing set while Krog is at the spot.
+	public static void Ram(ClickToMove k, Vector3 at, int frames = 2)
+	{
+		k.transform.position = at;
+		ClickToMove.Dashing = true;
+		Host.Frames(frames);
+		ClickToMove.Dashing = false;
+	}
+	public static int Count(string name) => Object.FindObjectsOfType(typeof(Transform)).Count(t => t.name == name);
+}
+
+public class BossItemTests
+{
+	static Vector3 V(float x, float y, float z) => BI.V(x, y, z);
+
+	[Fact]
+	public void B2_ColourWalls()
+	{
+		var k = BI.Krog();
+		ClickToMove.krogColor = "green";
+		var smash = new AudioClip();
+		var wall = BI.Solid("Wall", V(0, 0, 8), 4);
+		wall.Add<DestructibleWall>(w => { w.thisColor = "green"; w.BreakSound = smash; });
+		var green = BI.Solid("GreenWall", V(12, 0, 6), 4);
+		green.Add<DestructibleWall_Green>(w => w.BreakSound = smash);
+		Host.Frame();
+		BI.Dash(V(0, 0, 16));
+		Host.Run(0.4f);
+		Assert.True(k.Stunned);
+		Assert.False(ClickToMove.Dashing);
+		Assert.False(wall.collider.enabled);
+		Assert.True(wall.animation.IsPlaying("brokethrough"));
+		Assert.Contains(smash, wall.audio.played);
+		Host.Run(0.6f);
+		BI.Dash(V(20, 0, 6));
+		Host.Run(0.4f);
+		Assert.False(green.collider.enabled);
+		Assert.True(green.animation.IsPlaying("brokethrough"));
+	}
+
+	[Fact]
+	public void B2_WrongColourDashOnlyStuns()
+	{
+		var k = BI.Krog();
+		var green = BI.Solid("GreenWall", V(0, 0, 8), 4);
+		green.Add<DestructibleWall_Green>();
+		var blue = BI.Solid("BlueWall", V(12, 0, 6), 4);
+		blue.Add<DestructibleWall_Blue>();
+		Host.Frame();
+		BI.Dash(V(0, 0, 16));
+		Host.Run(0.4f);
+		Assert.True(k.Stunned);
+		Host.Run(0.6f);
+		Assert.False(k.Stunned);
+		k.transform.position = Vector3.zero;
+		ClickToMove.krogColor = "blue";
+		BI.Dash(V(20, 0, 6));
+		Host.Run(0.4f);
+		Assert.True(k.Stunned);
+		Assert.InRange(k.transform.position.x, 6, 10);
+		Assert.True(green.collider.enabled && blue.collider.enabled);
+		Assert.Empty(green.audio.played.Concat(blue.audio.played));
+	}
+
+	[Fact]
+	public void B1_DarkKrog()
+	{
+		var k = BI.Krog();
+		var fight = Scene.Obj("DKFight").Add<DKFight>(f => f.targets = new[] { k.transform, k.transform });
+		var sphere = Scene.Obj("Target");
+		sphere.Box(V(2, 2, 2), true);
+		sphere.Add<CensorTarget>(c => c.hitFX = BI.Prefab("Zapped"));
+		var dk = BI.Solid("DarkKrog", V(0, 0, 8), 30, true);
+		var zap = Scene.Obj("Zap");
+		zap.transform.parent = dk.transform;
+		var beam = Scene.Obj("Beam").AddComponent<LineRenderer>();
+		var boss = dk.Add<DarkKrog>(d => { d.targetingSphere = sphere; d.zapSource = zap; d.lineRenderer = beam; d.chargeParticle = BI.Prefab("Charge"); d.hitFX = BI.Prefab("Hurt"); d.deathFX = BI.Prefab("Dead"); });
+		BI.Until(() => boss.state == "recharge");
+		Assert.Equal(5, k.Health);
+		Assert.Equal(3, BI.Count("Zapped(Clone)"));
+		Assert.Equal(1, typeof(DKFight).GetField("target", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(fight));
+		BI.Ram(k, V(0, 0, 7), 1);
+		Assert.Equal(1, boss.Health);
+		Assert.True(dk.animation.IsPlaying("hit"));
+		BI.Until(() => boss.state == "recharge");
+		BI.Ram(k, V(0, 0, 7), 1);
+		Host.Frame();
+		Assert.False(dk);
+		Assert.Equal(1, BI.Count("Dead(Clone)"));
+
+		k.transform.position = V(30, 22, 12);
+		var head = BI.Solid("DarkKrogHead", V(30, 0, 0)).Add<DarkKrogHead>();
+		Host.Run(0.2f);
+		Assert.True(head.animation.IsPlaying("attack1"));
+		BI.Until(() => head.state == "attack2", 1);
+		Assert.InRange(head.transform.position.z, 5, 7);
+		var chaser = BI.Solid("DKrog", V(60, 22, 12));
+		chaser.AddComponent<Rigidbody>();
+		var dkrog = chaser.Add<DKrog>();
+		Host.Run(1);
+		Assert.Equal("run", dkrog.state);
+		Assert.InRange(chaser.transform.position.x, 52, 54);
+	}
+
+	[Fact]
+	public void Scratch()
+	{
+	}
+}
