@@ -151,6 +151,150 @@ public class BossItemTests
 	}
 
 	[Fact]
+	public void B3_DarkKrogAmbush()
+	{
+		var k = BI.Krog();
+		var cam = GameObject.Find("Camera");
+		var follow = cam.GetComponent<SmoothFollowWhaleDog>();
+		AudioClip music = new AudioClip(), roar = new AudioClip();
+		var see = BI.Solid("SeeDarkKrog", V(0, 0, 1), 4);
+		see.Add<seeDarkKrog>(s => { s.darkKrog = BI.Prefab("DarkKrog"); s.bossMusic = music; });
+		Host.Frames(2);
+		Assert.Equal("DarkKrog(Clone)", follow.target.name);
+		Assert.True(k.krogBusy);
+		Assert.Contains(music, see.audio.played);
+		Host.Run(2.1f);
+		Assert.Same(k.transform, follow.target);
+		Assert.False(k.krogBusy || BI.Count("DarkKrog(Clone)") > 0);
+
+		var dark = BI.Solid("DarkKrog", V(0, 0, 40));
+		var trip = BI.Solid("Tripper", V(0, 0, 10), 4);
+		trip.Add<darkKrogTripper>(t => { t.darkKrog = dark; t.theCam = cam; t.roar = roar; t.bossMusic = music; });
+		Host.Press(Host.ScreenPoint(V(0, 0, 30)));
+		Host.Run(1);
+		Host.Release();
+		Host.Frame();
+		Assert.InRange(k.transform.position.z, 5, 9);
+		Assert.True(k.krogBusy);
+		Assert.Same(dark.transform, follow.target);
+		Assert.Contains(music, trip.audio.played);
+		Host.Run(0.5f);
+		Assert.True(dark.animation.IsPlaying("taunt"));
+		Assert.Contains(roar, trip.audio.played);
+		Host.Run(2.5f);
+		Assert.Same(k.transform, follow.target);
+		Host.Run(5.2f);
+		Assert.Equal(2, BI.Count("VineBurst(Clone)"));
+		Assert.False(k.krogBusy || dark);
+	}
+
+	[Fact]
+	public void B4_MazorBattle()
+	{
+		var k = BI.Krog();
+		var cam = GameObject.Find("Camera");
+		var follow = cam.GetComponent<SmoothFollowWhaleDog>();
+		var cursor = Scene.Obj("Cursor");
+		var mazor = Scene.Obj("Mazor", V(0, 0, 30));
+		mazor.AddComponent<mazorActions>();
+		var shield = BI.Prefab("MazorShield");
+		shield.AddComponent<MeshRenderer>();
+		shield.AddComponent<mazorShield>();
+		Host.Resource("Effects/MazorShield", shield);
+		var censor = Scene.Obj("Censor1", V(10, 5, 30));
+		censor.AddComponent<AudioSource>();
+		censor.AddComponent<cursorLaser>();
+		var dark = Scene.Obj("DarkKrog", V(0, 0, 20));
+		var level = BI.Solid("LevelAnimation", V(0, 0, 100));
+		var show = level.Add<animationController>(a => { a.dialog = new[] { BI.Prefab("Dialog1") }; a.cursor = cursor; a.camController = cam; a.mazor = mazor; a.darkKrog = dark.transform; a.censor1 = censor; a.mazorSpeech = BI.Prefab("MazorSpeech"); });
+		var crate = BI.Solid("Crate", V(20, 0, 0));
+		crate.Add<tomorCrate>(c => { c.levelAnimation = level; c.dialog = BI.Prefab("CrateDialog"); });
+		var floor = BI.Solid("Floor", V(-20, 0, 0));
+		floor.Add<startEncounter>(e => e.animatedObj = level);
+
+		Host.Click(V(300, 600, 0));
+		Assert.True(level.animation.IsPlaying("01_start"));
+		Assert.Equal(1, BI.Count("Dialog1(Clone)"));
+		Assert.Same(mazor.transform, follow.target);
+		Host.Run(1);
+		Assert.True(level.animation.IsPlaying("02_idle"));
+		Assert.Same(cursor.transform, follow.target);
+		k.transform.position = V(20, 0, 2);
+		Host.Run(1.1f);
+		Assert.Equal(1, BI.Count("CrateDialog(Clone)"));
+		Assert.True(level.animation.IsPlaying("03_GrabCrate"));
+		BI.Until(() => show.state == 2, 2);
+		k.transform.position = V(-20, 0, 1);
+		BI.Until(() => show.state == 6, 2);
+		Assert.False(follow.enabled);
+		level.SendMessage("Censor1Attack");
+		level.SendMessage("MazorShield");
+		Host.Frame();
+		Assert.True(censor.renderer.enabled);
+		Assert.Single(censor.audio.played);
+		Assert.Equal(1, BI.Count("MazorShield(Clone)"));
+		Host.Run(1);
+		Assert.False(censor.renderer.enabled);
+		BI.Until(() => show.state == 8, 3);
+		Assert.Equal(1, BI.Count("MazorSpeech(Clone)"));
+		Assert.Equal(0, BI.Count("MazorShield(Clone)"));
+		Host.Run(5.1f);
+		Assert.Equal("Act2_final", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void B5_Breakables()
+	{
+		var k = BI.Krog();
+		Scene.Obj("ObjectiveText").AddComponent<Objectives>();
+		var lev = Scene.Obj("Level00_CastleGarden").AddComponent<level00vars>();
+		AudioClip small = new AudioClip(), big = new AudioClip();
+		GameObject Stage(string name)
+		{
+			var g = BI.Solid(name, V(0, 0, -10), 4, true);
+			g.Add<wall>(w => { w.smallCrash = small; w.bigCrash = big; w.darkKrog = BI.Prefab("DarkKrog"); });
+			return g;
+		}
+		var stage3 = Host.Prefab(Stage("stage3"));
+		var stage2 = Host.Prefab(Stage("stage2"));
+		stage2.GetComponent<wall>().stage3 = stage3;
+		Stage("stage1").GetComponent<wall>().stage2 = stage2;
+		lev.dropCount = 1;
+		k.transform.position = V(0, 0, -10);
+		Host.Frames(2);
+		Assert.Equal(0, BI.Count("stage1"));
+		Assert.Contains(small, GameObject.Find("stage2(Clone)").audio.played);
+		Assert.True(k.krogBusy);
+		k.transform.position = Vector3.zero;
+		Host.Run(1);
+		Assert.False(k.krogBusy);
+		lev.dropCount = 2;
+		k.transform.position = V(0, 0, -10);
+		Host.Frames(2);
+		Assert.Contains(big, GameObject.Find("stage3(Clone)").audio.played);
+		Host.Run(1.1f);
+		Assert.Equal(1, BI.Count("DarkKrog(Clone)"));
+		Assert.Equal(4, GameObject.Find("ObjectiveText").GetComponent<Objectives>().progress);
+
+		k.transform.position = Vector3.zero;
+		Host.Run(5);
+		var piece = BI.Solid("WallPiece", V(0, 0, 6));
+		piece.Add<WallBreak>(w => w.brokenFX = BI.Prefab("Rubble"));
+		var drops = new[] { BI.Prefab("Mote"), BI.Prefab("Potion") };
+		var barrel = BI.Solid("Barrel", V(0, 0, 10));
+		barrel.Add<Barrel>(b => { b.BrokenMesh = BI.Prefab("BrokenBarrel", true); b.HitParticle = BI.Prefab("Splinters"); b.DroppedItems = drops; });
+		Host.Frame();
+		Assert.Equal(1, k.trackContainersTotal);
+		BI.Dash(V(0, 0, 20));
+		Host.Run(0.3f);
+		Assert.False(piece || barrel);
+		Assert.True(k.Stunned);
+		Assert.Equal(1, k.trackContainers);
+		Assert.NotEqual(0, BI.Count("Rubble(Clone)"));
+		Assert.Equal(1, BI.Count("BrokenBarrel(Clone)") * BI.Count("Splinters(Clone)") * BI.Count("Potion(Clone)"));
+	}
+
+	[Fact]
 	public void Scratch()
 	{
 	}
