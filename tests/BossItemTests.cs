@@ -7,11 +7,15 @@ static class BI
 {
 	public static Vector3 V(float x, float y, float z) => new Vector3(x, y, z);
 	// Krog in a fresh level, past his first second (his Update waits for it).
-	public static ClickToMove Krog(Vector3 at = default)
+	public static void Fresh()
 	{
 		ClickToMove.Dashing = false;
 		ClickToMove.krogColor = "gray";
 		Scene.Fresh("Act1_castlegarden");
+	}
+	public static ClickToMove Krog(Vector3 at = default)
+	{
+		Fresh();
 		var k = Scene.Krog(at);
 		Host.Run(1.1f);
 		return k;
@@ -292,6 +296,110 @@ public class BossItemTests
 		Assert.Equal(1, k.trackContainers);
 		Assert.NotEqual(0, BI.Count("Rubble(Clone)"));
 		Assert.Equal(1, BI.Count("BrokenBarrel(Clone)") * BI.Count("Splinters(Clone)") * BI.Count("Potion(Clone)"));
+	}
+
+	[Fact]
+	public void I1_Eating()
+	{
+		var k = BI.Krog();
+		k.Health = 3;
+		var sound = BI.Prefab("EatSound");
+		sound.AddComponent<EatSoundPlayer>();
+		var food = BI.Solid("Food", V(0, 0, 8));
+		food.AddComponent<Rigidbody>();
+		food.Add<Edible>(e => e.EatSound = sound);
+		var leftovers = BI.Solid("LocoplantLeftovers_Green", V(12, 0, 0));
+		leftovers.Add<EatColor>(e => { e.EatSound = sound; e.ColorIndex = 1; e.ChangeColor = "green"; });
+		Host.Frame();
+		BI.Dash(V(0, 0, 16));
+		Host.Run(0.2f);
+		Assert.True(k.animation.IsPlaying("food"));
+		Host.Run(0.4f);
+		Assert.Equal(5, k.Health);
+		Assert.False(food);
+		Assert.Equal(1, BI.Count("EatSound(Clone)"));
+		Host.Run(1);
+		Assert.Equal(0, BI.Count("EatSound(Clone)"));
+		k.transform.position = Vector3.zero;
+		BI.Dash(V(20, 0, 0));
+		Host.Run(0.3f);
+		Assert.True(k.animation.IsPlaying("eat"));
+		Host.Run(0.4f);
+		Assert.Equal(8, k.Health);
+		Assert.Equal("green", ClickToMove.krogColor);
+		Assert.Equal("green", k.renderer.sharedMaterial.name);
+		Assert.Equal(1, PlayerPrefs.GetInt("krogColor"));
+		Assert.False(leftovers);
+
+		var black = BI.Solid("LocoplantLeftovers_Black", V(0, 0, -30));
+		black.Add<EatColor>(e => { e.EatSound = sound; e.colorChange = false; });
+		Host.Run(1);
+		BI.Ram(k, V(0, 0, -30));
+		Assert.True(k.animation.IsPlaying("hit"));
+		Assert.Contains(k.HurtSound, k.audio.played);
+	}
+
+	[Fact]
+	public void I2_Motes()
+	{
+		BI.Fresh();
+		var puff = BI.Prefab("MoteDissipate", true);
+		Host.Resource("Motes/MoteDissipate", puff);
+		Host.OnLevel("Act1_castlegarden", () =>
+		{
+			Scene.Krog();
+			var m = BI.Solid("Mote", V(0, 0, 8.5f));
+			m.AddComponent<ParticleSystem>();
+			m.AddComponent<Mote>();
+		});
+		PlayerPrefs.SetInt("whitemote", 4);
+		Application.LoadLevel("Act1_castlegarden");
+		Host.Run(1);
+		var k = GameObject.FindWithTag("Player").GetComponent<ClickToMove>();
+		var mote = GameObject.Find("mote");
+		Assert.Equal("mote(0.0, 0.0, 8.5)Act1_castlegarden", mote.GetComponent<Mote>().thisID);
+		BI.Dash(V(0, 0, 16));
+		Host.Run(0.2f);
+		Assert.Equal(5, PlayerPrefs.GetInt("whitemote"));
+		Assert.Equal(1, PlayerPrefs.GetInt("collectedMotes" + "mote(0.0, 0.0, 8.5)Act1_castlegarden"));
+		Assert.Same(k.transform, GameObject.Find("MoteDissipate(Clone)").transform.parent);
+		Assert.True(Host.Drew("x 5"));
+		Host.Run(2.2f);
+		Assert.False(mote);
+		Application.LoadLevel("Act1_castlegarden");
+		Host.Frames(2);
+		Assert.Null(GameObject.Find("mote"));
+	}
+
+	[Fact]
+	public void I3_PotionAndMushroom()
+	{
+		var k = BI.Krog();
+		var sound = BI.Prefab("EatSound");
+		var potion = BI.Solid("Potion", V(0, 0, 10));
+		potion.Add<Potion_Speed>(p => p.EatSound = sound);
+		var shadow = Scene.Obj("Shadow", V(0, 3.84f, 0), "PlayerShadow");
+		var shroom = BI.Solid("Mushroom", V(0, 0, 20));
+		shroom.Add<MushroomShrink>(m => m.EatSound = sound);
+		Host.Frame();
+		BI.Ram(k, V(0, 0, 10));
+		Assert.Equal(23, k.krogSpeed);
+		Assert.False(potion.renderer.enabled || potion.collider.enabled);
+		Assert.Equal(1, BI.Count("EatSound(Clone)"));
+		Host.Run(5.5f);
+		Assert.Equal(16, k.krogSpeed);
+		Assert.False(potion);
+		BI.Ram(k, V(0, 0, 20));
+		Host.Run(1);
+		Assert.Equal(0.5f, k.transform.localScale.x, 2);
+		Assert.Equal(6, k.krogSpeed);
+		Assert.True(shadow.transform.position.y > 1000);
+		BI.Ram(k, V(0, 0, 0));
+		Host.Run(0.2f);
+		Assert.Equal(1, k.transform.localScale.x);
+		Assert.Equal(16, k.krogSpeed);
+		Assert.Equal(3.84071f, shadow.transform.position.y);
+		Assert.False(shroom);
 	}
 
 	[Fact]
