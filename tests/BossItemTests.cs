@@ -403,6 +403,116 @@ public class BossItemTests
 	}
 
 	[Fact]
+	public void I4_PoolsAndHive()
+	{
+		BI.Fresh();
+		Host.ClipLength("drinkpool", 3.5f);
+		var k = Scene.Krog();
+		var pool = BI.Solid("LocusPool", Vector3.zero, 4);
+		pool.Box(V(8, 2, 8), true);
+		pool.Add<LocusPool>(p => { p.hatchPlant = BI.Prefab("LocoPlant"); p.hatchSpeedmax = 2; });
+		Scene.Obj("LocusPoolWater").AddComponent<LocoPoolWaterHide>();
+		var nest = BI.Solid("LocoBase", V(0, 0, 2), 3);
+		nest.Box(V(10, 2, 10), true);
+		var flash = Scene.Obj("Flash");
+		var locoBase = nest.Add<LocoBase>(b => { b.hitParticle = flash; b.hatchObjects = new[] { BI.Prefab("Locoman") }; b.hatchSpeedmax = 2; });
+		Material plain = new Material(), cracked = new Material();
+		var hive = BI.Solid("HiveBase", V(0, 0, 30), 4);
+		hive.Add<LocusHive>(h => { h.regularMat = plain; h.crackedMat2 = cracked; });
+		var top = BI.Solid("HiveTop", V(0, 6, 30), 1);
+		top.AddComponent<LocusHive>();
+		Host.Run(1.1f);
+		Assert.Equal(1, k.numberOfPools);
+		Assert.Same(plain, hive.renderer.material);
+		BI.Ram(k, V(0, 0, 30));
+		Assert.Equal(1, hive.transform.localScale.y);
+
+		k.transform.position = Vector3.zero;
+		Host.Frames(2);
+		Assert.True(k.buttonScript.inPool);
+		Host.Press(new Vector2(700, 550));
+		Host.Run(3);
+		Host.Release();
+		Host.Frame();
+		Assert.Equal(1, k.drankPools);
+		Assert.False(pool.renderer.enabled);
+		Assert.Null(GameObject.Find("LocusPoolWater"));
+		Assert.Same(cracked, hive.renderer.material);
+		Assert.True(BI.Count("Locoman(Clone)") > 1);
+		BI.Ram(k, V(0, 0, 2), 1);
+		Assert.True(flash.active);
+		Host.Run(0.4f);
+		Assert.False(flash.active);
+		Assert.NotEqual("nothing", locoBase.state);
+
+		BI.Ram(k, V(0, 0, 30));
+		Assert.Equal(0.1f, hive.transform.localScale.y);
+		Assert.Equal(-2.7f, hive.transform.position.y, 3);
+		Host.Run(1);
+		Assert.Equal(-0.5f, top.transform.position.y, 3);
+	}
+
+	[Fact]
+	public void I5_ObjectivesAndGuides()
+	{
+		var k = BI.Krog();
+		var text = Scene.Obj("Objectives2b").AddComponent<GUIText>();
+		text.gameObject.AddComponent<objectives2b>();
+		var objectives = Scene.Obj("ObjectiveText", default, "Objective").AddComponent<Objectives>();
+		var water = BI.Solid("LocusPoolWater", V(50, 0, 0));
+		var nest = BI.Solid("LocoBase", V(50, 0, 20)).AddComponent<LocoBase>();
+		var hive = BI.Solid("HiveBase", V(50, 0, 40));
+		hive.AddComponent<LocusHive>();
+		BI.Solid("TutPoint0", V(0, 0, 10), 2, true).AddComponent<objectiveTracker>();
+		var special = BI.Solid("LocoplantLeftovers_GreenSpecial", V(0, 0, 20));
+		special.Box(V(6, 2, 6), true);
+		special.AddComponent<objectiveTracker>();
+		var guide = Scene.Obj("GuideText").AddComponent<GUIText>();
+		Transform home = Scene.Obj("MrsKrog", V(-30, 0, 20)).transform, loco = Scene.Obj("Loco", V(0, 0, 30)).transform;
+		var arrow = BI.Solid("guideArrow", default).Add<Tutorial_Arrows>(a => { a.followTarget = k.transform; a.firstTarget = loco; a.returnTarget = home; a.guideText = guide; });
+		var radial = BI.Solid("RadialArrow", default).Add<RadialArrow>(r => { r.target = loco.gameObject; r.myMaterials = new[] { new Material(), new Material() }; });
+		k.numberOfPools = 2;
+		k.guidesEnabled = true;
+		Host.Run(0.6f);
+		Assert.Equal("Drain the Loco Pools: 0/2", text.text);
+		Assert.Equal("Hunt down a Locoman", guide.text);
+		Assert.Equal(0, arrow.transform.eulerAngles.y, 1);
+		Assert.Same(radial.myMaterials[0], radial.renderer.material);
+		Assert.Equal(V(0, 0, 1), radial.transform.forward);
+
+		k.transform.position = V(0, 0, 10);
+		Host.Frame();
+		Assert.Equal(1, objectives.progress);
+		k.transform.position = V(0, 0, 20);
+		Host.Frame();
+		Assert.Equal(2, objectives.progress);
+		BI.Ram(k, V(0, 0, 20));
+		Assert.Equal(3, objectives.progress);
+		water.renderer.material.color = new Color(1, 1, 1, 0);
+		Host.Frame();
+		Assert.Equal(5, objectives.progress);
+		nest.whichMesh = 3;
+		Host.Frame();
+		Assert.Equal(6, objectives.progress);
+		k.drankPools = 2;
+		Host.Frame();
+		Assert.Equal("Destroy the Loco hive", text.text);
+		hive.transform.localScale = V(1, 0.1f, 1);
+		Host.Frame();
+		Assert.Equal(7, objectives.progress);
+		Assert.Equal("Eat the hive bud & Find the exit", text.text);
+
+		arrow.progress = 1;
+		Host.Run(1);
+		Assert.Equal(2, arrow.progress);
+		Assert.Equal("Return the Locoman to Mrs. Krog", guide.text);
+		Assert.Equal(270, arrow.transform.eulerAngles.y, 0);
+		k.guidesEnabled = false;
+		Host.Frame();
+		Assert.False(radial.renderer.enabled);
+	}
+
+	[Fact]
 	public void Scratch()
 	{
 	}

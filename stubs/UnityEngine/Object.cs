@@ -346,8 +346,9 @@ namespace UnityEngine
 		}
 		// The old form: turn about a world axis through its own position, angle in radians.
 		public void RotateAround(Vector3 axis, float angle) => rotation = Quaternion.AngleAxis(angle * Mathf.Rad2Deg, axis) * rotation;
-		public void LookAt(Transform target) => LookAt(target.position);
-		public void LookAt(Transform target, Vector3 worldUp) => LookAt(target.position, worldUp);
+		// A missing target leaves the rotation as it is.
+		public void LookAt(Transform target) { if (target) LookAt(target.position); }
+		public void LookAt(Transform target, Vector3 worldUp) { if (target) LookAt(target.position, worldUp); }
 		public void LookAt(Vector3 point) => LookAt(point, Vector3.up);
 		public void LookAt(Vector3 point, Vector3 worldUp) { var d = point - position; if (d.sqrMagnitude > 0) rotation = Quaternion.LookRotation(d, worldUp); }
 
