@@ -513,7 +513,85 @@ public class BossItemTests
 	}
 
 	[Fact]
-	public void Scratch()
+	public void I6_Props()
 	{
+		var k = BI.Krog();
+		var button = BI.Solid("Button", V(0, 0, 1), 1).AddComponent<pushButton>();
+		Scene.Obj("sparkle").transform.parent = button.transform;
+		var fence = Scene.Obj("Fence").Add<Fence>(f => f.button = button);
+		BI.Solid("Block", V(0, 0, -1), 1).AddComponent<pushBlock>();
+		BI.Solid("Stairs", V(1, 0, 0), 1).AddComponent<ReduceGravOnStairs>();
+		var grass = BI.Solid("Grass", V(-1, 0, 0), 1, true).AddComponent<touchNudge>();
+		var pillar = BI.Solid("Pillar", V(0, 0, 1), 1, true).AddComponent<FadeWhenBehind>();
+		var top = BI.Solid("PillarTop", V(0, 9, 1)).Add<CopyShader>(c => c.matchThis = pillar.gameObject);
+		var shadow = Scene.Obj("Shadow", V(10, 5, 10)).AddComponent<Shadow_AlignToGround>();
+		BI.Solid("Ground", V(10, -1, 10), 4);
+		Host.Run(1);
+		Assert.True(button.flipped);
+		Assert.Null(GameObject.Find("sparkle"));
+		Assert.Equal(1.6f, button.transform.position.z, 2);
+		Assert.InRange(fence.transform.position.y, -3, -2.9f);
+		Assert.Equal(8, k.krogSpeed);
+		Assert.Equal(30, k.rigidbody.mass);
+		Assert.Equal(0.66f, grass.transform.localScale.y, 2);
+		Assert.Equal(0.6f, pillar.renderer.material.color.a, 2);
+		Assert.Equal(0.6f, top.renderer.material.color.a, 2);
+		Assert.Equal(0.9f, shadow.transform.position.y, 2);
+
+		k.transform.position = V(20, 0, 0);
+		Host.Run(1);
+		Assert.Equal(-4, fence.transform.position.y, 0);
+		Assert.Equal(16, k.krogSpeed);
+		Assert.Equal(200, k.rigidbody.mass);
+		Assert.Equal(1, grass.transform.localScale.y, 2);
+		Assert.Equal(1, pillar.renderer.material.color.a);
+		BI.Ram(k, V(-1, 0, 0));
+		Assert.Equal(0, grass.transform.localScale.y, 2);
+		Object.Destroy(pillar.gameObject);
+		Host.Frames(2);
+		Assert.False(top);
+	}
+
+	[Fact]
+	public void I7_TripWires()
+	{
+		var k = BI.Krog();
+		var tips = Scene.Obj("Tips").AddComponent<GUITexture>();
+		tips.gameObject.Add<Level02script2>(l => l.myScript = Enumerable.Range(0, 18).Select(n => new Texture2D { name = "tip" + n }).ToArray());
+		var dialog = BI.Prefab("TutorialDialog");
+		BI.Solid("Wire", V(0, 0, 10), 2, true).Add<tripWire>(t => t.tutorialDialog = dialog);
+		BI.Solid("Wire3", V(0, 0, 20)).Add<trip3>(t => t.tutorialDialog = dialog);
+		BI.Solid("Wire2", V(0, 0, 30), 2, true).Add<trip2>(t => t.tutorialDialog = tips.gameObject);
+		BI.Solid("Wire4", V(0, 0, 40), 2, true).Add<trip4>(t => t.tutorialDialog = tips.gameObject);
+		BI.Solid("Wire5", V(0, 0, 50), 2, true).Add<trip5>(t => t.tutorialDialog = tips.gameObject);
+		BI.Solid("Wire6", V(0, 0, 60), 2, true).Add<trip6>(t => t.tutorialDialog = tips.gameObject);
+		BI.Solid("Trip", V(0, 0, 70)).Add<tripTrap>(t => t.trap = BI.Prefab("Trap"));
+		BI.Solid("Pit", V(0, 0, 80), 4).AddComponent<Falltoyourdeath>();
+		Host.Frame();
+		foreach (var z in new[] { 10, 0, 10, 20, 0, 20 })
+		{
+			k.transform.position = V(0, 0, z);
+			Host.Frames(2);
+		}
+		Assert.Equal(2, BI.Count("TutorialDialog(Clone)"));
+		Assert.Null(GameObject.Find("Wire"));
+		foreach (var (z, tip) in new[] { (30, 2), (40, 9), (50, 11), (60, 13) })
+		{
+			k.transform.position = V(0, 0, z);
+			Host.Frames(2);
+			Assert.True(tips.enabled);
+			Assert.Equal("tip" + tip, tips.texture.name);
+		}
+		Assert.Equal(0, BI.Count("Wire2") + BI.Count("Wire4") + BI.Count("Wire5") + BI.Count("Wire6"));
+		k.transform.position = V(0, 0, 70);
+		Host.Frames(2);
+		Assert.Equal(1, BI.Count("Trap(Clone)"));
+		Assert.Null(GameObject.Find("Trip"));
+		k.transform.position = V(0, 0, 80);
+		Host.Frames(2);
+		Assert.Equal(0, k.Health);
+		Assert.True(k.animation.IsPlaying("die"));
+		Host.Run(2.1f);
+		Assert.Equal(1, BI.Count("GameOverScreen(Clone)"));
 	}
 }
