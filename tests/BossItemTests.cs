@@ -66,55 +66,6 @@ public class BossItemTests
 	static Vector3 V(float x, float y, float z) => BI.V(x, y, z);
 
 	[Fact]
-	public void B2_ColourWalls()
-	{
-		var k = BI.Krog();
-		ClickToMove.krogColor = "green";
-		var smash = new AudioClip();
-		var wall = BI.Solid("Wall", V(0, 0, 8), 4);
-		wall.Add<DestructibleWall>(w => { w.thisColor = "green"; w.BreakSound = smash; });
-		var green = BI.Solid("GreenWall", V(12, 0, 6), 4);
-		green.Add<DestructibleWall_Green>(w => w.BreakSound = smash);
-		Host.Frame();
-		BI.Dash(V(0, 0, 16));
-		Host.Run(0.4f);
-		Assert.True(k.Stunned);
-		Assert.False(ClickToMove.Dashing);
-		Assert.False(wall.collider.enabled);
-		Assert.True(wall.animation.IsPlaying("brokethrough"));
-		Assert.Contains(smash, wall.audio.played);
-		Host.Run(0.6f);
-		BI.Dash(V(20, 0, 6));
-		Host.Run(0.4f);
-		Assert.False(green.collider.enabled);
-		Assert.True(green.animation.IsPlaying("brokethrough"));
-	}
-
-	[Fact]
-	public void B2_WrongColourDashOnlyStuns()
-	{
-		var k = BI.Krog();
-		var green = BI.Solid("GreenWall", V(0, 0, 8), 4);
-		green.Add<DestructibleWall_Green>();
-		var blue = BI.Solid("BlueWall", V(12, 0, 6), 4);
-		blue.Add<DestructibleWall_Blue>();
-		Host.Frame();
-		BI.Dash(V(0, 0, 16));
-		Host.Run(0.4f);
-		Assert.True(k.Stunned);
-		Host.Run(0.6f);
-		Assert.False(k.Stunned);
-		k.transform.position = Vector3.zero;
-		ClickToMove.krogColor = "blue";
-		BI.Dash(V(20, 0, 6));
-		Host.Run(0.4f);
-		Assert.True(k.Stunned);
-		Assert.InRange(k.transform.position.x, 6, 10);
-		Assert.True(green.collider.enabled && blue.collider.enabled);
-		Assert.Empty(green.audio.played.Concat(blue.audio.played));
-	}
-
-	[Fact]
 	public void B1_DarkKrog()
 	{
 		var k = BI.Krog();
@@ -152,6 +103,31 @@ public class BossItemTests
 		Host.Run(1);
 		Assert.Equal("run", dkrog.state);
 		Assert.InRange(chaser.transform.position.x, 52, 54);
+	}
+
+	[Fact]
+	public void B2_ColourWalls()
+	{
+		var k = BI.Krog();
+		ClickToMove.krogColor = "green";
+		var smash = new AudioClip();
+		var wall = BI.Solid("Wall", V(0, 0, 8), 4);
+		wall.Add<DestructibleWall>(w => { w.thisColor = "green"; w.BreakSound = smash; });
+		var green = BI.Solid("GreenWall", V(12, 0, 6), 4);
+		green.Add<DestructibleWall_Green>(w => w.BreakSound = smash);
+		Host.Frame();
+		BI.Dash(V(0, 0, 16));
+		Host.Run(0.4f);
+		Assert.True(k.Stunned);
+		Assert.False(ClickToMove.Dashing);
+		Assert.False(wall.collider.enabled);
+		Assert.True(wall.animation.IsPlaying("brokethrough"));
+		Assert.Contains(smash, wall.audio.played);
+		Host.Run(0.6f);
+		BI.Dash(V(20, 0, 6));
+		Host.Run(0.4f);
+		Assert.False(green.collider.enabled);
+		Assert.True(green.animation.IsPlaying("brokethrough"));
 	}
 
 	[Fact]
@@ -593,5 +569,29 @@ public class BossItemTests
 		Assert.True(k.animation.IsPlaying("die"));
 		Host.Run(2.1f);
 		Assert.Equal(1, BI.Count("GameOverScreen(Clone)"));
+	}
+
+	// The harmless mistake: a dash into a colour wall in the wrong colour stuns Krog and leaves the wall standing.
+	[Fact]
+	public void B2_WrongColourDashOnlyStuns()
+	{
+		var k = BI.Krog();
+		var green = BI.Solid("GreenWall", V(0, 0, 8), 4);
+		green.Add<DestructibleWall_Green>();
+		var blue = BI.Solid("BlueWall", V(12, 0, 6), 4);
+		blue.Add<DestructibleWall_Blue>();
+		Host.Frame();
+		BI.Dash(V(0, 0, 16));
+		Host.Run(0.4f);
+		Assert.True(k.Stunned);
+		Host.Run(0.6f);
+		Assert.False(k.Stunned);
+		k.transform.position = Vector3.zero;
+		BI.Dash(V(20, 0, 6));
+		Host.Run(0.4f);
+		Assert.True(k.Stunned);
+		Assert.InRange(k.transform.position.x, 6, 10);
+		Assert.True(green.collider.enabled && blue.collider.enabled);
+		Assert.Empty(green.audio.played.Concat(blue.audio.played));
 	}
 }
