@@ -64,7 +64,7 @@ public static class Scene
 		Obj("EdgeFlash");
 		var button = Obj("ActionButton");
 		button.AddComponent<GUITexture>();
-		button.AddComponent<ActionButton>();
+		button.Add<ActionButton>(b => b.buttonImages = new[] { new Texture2D(), new Texture2D(), new Texture2D() });
 
 		var krog = Obj("whaledog", position, "Player");
 		krog.AddComponent<Animation>();
