@@ -95,4 +95,64 @@ public class DialogueTests
 		Host.Run(4.1f);
 		Assert.Null(GameObject.Find("placeholder_Cursor"));
 	}
+
+	[Fact]
+	public void D2_SpeechBubbles()
+	{
+		var krog = Cut.Level("Act1_castletutorial");
+		Texture2D cursorFace = Cut.Tex("cursor"), krogFace = Cut.Tex("krog"), censorFace = Cut.Tex("censor"), mazorFace = Cut.Tex("mazor");
+		var talk = Host.Prefab(new GameObject("Conversation")).Add<speechDialog>(d => { d.speechText = new[] { "c0", "c1", "c2", "c3", "c4" }; d.portrait = cursorFace; });
+		var cursor = Scene.Obj("Cursor", new Vector3(10, 0, 0));
+		cursor.AddComponent<Animation>();
+		var crate = Scene.Obj("Crate", new Vector3(0, 0, -10));
+		Scene.Obj("CursorScene").Box(Vector3.one);
+		GameObject.Find("CursorScene").Add<krogAndcursorScene>(s => { s.conversation = talk.gameObject; s.krog = krog.gameObject; s.cursor = cursor; s.crate = crate; s.krogPortrait = krogFace; s.cursorPortrait = cursorFace; });
+		Host.Frames(2);
+		Assert.True(Cut.Plays("Cursor", "talk1"));
+		Assert.True(Host.Drew("c0") && krog.krogBusy);
+		Host.Click(new Vector2(512, 600));
+		Assert.Equal(1, krog.transform.forward.x, 2);
+		Assert.Equal(-1, cursor.transform.forward.x, 2);
+		Host.Click(new Vector2(512, 600));
+		Assert.True(Cut.Plays("Cursor", "hit") && Cut.Plays("whaledog", "dash"));
+		Host.Click(new Vector2(512, 600));
+		Host.Click(new Vector2(512, 600));
+		Assert.True(Host.Drew("c4"));
+		Assert.Contains(Host.Drawn, d => d.texture == krogFace);
+		Host.Click(new Vector2(512, 600));
+		Assert.Null(GameObject.Find("Conversation(Clone)"));
+		Assert.False(krog.krogBusy);
+
+		cursor.AddComponent<CursorFollow>();
+		var fade = Host.Prefab(new GameObject("FadeOut"));
+		var mazor = Scene.Obj("Mazor", new Vector3(100, 0, 20));
+		GameObject trooper1 = Scene.Obj("Trooper1"), trooper2 = Scene.Obj("Trooper2");
+		foreach (var g in new[] { mazor, trooper1, trooper2 }) g.AddComponent<Animation>();
+		var speech = Scene.Obj("Speech");
+		speech.SetActive(false);
+		speech.Add<speechAddon>(a => { a.enabled = false; a.cursor = cursor; a.mazor = mazor; a.censorTrooper1 = trooper1; a.censorTrooper2 = trooper2; a.cursorTarget = crate; a.cam = GameObject.Find("Camera"); a.fadeOut = fade; a.portraitCursor = cursorFace; a.portraitCensor = censorFace; a.portraitMazor = mazorFace; });
+		var lines = speech.Add<speechDialog>(d => { d.enabled = false; d.speechText = Enumerable.Range(0, 18).Select(i => "m" + i).ToArray(); d.portrait = cursorFace; });
+		speech.GetComponent<speechAddon>().speechDialog = lines;
+		Scene.Obj("Begin", new Vector3(100, 0, 0)).Box(Vector3.one).gameObject.AddComponent<level3_beginSpeech>().speech = speech;
+		krog.transform.position = new Vector3(100, 0, 0);
+		Host.Frames(2);
+		Assert.True(speech.active && lines.enabled);
+		Assert.Null(cursor.GetComponent<CursorFollow>());
+		Assert.Equal(-10, mazor.transform.position.y);
+		Assert.Null(GameObject.Find("Begin"));
+		Host.Click(new Vector2(512, 600));
+		Assert.False(GameObject.Find("Camera").GetComponent<SmoothFollowWhaleDog>().enabled);
+		Assert.True(Cut.Plays("Cursor", "talk1") && Cut.Plays("Trooper1", "talk1"));
+		Host.Click(new Vector2(512, 600));
+		Host.Click(new Vector2(512, 600));
+		Assert.True(Host.Drew("m3") && Cut.Plays("Trooper2", "talk3"));
+		Assert.Contains(Host.Drawn, d => d.texture == censorFace);
+		for (int i = 0; i < 14; i++) Host.Click(new Vector2(512, 600));
+		Assert.True(Cut.Plays("Mazor", "betterthanyou"));
+		Assert.NotNull(GameObject.Find("FadeOut(Clone)"));
+		Host.Run(2);
+		Assert.Equal(3, mazor.transform.position.y, 1);
+		Host.Click(new Vector2(512, 600));
+		Assert.Equal("Act1_cursorfight", Application.loadedLevelName);
+	}
 }
