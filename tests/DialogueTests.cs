@@ -155,4 +155,41 @@ public class DialogueTests
 		Host.Click(new Vector2(512, 600));
 		Assert.Equal("Act1_cursorfight", Application.loadedLevelName);
 	}
+
+	[Fact]
+	public void D3_Villagers()
+	{
+		Cut.Level();
+		GameObject Talk(string line, GameObject then = null) => Host.Prefab(new GameObject(line)).Add<speechDialog>(d => { d.speechText = new[] { line, line + "!" }; d.additionalSpeech = then; }).gameObject;
+		var token = Host.Prefab(new GameObject("Token"));
+		token.AddComponent<updateState>();
+		var viyor = Host.Prefab(new GameObject("Viyor"));
+		viyor.AddComponent<viyorRunIn>();
+		var comes = Host.Prefab(new GameObject("ViyorComes"));
+		comes.Add<spawnViyor>(s => s.viyorRunIn = viyor);
+		Scene.Obj("viyor_position", new Vector3(20, 0, 0));
+		var binor = Scene.Obj("Binor", new Vector3(-5, 0, 5));
+		binor.Box(Vector3.one * 2);
+		binor.Add<clickInteract>(c => c.myDialog1 = Talk("binor", token));
+		var tomor = Scene.Obj("Tomor", new Vector3(5, 0, 5));
+		tomor.Box(Vector3.one * 2);
+		tomor.Add<clickInteract>(c => c.myDialog1 = Talk("tomor0"));
+		var addon = tomor.Add<tomorAddon>(t => t.dialogs = new[] { Talk("tomor0"), Talk("tomor1") });
+		var tracker = Scene.Obj("GameController", default, "GameController").Add<dialogTracker>(d => { d.grandState = 4; d.tomorScript = addon; d.sparkles = Host.Prefab(new GameObject("Sparkles")); d.speeches = new[] { comes }; });
+		Host.Run(1.5f);
+		Host.ClickOn(binor);
+		Assert.Equal("binor", Host.Drawn.Last().text);
+		Host.Click(new Vector2(512, 600));
+		Assert.Equal("binor!", Host.Drawn.Last().text);
+		Host.Click(new Vector2(512, 600));
+		Host.Frame();
+		Assert.Equal(5, tracker.grandState);
+		Host.Run(2.1f);
+		Assert.Equal(6, tracker.grandState);
+		Assert.NotNull(GameObject.Find("Sparkles(Clone)"));
+		Host.ClickOn(tomor);
+		Assert.Equal("tomor1", Host.Drawn.Last().text);
+		Host.Run(3);
+		Assert.Equal(26, GameObject.Find("Viyor(Clone)").transform.position.z, 0);
+	}
 }
