@@ -20,6 +20,12 @@ static class Cut
 		return z;
 	}
 	public static Texture2D Tex(string name) => new Texture2D { name = name };
+	// Clicks the middle of the GUI control last drawn that matches.
+	public static void Press(System.Func<GuiDraw, bool> which)
+	{
+		var r = Host.Drawn.Last(which).rect;
+		Host.Click(new Vector2(r.x + r.width / 2, Screen.height - r.y - r.height / 2));
+	}
 	public static bool Plays(string who, string clip) => GameObject.Find(who).animation.IsPlaying(clip);
 }
 
@@ -191,5 +197,50 @@ public class DialogueTests
 		Assert.Equal("tomor1", Host.Drawn.Last().text);
 		Host.Run(3);
 		Assert.Equal(26, GameObject.Find("Viyor(Clone)").transform.position.z, 0);
+	}
+
+	[Fact]
+	public void D4_IntroAndCredits()
+	{
+		Scene.Fresh("Act1_introscene");
+		var fade = Host.Prefab(new GameObject("FadeOut"));
+		var intro = Scene.Obj("Intro");
+		intro.Add<Animation>(a => a.clip = new AnimationClip());
+		var audio = intro.AddComponent<AudioSource>();
+		var noises = new[] { new AudioClip(), new AudioClip(), new AudioClip() };
+		intro.Add<introScene>(i => { i.noises = noises; i.fadeOut = fade; });
+		Host.Run(1.1f);
+		Assert.True(Cut.Plays("Intro", "part1"));
+		Host.Click(Vector2.zero);
+		Assert.True(Cut.Plays("Intro", "part2"));
+		Assert.Equal(noises[0], audio.played.Last());
+		Host.Run(1);
+		Assert.True(Cut.Plays("Intro", "part3"));
+		Host.Run(12);
+		Assert.Equal("Act1_castlegarden", Application.loadedLevelName);
+
+		var text = Scene.Obj("Credits").AddComponent<GUIText>();
+		var font = new Font();
+		text.gameObject.Add<credits>(c => c.candela = font);
+		Host.Frame();
+		Assert.Equal("Example Studio & Sample Games presents Krog", text.text);
+		Host.Run(6.5f);
+		Assert.Equal(0, font.material.color.a);
+		Host.Run(0.6f);
+		Assert.Equal("Concept by Alex Doe", text.text);
+		Assert.Equal(1, font.material.color.a);
+
+		Scene.Fresh("Act1_introscene");
+		var skip = Cut.Tex("skip");
+		var eyes = Scene.Obj("KrogMesh").AddComponent<MeshRenderer>();
+		var scene = Scene.Obj("Cutscene");
+		scene.AddComponent<Animation>();
+		scene.Add<playThroughAnimations>(p => { p.krog = eyes.gameObject; p.closeEyes = new Material(); p.skipButton = skip; });
+		Host.Run(1.5f);
+		Assert.True(Cut.Plays("Cutscene", "scene2"));
+		Cut.Press(d => d.texture == skip);
+		Assert.True(Host.Drew("Skip this scene?"));
+		Host.ClickGui("Yes");
+		Assert.Equal("Act1_castlegarden", Application.loadedLevelName);
 	}
 }
