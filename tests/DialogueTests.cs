@@ -20,6 +20,7 @@ static class Cut
 		return z;
 	}
 	public static Texture2D Tex(string name) => new Texture2D { name = name };
+	public static Texture2D[] Texs(int n) => Enumerable.Range(0, n).Select(i => Tex("t" + i)).ToArray();
 	// Clicks the middle of the GUI control last drawn that matches.
 	public static void Press(System.Func<GuiDraw, bool> which)
 	{
@@ -242,5 +243,66 @@ public class DialogueTests
 		Assert.True(Host.Drew("Skip this scene?"));
 		Host.ClickGui("Yes");
 		Assert.Equal("Act1_castlegarden", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void D5_Level2Scenes()
+	{
+		Scene.Fresh("Act1_castlegarden");
+		Scene.Camera();
+		var cursor = Scene.Obj("Cursor");
+		cursor.AddComponent<Animation>();
+		var audio = cursor.AddComponent<AudioSource>();
+		var roar = new AudioClip();
+		var actions = cursor.Add<cursorActions>(c => c.roar = roar);
+		actions.speechDialog = Scene.Obj("Speech").Add<speechDialog>(d => d.speechText = Enumerable.Range(0, 16).Select(i => "s" + i).ToArray());
+		Host.Frame();
+		Host.Click(new Vector2(512, 600));
+		Assert.True(Cut.Plays("Cursor", "2"));
+		for (int i = 0; i < 11; i++) Host.Click(new Vector2(512, 600));
+		Assert.True(Cut.Plays("Cursor", "5"));
+		Assert.Equal(roar, audio.played.Single());
+		Cut.Press(d => d.kind == "Button");
+		Host.ClickGui("Yes");
+		Assert.Equal("Act1_castletutorial", Application.loadedLevelName);
+
+		var cards = Cut.Texs(18);
+		var dialog = Scene.Obj("Card").AddComponent<GUITexture>();
+		var smooth = Scene.Camera().GetComponent<SmoothFollowWhaleDog>();
+		var mesh = Scene.Obj("WhaleDog").AddComponent<MeshRenderer>();
+		var awake = new Material();
+		var scene = Scene.Obj("Level2Intro");
+		scene.Add<Animation>(a => a.clip = new AnimationClip());
+		scene.AddComponent<AudioSource>();
+		scene.Add<Level02script>(l => { l.script = cards; l.dialog = dialog; l.krogNoises = l.cursorNoises = new AudioClip[4]; l.awakeTexture = awake; l.fadeOut = Host.Prefab(new GameObject("FadeOut")); });
+		Host.Run(0.4f);
+		Assert.True(dialog.enabled && dialog.texture == cards[0]);
+		Assert.Equal(18, smooth.distance);
+		Host.Key(KeyCode.KeypadEnter, true);
+		Host.Frame();
+		Host.Key(KeyCode.KeypadEnter, false);
+		Assert.Equal(cards[1], dialog.texture);
+		Assert.True(Cut.Plays("Level2Intro", "1"));
+		Host.Run(1.1f);
+		Assert.Equal(cards[2], dialog.texture);
+		Assert.Equal(awake, mesh.material);
+		Host.OnLevel("Level02_castle", () =>
+		{
+			Scene.Krog();
+			Scene.Obj("Tips").Add<GUITexture>(t => t.gameObject.Add<Level02script2>(l => l.myScript = cards));
+		});
+		Host.Run(25);
+		Assert.Equal("Level02_castle", Application.loadedLevelName);
+
+		var tips = GameObject.Find("Tips").guiTexture;
+		Host.Frame();
+		Assert.False(tips.enabled);
+		GameObject.Find("whaledog").GetComponent<ClickToMove>().drankPools = 1;
+		Host.Frame();
+		Assert.True(tips.enabled && tips.texture == cards[5]);
+		Host.Run(2.3f);
+		Assert.True(tips.enabled && tips.texture == cards[6]);
+		Host.Run(2.1f);
+		Assert.False(tips.enabled);
 	}
 }
