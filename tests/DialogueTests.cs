@@ -19,6 +19,12 @@ static class Cut
 		z.Box(new Vector3(4, 4, 4), true);
 		return z;
 	}
+	public static GameObject Actor(string name, float x = 0)
+	{
+		var a = Scene.Obj(name, new Vector3(x, 0, 0));
+		a.AddComponent<Animation>();
+		return a;
+	}
 	public static Texture2D Tex(string name) => new Texture2D { name = name };
 	public static Texture2D[] Texs(int n) => Enumerable.Range(0, n).Select(i => Tex("t" + i)).ToArray();
 	// Clicks the middle of the GUI control last drawn that matches.
@@ -304,5 +310,101 @@ public class DialogueTests
 		Assert.True(tips.enabled && tips.texture == cards[6]);
 		Host.Run(2.1f);
 		Assert.False(tips.enabled);
+	}
+
+	[Fact]
+	public void D6_CursorScenes()
+	{
+		var krog = Cut.Level("Act1_cursorfight");
+		var cam = GameObject.Find("Camera");
+		cam.audio.loop = true;
+		cam.audio.Play();
+		GameObject m1 = Scene.Obj("Monitor1"), m2 = Scene.Obj("Monitor2"), door = Cut.Actor("CursorDoorMusicStop", 50), shut = Cut.Actor("DoorShut", 100);
+		door.Box(Vector3.one).gameObject.Add<cursorDoor>(d => d.monitor = new[] { m1, m2 });
+		shut.Box(Vector3.one * 4, true).gameObject.AddComponent<scene1_doorshut>();
+		var rock = Host.Prefab(new GameObject("Rock"));
+		var turn = Host.Prefab(new GameObject("SpeechOne"));
+		turn.AddComponent<turnCursor>();
+		var vines = Scene.Obj("VineWall", new Vector3(0, -9, 0));
+		var cursor = Cut.Actor("Cursor", 200);
+		cursor.Box(Vector3.one);
+		cursor.AddComponent<AudioSource>();
+		cursor.Add<cursorBehavior>(b => { b.dialog = Scene.Obj("Caption").AddComponent<GUITexture>().gameObject; b.debris = Scene.Obj("Debris"); b.vineWall = vines; b.tossinRocks = Cut.Actor("Rocks"); b.throwinRock = rock; b.speechOne = turn; });
+		Scene.Obj("Complain").Add<cursorComplain>(c => c.complaint = new[] { rock });
+		Host.Run(1.5f);
+		Assert.Null(GameObject.Find("Complain"));
+		Assert.NotNull(GameObject.Find("Rock(Clone)"));
+		Assert.True(Cut.Plays("Cursor", "casting"));
+		Object.Destroy(m1);
+		Object.Destroy(m2);
+		Host.Frames(2);
+		Assert.True(Cut.Plays("CursorDoorMusicStop", "open") && !door.collider.enabled && !cam.audio.isPlaying);
+		krog.transform.position = new Vector3(100, 0, 0);
+		Host.Run(0.7f);
+		Assert.True(Cut.Plays("DoorShut", "shut") && !shut.collider.isTrigger);
+		krog.transform.position = new Vector3(200, 0, 0);
+		Host.Frames(2);
+		Assert.True(Cut.Plays("Cursor", "turnaround2"));
+		Host.Run(2.1f);
+		Assert.True(krog.krogBusy && Cut.Plays("Rocks", "Take 001"));
+		Assert.Null(GameObject.Find("Debris"));
+		Assert.Equal(0, vines.transform.position.y);
+		Host.Run(2);
+		Assert.False(krog.krogBusy);
+		Assert.Equal(20, cam.GetComponent<SmoothFollowWhaleDog>().distance);
+
+		var player = Cut.Actor("CursorPlayer", 300);
+		player.Box(Vector3.one, true);
+		player.AddComponent<CursorController>();
+		var walk = player.Add<scene1_cursorWalk>(w => w.dialogs = new[] { Host.Prefab(new GameObject("Talk0")), Host.Prefab(new GameObject("Talk1")) });
+		var door2 = Cut.Actor("CursorDoor2", 500);
+		door2.Box(Vector3.one);
+		Host.Click(new Vector2(512, 600));
+		Assert.NotNull(GameObject.Find("Talk0(Clone)"));
+		foreach (var n in new[] { "checkpoint1", "checkpoint2" })
+		{
+			Scene.Obj(n, new Vector3(300, 0, 0)).Box(Vector3.one);
+			Host.Frames(3);
+			Assert.Null(GameObject.Find(n));
+		}
+		Assert.NotNull(GameObject.Find("Talk1(Clone)"));
+		Assert.True(Cut.Plays("CursorDoor2", "open") && !door2.collider.enabled);
+		Host.Run(4.1f);
+		Assert.Null(player.GetComponent<scene1_cursorWalk>());
+
+		var cards = Cut.Texs(24);
+		var caption = Scene.Obj("Level3Caption").AddComponent<GUITexture>();
+		GameObject mazor = Cut.Actor("Mazor"), cursor3 = Cut.Actor("Cursor3");
+		cursor3.AddComponent<CursorFollow>();
+		Scene.Obj("Level3Scene", new Vector3(400, 0, 0)).Box(Vector3.one).gameObject.Add<level3script>(l => { l.mazor = mazor; l.censor1 = Cut.Actor("Censor1"); l.censor2 = Cut.Actor("Censor2"); l.krog = krog.gameObject; l.cursor = cursor3; l.dialog = caption; l.script = cards; l.cameraObj = cam; l.fadeOut = rock; });
+		Host.OnLevel("Level03_hostilecursors2", () =>
+		{
+			Scene.Obj("Caption2").Add<GUITexture>(t => t.gameObject.Add<level3script2>(l => l.script = cards));
+			Scene.Obj("Help").Add<GUITexture>(t => t.gameObject.Add<helpDialog>(l => l.myScript = cards));
+		});
+		krog.transform.position = new Vector3(400, 0, 0);
+		Host.Run(0.5f);
+		Assert.Null(krog.GetComponent<ClickToMove>());
+		Assert.Null(cursor3.GetComponent<CursorFollow>());
+		Assert.True(caption.enabled && caption.texture == cards[1]);
+		Assert.Equal(10000, mazor.transform.position.y);
+		Host.Press(new Vector2(512, 600));
+		Host.Frame();
+		Assert.True(Cut.Plays("Cursor3", "talk1"));
+		Host.Run(5);
+		Assert.Equal(2.7f, mazor.transform.position.y, 3);
+		Host.Run(8);
+		Host.Release();
+		Assert.Equal("Level03_hostilecursors2", Application.loadedLevelName);
+
+		GUITexture caption2 = GameObject.Find("Caption2").guiTexture, help = GameObject.Find("Help").guiTexture;
+		Host.Run(4.9f);
+		Assert.True(caption2.enabled && caption2.texture == cards[0] && !help.enabled);
+		Host.Run(3);
+		Assert.True(caption2.enabled && caption2.texture == cards[1]);
+		Host.Run(2.3f);
+		Assert.True(!caption2.enabled && help.enabled && help.texture == cards[0]);
+		Host.Run(4.5f);
+		Assert.Null(GameObject.Find("Help"));
 	}
 }
