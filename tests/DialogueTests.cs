@@ -407,4 +407,97 @@ public class DialogueTests
 		Host.Run(4.5f);
 		Assert.Null(GameObject.Find("Help"));
 	}
+
+	[Fact]
+	public void D7_TomorsEnding()
+	{
+		Scene.Fresh("Act2_final");
+		var smooth = Scene.Camera().GetComponent<SmoothFollowWhaleDog>();
+		foreach (var n in new[] { "fadeOut", "fadeIn" }) Host.Resource(n, Host.Prefab(new GameObject(n)));
+		var mark = Scene.Obj("mazor_position", new Vector3(1, 2, 3));
+		mark.transform.rotation = Quaternion.Euler(0, 90, 0);
+		var cursorMark = Scene.Obj("cursor_position", new Vector3(4, 0, 6));
+		GameObject mazor = Scene.Obj("Mazor"), cursor = Cut.Actor("CursorPlayer"), pawn = Scene.Obj("krogPawn", Vector3.up * 5);
+		Scene.Obj("darkPawn");
+		cursor.AddComponent<CursorController>();
+		Scene.Obj("Finish").Add<tomorFinish>(t => t.mazorDialog = Host.Prefab(new GameObject("MazorDialog")));
+		Host.Frame();
+		Assert.NotNull(GameObject.Find("fadeOut(Clone)"));
+		Host.Run(2.1f);
+		Assert.Null(GameObject.Find("fadeOut(Clone)"));
+		Assert.NotNull(GameObject.Find("fadeIn(Clone)"));
+		Assert.NotNull(GameObject.Find("MazorDialog(Clone)"));
+		Assert.Equal(mark.transform.position, mazor.transform.position);
+		Assert.Equal(mark.transform.rotation, mazor.transform.rotation);
+		Assert.Equal(cursorMark.transform.position, cursor.transform.position);
+		Assert.Null(cursor.GetComponent<CursorController>());
+		Assert.Equal(-0.2615187f, pawn.transform.localPosition.y);
+		Assert.True(smooth.distance == 13.5f && smooth.height == 7.7f);
+	}
+
+	[Fact]
+	public void D8_TimedTexts()
+	{
+		Scene.Fresh("Act1_castlegarden");
+		var font = new Font();
+		Scene.Obj("Tip").AddComponent<GUIText>().gameObject.Add<hideTextAfterSeconds>(h => { h.delay = 2; h.myFont = font; });
+		var picture = Scene.Obj("Picture").AddComponent<MeshRenderer>();
+		picture.gameObject.Add<showAfterNseconds>(p => { p.waitTime = 2; p.showTime = 3; });
+		Host.Run(1.9f);
+		Assert.Equal(1, font.material.color.a);
+		Assert.False(picture.enabled);
+		Host.Run(0.3f);
+		Assert.InRange(font.material.color.a, 0.1f, 0.9f);
+		Assert.True(picture.enabled);
+		Host.Run(1);
+		Assert.Null(GameObject.Find("Tip"));
+		Assert.Equal(1, font.material.color.a);
+		Host.Run(2);
+		Assert.False(picture.enabled);
+	}
+
+	[Fact]
+	public void X1_Fades()
+	{
+		Scene.Fresh();
+		GUITexture Fade(string type)
+		{
+			var t = Scene.Obj(type).AddComponent<GUITexture>();
+			t.gameObject.Add<FadeInOut>(f => f.fadeType = type);
+			return t;
+		}
+		GUITexture fin = Fade("in"), fout = Fade("out"), quick = Scene.Obj("quick").AddComponent<GUITexture>();
+		quick.gameObject.AddComponent<fadeIn>();
+		Host.Run(0.3f);
+		Assert.InRange(fin.color.a, 0.5f, 0.99f);
+		Assert.InRange(fout.color.a, 0.01f, 0.5f);
+		Assert.Equal(50, fout.transform.position.z);
+		Host.Run(0.5f);
+		Assert.Null(GameObject.Find("in"));
+		Assert.Equal(1, fout.color.a, 1);
+		Assert.NotNull(GameObject.Find("quick"));
+		Host.Run(0.4f);
+		Assert.Null(GameObject.Find("quick"));
+	}
+
+	[Fact]
+	public void X2_ShortLivedAndRandom()
+	{
+		Scene.Fresh();
+		GameObject a = Host.Prefab(new GameObject("A")), b = Host.Prefab(new GameObject("B"));
+		Scene.Obj("Kill").AddComponent<KillAfter3>();
+		Scene.Obj("Hurt").AddComponent<HurtSoundPlayer>();
+		Scene.Obj("Eek").AddComponent<eekScript>();
+		Scene.Obj("R1", new Vector3(1, 2, 3)).Add<InstantiateARandom>(r => r.gameobjSelection = new[] { a, b });
+		Scene.Obj("R2", new Vector3(4, 5, 6)).Add<BecomeRandom>(r => r.randomPeices = new[] { a, b });
+		Host.Frame();
+		Assert.True(GameObject.Find("R1") == null && GameObject.Find("R2") == null);
+		var spawned = Object.FindObjectsOfType(typeof(Transform)).Cast<Transform>().Where(t => t.name.EndsWith("(Clone)"));
+		Assert.Equal(new[] { new Vector3(1, 2, 3), new Vector3(4, 5, 6) }, spawned.Select(t => t.position));
+		string[] left(float s) { Host.Run(s); return new[] { "Hurt", "Eek", "Kill" }.Where(n => GameObject.Find(n) != null).ToArray(); }
+		Assert.Equal(3, left(0.9f).Length);
+		Assert.Equal(new[] { "Eek", "Kill" }, left(0.2f));
+		Assert.Equal(new[] { "Kill" }, left(1));
+		Assert.Empty(left(1));
+	}
 }
