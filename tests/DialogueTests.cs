@@ -25,6 +25,25 @@ static class Cut
 		a.AddComponent<Animation>();
 		return a;
 	}
+	// The intro cutscene "Cutscene" (playThroughAnimations) with its skip button.
+	public static playThroughAnimations Cutscene()
+	{
+		Scene.Fresh("Act1_introscene");
+		var scene = Actor("Cutscene");
+		scene.AddComponent<AudioSource>();
+		return scene.Add<playThroughAnimations>(p =>
+		{
+			p.krog = Scene.Obj("KrogMesh");
+			p.krog.AddComponent<MeshRenderer>();
+			p.closeEyes = new Material();
+			p.openEyes = new Material();
+			p.skipButton = Tex("skip");
+			p.hitParticle = Host.Prefab(new GameObject("Hit"));
+			p.hitSpot = scene.transform;
+			p.rawr = new AudioClip();
+			p.fadeOut = Host.Prefab(new GameObject("FadeOut"));
+		});
+	}
 	public static Texture2D Tex(string name) => new Texture2D { name = name };
 	public static Texture2D[] Texs(int n) => Enumerable.Range(0, n).Select(i => Tex("t" + i)).ToArray();
 	// Clicks the middle of the GUI control last drawn that matches.
@@ -237,12 +256,7 @@ public class DialogueTests
 		Assert.Equal("Concept by Alex Doe", text.text);
 		Assert.Equal(1, font.material.color.a);
 
-		Scene.Fresh("Act1_introscene");
-		var skip = Cut.Tex("skip");
-		var eyes = Scene.Obj("KrogMesh").AddComponent<MeshRenderer>();
-		var scene = Scene.Obj("Cutscene");
-		scene.AddComponent<Animation>();
-		scene.Add<playThroughAnimations>(p => { p.krog = eyes.gameObject; p.closeEyes = new Material(); p.skipButton = skip; });
+		var skip = Cut.Cutscene().skipButton;
 		Host.Run(1.5f);
 		Assert.True(Cut.Plays("Cutscene", "scene2"));
 		Cut.Press(d => d.texture == skip);
@@ -499,5 +513,78 @@ public class DialogueTests
 		Assert.Equal(new[] { "Eek", "Kill" }, left(0.2f));
 		Assert.Equal(new[] { "Kill" }, left(1));
 		Assert.Empty(left(1));
+	}
+
+	[Fact]
+	public void X3_MovingScenery()
+	{
+		Scene.Fresh("Act2_confrontdarkkrog1");
+		var water = Scene.Obj("Water").AddComponent<MeshRenderer>();
+		water.gameObject.AddComponent<MaterialPanner>();
+		var hidden = Scene.Obj("Hidden").AddComponent<MeshRenderer>();
+		hidden.gameObject.AddComponent<HideOnStart>();
+		Cut.Actor("Loop").AddComponent<LoopTake1>();
+		Cut.Actor("Idler").AddComponent<playIdle>();
+		var mesh = Scene.Obj("KrogMesh").AddComponent<MeshRenderer>();
+		var gray = new Material();
+		Cut.Actor("Sleeper").Add<krogSleep>(k => { k.KrogMesh = mesh.gameObject; k.KrogGray2 = gray; });
+		Cut.Actor("Dancer");
+		Scene.Obj("Cue").Add<playAnimation>(p => { p.who = "Dancer"; p.anim = "dance"; });
+		var video = Scene.Obj("Video");
+		video.AddComponent<MeshRenderer>();
+		video.AddComponent<VideoSurface>();
+		var pop = Scene.Obj("Pop", Vector3.up * 5).AddComponent<popUp>();
+		Host.Frame();
+		Assert.Equal(-25, pop.transform.position.y);
+		Assert.False(hidden.enabled);
+		Assert.True(Cut.Plays("Sleeper", "nap"));
+		Host.Run(0.2f);
+		Assert.True(Cut.Plays("Dancer", "dance"));
+		Host.Run(1.3f);
+		Assert.True(Cut.Plays("Loop", "Take 001") && Cut.Plays("Idler", "idle") && Cut.Plays("Sleeper", "nap2"));
+		Assert.Equal(gray, mesh.material);
+		Assert.Equal(0.75f * 1.52f - 1, water.material.mainTextureOffset.y, 1);
+		Assert.Equal(5, pop.transform.position.y, 1);
+		Assert.Equal(16, video.transform.localScale.x, 0);
+		Assert.NotEqual(0, video.renderer.material.mainTextureOffset.x);
+		Host.Run(2.5f);
+		Assert.Null(GameObject.Find("Video"));
+
+		Host.ClipLength("seq", 7);
+		Host.Resource("fadeOut", Host.Prefab(new GameObject("fadeOut")));
+		var seq = Cut.Actor("Seq");
+		seq.animation.clip = new AnimationClip { name = "seq" };
+		seq.animation.Play("seq");
+		var audio = seq.AddComponent<AudioSource>();
+		seq.Add<continueLevel>(c => c.sounds = new AudioClip[4]);
+		Scene.Obj("Slow").Add<slowAnimation>(s => s.percentageOfNormalSpeed = 0.5f);
+		Host.Run(2.8f);
+		Assert.Equal(0.5f, Time.timeScale);
+		Assert.Single(audio.played);
+		Host.Run(12);
+		Assert.Equal(4, audio.played.Count);
+		Assert.Equal("Act2_confrontdarkkrog2", Application.loadedLevelName);
+		Assert.Equal(1, Time.timeScale);
+	}
+
+	// A harmless mistake: "No" at the skip prompt closes it and the cutscene plays on to its end.
+	[Fact]
+	public void D4_NoAtSkipPromptGoesOn()
+	{
+		var cut = Cut.Cutscene();
+		Host.Run(1.5f);
+		Cut.Press(d => d.texture == cut.skipButton);
+		Host.ClickGui("No");
+		Host.Frame();
+		Assert.False(Host.Drew("Skip this scene?"));
+		Assert.Contains(Host.Drawn, d => d.texture == cut.skipButton);
+		Assert.True(Cut.Plays("Cutscene", "scene2"));
+		Host.Run(8.5f);
+		Assert.Equal(cut.openEyes, cut.krog.renderer.material);
+		Assert.NotNull(GameObject.Find("Hit(Clone)"));
+		Host.Run(1);
+		Assert.Equal(cut.rawr, cut.audio.played.Single());
+		Host.Run(3);
+		Assert.Equal("Act1_castlegarden", Application.loadedLevelName);
 	}
 }
