@@ -64,14 +64,15 @@ public class DialogueTests
 		var box = Host.Prefab(new GameObject("DialogBox"));
 		box.AddComponent<GUITexture>();
 		box.AddComponent<DialogBox>();
-		var boxObj = Scene.Obj("DialogBoxObj");
+		var boxObj = Scene.Obj("DialogBoxObj");  // under a parent: DialogBox.Start reads the parent's DialogFeeder
 		boxObj.transform.parent = Scene.Obj("GUI").transform;
 		boxObj.AddComponent<GUITexture>();
 		var dialogBox = boxObj.AddComponent<DialogBox>();
 		var feeder = Cut.Zone("Feeder", 100).Add<DialogFeeder>(f => { f.dialogText = new[] { "a", "b", "c" }; f.dialogBox = box; });
-		var blockman = Scene.Obj("Blockman", new Vector3(0, 0, 500));
-		blockman.AddComponent<Animation>();
+		var blockman = Cut.Actor("Blockman", 500);
 		blockman.AddComponent<BlockmanBasic>();
+		// A solid collider, turned off once the blockman is gone, then the trigger that starts the talk.
+		// The last line of each dialog is cleared in the frame it is set, so the lists end with "".
 		var defeat = Scene.Obj("DefeatTalk", new Vector3(200, 0, 0));
 		defeat.Box(Vector3.one);
 		defeat.Box(new Vector3(4, 4, 4), true);
