@@ -232,7 +232,7 @@ public class DialogueTests
 		Scene.Fresh("Act1_introscene");
 		var fade = Host.Prefab(new GameObject("FadeOut"));
 		var intro = Scene.Obj("Intro");
-		intro.Add<Animation>(a => a.clip = new AnimationClip());
+		intro.Add<Animation>(a => a.clip = new AnimationClip { name = "intro" });
 		var audio = intro.AddComponent<AudioSource>();
 		var noises = new[] { new AudioClip(), new AudioClip(), new AudioClip() };
 		intro.Add<introScene>(i => { i.noises = noises; i.fadeOut = fade; });
@@ -293,7 +293,7 @@ public class DialogueTests
 		var mesh = Scene.Obj("WhaleDog").AddComponent<MeshRenderer>();
 		var awake = new Material();
 		var scene = Scene.Obj("Level2Intro");
-		scene.Add<Animation>(a => a.clip = new AnimationClip());
+		scene.Add<Animation>(a => a.clip = new AnimationClip { name = "cards" });
 		scene.AddComponent<AudioSource>();
 		scene.Add<Level02script>(l => { l.script = cards; l.dialog = dialog; l.krogNoises = l.cursorNoises = new AudioClip[4]; l.awakeTexture = awake; l.fadeOut = Host.Prefab(new GameObject("FadeOut")); });
 		Host.Run(0.4f);
