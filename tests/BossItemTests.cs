@@ -115,6 +115,8 @@ public class BossItemTests
 		wall.Add<DestructibleWall>(w => { w.thisColor = "green"; w.BreakSound = smash; });
 		var green = BI.Solid("GreenWall", V(12, 0, 6), 4);
 		green.Add<DestructibleWall_Green>(w => w.BreakSound = smash);
+		var blue = BI.Solid("BlueWall", V(-12, 0, 6), 4);
+		blue.Add<DestructibleWall_Blue>(w => { w.thisColor = "blue"; w.BreakSound = smash; });
 		Host.Frame();
 		BI.Dash(V(0, 0, 16));
 		Host.Run(0.4f);
@@ -128,6 +130,12 @@ public class BossItemTests
 		Host.Run(0.4f);
 		Assert.False(green.collider.enabled);
 		Assert.True(green.animation.IsPlaying("brokethrough"));
+		Host.Run(0.6f);
+		k.transform.position = Vector3.zero;
+		ClickToMove.krogColor = "blue";
+		BI.Dash(V(-20, 0, 6));
+		Host.Run(0.4f);
+		Assert.False(blue.collider.enabled);
 	}
 
 	[Fact]
@@ -579,7 +587,7 @@ public class BossItemTests
 		var green = BI.Solid("GreenWall", V(0, 0, 8), 4);
 		green.Add<DestructibleWall_Green>();
 		var blue = BI.Solid("BlueWall", V(12, 0, 6), 4);
-		blue.Add<DestructibleWall_Blue>();
+		blue.Add<DestructibleWall_Blue>(w => w.thisColor = "blue");
 		Host.Frame();
 		BI.Dash(V(0, 0, 16));
 		Host.Run(0.4f);

@@ -6,7 +6,7 @@ public class DestructibleWall_Blue : MonoBehaviour
 {
 	public GameObject target;
 	public AudioClip BreakSound;
-	public float thisColor;
+	public string thisColor;
 	public ClickToMove krog;
 	public DestructibleWall_Blue()
 	{
