@@ -9,14 +9,7 @@ namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		// UnityScript's "+": concatenation when either side is a string, else numeric addition.
-		public static object op_Addition(object a, object b)
-		{
-			if (a is string || b is string) return string.Concat(a, b);
-			return Convert.ToDouble(a) + Convert.ToDouble(b);
-		}
 		public static string op_Addition(string a, object b) => string.Concat(a, b);
-		public static string op_Addition(object a, string b) => string.Concat(a, b);
 		public static string op_Addition(string a, string b) => string.Concat(a, b);
 		public static bool EqualityOperator(object a, object b) => a == null ? b == null : b != null && (a.Equals(b) || IsNumber(a) && IsNumber(b) && Convert.ToDouble(a) == Convert.ToDouble(b));
 		static bool IsNumber(object o) => o is int || o is float || o is double || o is long;

@@ -6,30 +6,25 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public class Texture : Object { public int width = 64, height = 64; public Vector2 offset; }
+	public class Texture : Object { }
 	public class Texture2D : Texture
 	{
 		public Texture2D() { }
-		public Texture2D(int width, int height) { this.width = width; this.height = height; }
 	}
 	public class Shader : Object { public static Shader Find(string name) => new Shader { name = name }; }
 	public class Material : Object
 	{
 		public Color color = Color.white;
-		public Texture mainTexture;
-		public Vector2 mainTextureOffset, mainTextureScale = new Vector2(1, 1);
+		public Vector2 mainTextureOffset;
 		public Shader shader;
 		internal readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
 		public Material() { }
 		public Material(Shader shader) { this.shader = shader; }
-		public Material(Material source) { color = source.color; mainTexture = source.mainTexture; mainTextureOffset = source.mainTextureOffset; shader = source.shader; name = source.name; }
+		public Material(Material source) { color = source.color; mainTextureOffset = source.mainTextureOffset; shader = source.shader; name = source.name; }
 		public void SetTextureOffset(string property, Vector2 offset) { if (property == "_MainTex") mainTextureOffset = offset; else offsets[property] = offset; }
-		public Vector2 GetTextureOffset(string property) => property == "_MainTex" ? mainTextureOffset : offsets.TryGetValue(property, out var o) ? o : Vector2.zero;
-		public void SetColor(string property, Color c) => color = c;
-		public Color GetColor(string property) => color;
 	}
 	public class Mesh : Object { }
-	public class MeshFilter : Component { public Mesh mesh, sharedMesh; }
+	public class MeshFilter : Component { public Mesh mesh; }
 	public class Font : Object { public Material material = new Material(); }
 	public class AudioClip : Object { public float length = 1; }
 	public class AnimationClip : Object { public float length = 1; }
@@ -41,10 +36,6 @@ namespace UnityEngine
 		public bool enabled { get => isEnabled; set => isEnabled = value; }
 		public Material material { get => mats.Length > 0 ? mats[0] : null; set { if (mats.Length == 0) mats = new Material[1]; mats[0] = value; } }
 		public Material sharedMaterial { get => material; set => material = value; }
-		public Material[] materials { get => mats; set => mats = value; }
-		public Material[] sharedMaterials { get => mats; set => mats = value; }
-		public bool castShadows = true, receiveShadows = true;
-		public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
 		internal override Object CloneShallow()
 		{
 			var r = (Renderer)base.CloneShallow();
@@ -53,7 +44,6 @@ namespace UnityEngine
 		}
 	}
 	public class MeshRenderer : Renderer { }
-	public class SkinnedMeshRenderer : Renderer { }
 	public class LineRenderer : Renderer
 	{
 		public Vector3[] positions = new Vector3[2];
@@ -67,20 +57,12 @@ namespace UnityEngine
 	public class ParticleSystem : Component
 	{
 		public Color startColor = Color.white;
-		public bool isPlaying = true, loop = true;
-		public float emissionRate = 10;
-		public bool enableEmission = true;
-		public void Play() => isPlaying = true;
-		public void Stop() => isPlaying = false;
-		public void Emit(int count) { }
 	}
-	public class Light : Behaviour { public float intensity = 1, range = 10; public Color color = Color.white; }
+	public class Light : Behaviour { public float intensity = 1; }
 
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000;
-		public Color backgroundColor;
-		public float depth;
+		public float fieldOfView = 60;
 		public static Camera main => (Camera)Engine.LiveObjects().Where(g => g.activeInHierarchy && g.tag == "MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
 		public Ray ScreenPointToRay(Vector3 screen)
 		{
@@ -101,18 +83,15 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1, pitch = 1;
-		public bool loop, playOnAwake = true, mute;
+		public bool loop;
 		public readonly List<AudioClip> played = new List<AudioClip>();
 		bool playing;
 		float endsAt;
 		public bool isPlaying => playing && (loop || Time.time < endsAt);
 		public void Play() { playing = true; endsAt = Time.time + (clip == null ? 0 : clip.length); played.Add(clip); }
-		public void Play(ulong delay) => Play();
 		public void Stop() => playing = false;
-		public void Pause() => playing = false;
 		public void PlayOneShot(AudioClip c) => played.Add(c);
 		public void PlayOneShot(AudioClip c, float volumeScale) => played.Add(c);
-		public static void PlayClipAtPoint(AudioClip c, Vector3 p) { }
 	}
 
 	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
@@ -124,7 +103,7 @@ namespace UnityEngine
 		public float time, speed = 1, weight = 1, length = 1;
 		public bool enabled;
 		public WrapMode wrapMode;
-		public float normalizedTime { get => length == 0 ? 0 : time / length; set => time = value * length; }
+		public float normalizedTime { get => length == 0 ? 0 : time / length; }
 	}
 	public class Animation : Behaviour, IEnumerable
 	{
@@ -146,7 +125,6 @@ namespace UnityEngine
 		public bool isPlaying => states.Values.Any(s => s.enabled);
 		public bool IsPlaying(string name) => states.TryGetValue(name, out var s) && s.enabled;
 		public bool Play() => clip != null && Play(clip.name);
-		public bool Play(PlayMode mode) => Play();
 		public bool Play(string name) => Play(name, PlayMode.StopSameLayer);
 		public bool Play(string name, PlayMode mode)
 		{
@@ -158,10 +136,7 @@ namespace UnityEngine
 			return true;
 		}
 		public void CrossFade(string name) => Play(name);
-		public void CrossFade(string name, float fadeLength) => Play(name);
-		public void CrossFade(string name, float fadeLength, PlayMode mode) => Play(name);
 		public void Blend(string name) => Blend(name, 1, 0.3f);
-		public void Blend(string name, float targetWeight) => Blend(name, targetWeight, 0.3f);
 		public void Blend(string name, float targetWeight, float fadeLength) { var st = this[name]; if (!st.enabled) st.time = 0; st.enabled = true; st.weight = targetWeight; }
 		public AnimationState PlayQueued(string name) => PlayQueued(name, QueueMode.CompleteOthers);
 		public AnimationState PlayQueued(string name, QueueMode mode)
@@ -170,14 +145,8 @@ namespace UnityEngine
 			queue.Add(name);
 			return this[name];
 		}
-		public AnimationState CrossFadeQueued(string name) => PlayQueued(name);
 		public void Stop() { foreach (var s in states.Values) { s.enabled = false; s.time = 0; } queue.Clear(); }
-		public void Stop(string name) { if (states.TryGetValue(name, out var s)) { s.enabled = false; s.time = 0; } }
 		public void Rewind() { foreach (var s in states.Values) s.time = 0; }
-		public void Rewind(string name) => this[name].time = 0;
-		public void Sample() { }
-		public int GetClipCount() => states.Count;
-		public void AddClip(AnimationClip c, string name) => this[name].length = c.length;
 
 		internal void Advance(float dt)
 		{
@@ -203,20 +172,11 @@ namespace UnityEngine
 		// Screen rectangle: the transform's viewport position plus the pixel inset.
 		internal virtual Rect ScreenRect => new Rect(transform.position.x * Screen.width, transform.position.y * Screen.height, 0, 0);
 		public bool HitTest(Vector3 screenPosition) => ScreenRect.Contains(screenPosition);
-		public Rect GetScreenRect() => ScreenRect;
 	}
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public enum TextAlignment { Left, Center, Right }
 	public class GUIText : GUIElement
 	{
 		public string text = "";
 		public Vector2 pixelOffset;
-		public Material material = new Material();
-		public Font font;
-		public int fontSize;
-		public Color color = Color.white;
-		public TextAnchor anchor;
-		public TextAlignment alignment;
 	}
 	public class GUITexture : GUIElement
 	{

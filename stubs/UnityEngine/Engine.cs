@@ -10,15 +10,13 @@ namespace UnityEngine
 	public class YieldInstruction { }
 	public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal object waiting;
 		internal float resumeAt;
-		internal bool done, endOfFrame;
-		internal string method;
+		internal bool done;
 	}
 
 	internal class Invocation { public MonoBehaviour owner; public string method; public float at, repeat; }
@@ -30,7 +28,6 @@ namespace UnityEngine
 		internal static List<Invocation> invokes = new List<Invocation>();
 		internal static List<(Object obj, float at)> destroys = new List<(Object, float)>();
 		internal static string pendingLevel;
-		internal static bool inEndOfFrame;
 
 		internal static void Reset()
 		{
@@ -102,10 +99,6 @@ namespace UnityEngine
 			coroutines.Add(co);
 			Step(co);
 			return co;
-		}
-		internal static void StopCoroutines(MonoBehaviour owner, string method)
-		{
-			foreach (var co in coroutines.Where(c => c.owner == (object)owner && (method == null || c.stack.Count > 0 && c.stack.Last().GetType().Name.Contains("<" + method + ">")))) co.done = true;
 		}
 		static bool Ready(Coroutine co, bool endOfFrame)
 		{
@@ -211,7 +204,7 @@ namespace UnityEngine
 		}
 		static GameObject CloneTree(GameObject src, Transform parent, Dictionary<Object, Object> map)
 		{
-			var g = new GameObject(src.name, false) { tag = src.tag, layer = src.layer, activeSelf = src.activeSelf };
+			var g = new GameObject(src.name, false) { tag = src.tag, activeSelf = src.activeSelf };
 			map[src] = g;
 			g.components.Clear();
 			foreach (var c in src.components.Where(c => !c.destroyed))

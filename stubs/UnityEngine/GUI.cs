@@ -4,9 +4,8 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public class GUIStyle { public int fontSize; public Font font; public TextAnchor alignment; public bool wordWrap; public GUIStyle() { } public GUIStyle(GUIStyle other) { } }
-	public class GUISkin : Object { public Font font; public GUIStyle label = new GUIStyle(), button = new GUIStyle(), box = new GUIStyle(); }
-	public class GUIContent { public string text; public Texture image; public GUIContent(string text) { this.text = text; } public GUIContent(Texture image) { this.image = image; } }
+	public class GUIStyle { public GUIStyle() { } }
+	public class GUISkin : Object { }
 	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
 
 	// One thing that OnGUI drew this frame, in screen pixels with a top-left origin.
@@ -22,9 +21,7 @@ namespace UnityEngine
 	{
 		public static GUISkin skin;
 		public static int depth;
-		public static Color color = Color.white, backgroundColor = Color.white, contentColor = Color.white;
 		public static bool enabled = true;
-		public static Matrix4x4 matrix = Matrix4x4.identity;
 		internal static List<GuiDraw> drawn = new List<GuiDraw>();
 		internal static Vector2? click;  // the point of this frame's click, top-left origin
 		internal static string typed;
@@ -49,26 +46,15 @@ namespace UnityEngine
 		public static void Label(Rect r, string text, GUIStyle style) => Record("Label", r, text, null);
 		public static void Label(Rect r, Texture image) => Record("Label", r, null, image);
 		public static void Label(Rect r, Texture image, GUIStyle style) => Record("Label", r, null, image);
-		public static void Label(Rect r, GUIContent content) => Record("Label", r, content.text, content.image);
-		public static void Label(Rect r, GUIContent content, GUIStyle style) => Record("Label", r, content.text, content.image);
-		public static void Box(Rect r, string text) => Record("Box", r, text, null);
-		public static void Box(Rect r, Texture image) => Record("Box", r, null, image);
 		public static void DrawTexture(Rect r, Texture image) => Record("Texture", r, null, image);
 		public static void DrawTexture(Rect r, Texture image, ScaleMode mode) => Record("Texture", r, null, image);
-		public static void DrawTexture(Rect r, Texture image, ScaleMode mode, bool alphaBlend) => Record("Texture", r, null, image);
-		public static void DrawTexture(Rect r, Texture image, ScaleMode mode, bool alphaBlend, float aspect) => Record("Texture", r, null, image);
 
 		public static bool Button(Rect r, string text) => Clicked(Record("Button", r, text, null));
 		public static bool Button(Rect r, string text, GUIStyle style) => Clicked(Record("Button", r, text, null));
 		public static bool Button(Rect r, Texture image) => Clicked(Record("Button", r, null, image));
 		public static bool Button(Rect r, Texture image, GUIStyle style) => Clicked(Record("Button", r, null, image));
-		public static bool Button(Rect r, GUIContent content) => Clicked(Record("Button", r, content.text, content.image));
-		public static bool Button(Rect r, GUIContent content, GUIStyle style) => Clicked(Record("Button", r, content.text, content.image));
-		public static bool RepeatButton(Rect r, string text) => Button(r, text);
 
 		public static bool Toggle(Rect r, bool value, string text) => Clicked(Record("Toggle", r, text, null)) ? !value : value;
-		public static bool Toggle(Rect r, bool value, string text, GUIStyle style) => Toggle(r, value, text);
-		public static bool Toggle(Rect r, bool value, Texture image) => Clicked(Record("Toggle", r, null, image)) ? !value : value;
 
 		public static float HorizontalSlider(Rect r, float value, float left, float right)
 		{
@@ -77,9 +63,7 @@ namespace UnityEngine
 			if (!Clicked(a)) return value;
 			return left + Mathf.Clamp01((at.Value.x - a.x) / a.width) * (right - left);
 		}
-		public static float HorizontalSlider(Rect r, float value, float left, float right, GUIStyle slider, GUIStyle thumb) => HorizontalSlider(r, value, left, right);
 
-		public static string TextField(Rect r, string text) => TextField(r, text, int.MaxValue);
 		public static string TextField(Rect r, string text, int maxLength)
 		{
 			var a = Record("TextField", r, text, null);
@@ -88,17 +72,12 @@ namespace UnityEngine
 			drawn.Last().text = t;
 			return t;
 		}
-		public static string TextField(Rect r, string text, GUIStyle style) => TextField(r, text);
 		public static string TextField(Rect r, string text, int maxLength, GUIStyle style) => TextField(r, text, maxLength);
 
 		public static void BeginGroup(Rect r) => BeginGroup(r, (string)null);
 		public static void BeginGroup(Rect r, string text) { var a = Record("Group", r, text, null); groups.Push(new Vector2(a.x, a.y)); }
 		public static void BeginGroup(Rect r, Texture image) { var a = Record("Group", r, null, image); groups.Push(new Vector2(a.x, a.y)); }
 		public static void BeginGroup(Rect r, GUIStyle style) => BeginGroup(r);
-		public static void BeginGroup(Rect r, string text, GUIStyle style) => BeginGroup(r, text);
-		public static void BeginGroup(Rect r, Texture image, GUIStyle style) => BeginGroup(r, image);
 		public static void EndGroup() { if (groups.Count > 0) groups.Pop(); }
 	}
-
-	public struct Matrix4x4 { public static Matrix4x4 identity => new Matrix4x4(); }
 }

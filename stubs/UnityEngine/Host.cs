@@ -10,7 +10,6 @@ namespace UnityEngine
 		public const float Step = 0.02f;
 		static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
 		static readonly Dictionary<string, float> clipLengths = new Dictionary<string, float>();
-		static readonly List<string> log = new List<string>();
 		static GameObject mouseTarget, hovered;
 		static bool pressQueued, releaseQueued;
 
@@ -18,7 +17,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			Engine.Reset(); Physics.Reset(); Input.Reset();
-			builders.Clear(); clipLengths.Clear(); log.Clear();
+			builders.Clear(); clipLengths.Clear();
 			Application.levels.Clear(); Application.opened.Clear(); Application.quit = false;
 			Application.loadedLevel = 0; Application.loadedLevelName = ""; Application.platform = RuntimePlatform.LinuxPlayer;
 			PlayerPrefs.prefs.Clear(); Resources.assets.Clear();
@@ -59,11 +58,9 @@ namespace UnityEngine
 		public static bool Drew(string text) => Find(text) != null;
 		public static IReadOnlyList<string> OpenedUrls => Application.opened;
 		public static bool Quitted => Application.quit;
-		public static IReadOnlyList<string> Log => log;
-		internal static void Print(object message) { var s = message?.ToString() ?? "Null"; log.Add(s); Console.WriteLine(s); }
+		internal static void Print(object message) { var s = message?.ToString() ?? "Null"; Console.WriteLine(s); }
 
 		// ---- input ----
-		public static void Mouse(Vector2 screen) => Input.mouse = screen;
 		public static void Press(Vector2 screen) { Input.mouse = screen; pressQueued = true; }
 		public static void Release() => releaseQueued = true;
 		public static void Click(Vector2 screen) { Press(screen); Frame(); Release(); Frame(); }
@@ -147,7 +144,7 @@ namespace UnityEngine
 		{
 			var name = Engine.pendingLevel;
 			Engine.pendingLevel = null;
-			foreach (var g in Engine.scene.Where(g => !g.keep && g.transform.parent == null).ToList()) Engine.DestroyNow(g);
+			foreach (var g in Engine.scene.Where(g => g.transform.parent == null).ToList()) Engine.DestroyNow(g);
 			Engine.destroys.Clear();
 			Physics.Reset();
 			mouseTarget = hovered = null;

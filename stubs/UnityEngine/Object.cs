@@ -24,7 +24,6 @@ namespace UnityEngine
 		public override bool Equals(object o) => o is Object u ? this == u : o == null && destroyed;
 		public override int GetHashCode() => base.GetHashCode();
 		public override string ToString() => name + " (" + GetType().FullName + ")";
-		public int GetInstanceID() => base.GetHashCode();
 
 		public static void Destroy(Object obj) => Destroy(obj, 0);
 		public static void Destroy(Object obj, float t)
@@ -32,14 +31,10 @@ namespace UnityEngine
 			if (ReferenceEquals(obj, null)) return;
 			Engine.ScheduleDestroy(obj, Time.time + t);
 		}
-		public static void DestroyImmediate(Object obj) { if (!ReferenceEquals(obj, null)) Engine.DestroyNow(obj); }
-		public static void DontDestroyOnLoad(Object obj) { (obj as GameObject ?? (obj as Component)?.gameObject)?.MarkKeep(); }
 
-		public static Object Instantiate(Object original) => Engine.Clone(original, null, null);
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Engine.Clone(original, position, rotation);
 		public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null, null);
 
-		public static Object FindObjectOfType(Type type) => FindObjectsOfType(type).FirstOrDefault();
 		public static Object[] FindObjectsOfType(Type type) =>
 			Engine.LiveObjects().SelectMany(g => g.components).Where(c => type.IsInstanceOfType(c)).Cast<Object>().ToArray();
 
@@ -56,7 +51,7 @@ namespace UnityEngine
 			for (; t != null && t != typeof(Object); t = t.BaseType)
 				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (f.IsInitOnly || f.IsNotSerialized) continue;
+					if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
 					bool engine = f.DeclaringType.Assembly == typeof(Object).Assembly;
 					if (engine || f.IsPublic || f.IsDefined(typeof(SerializeField), true)) yield return f;
 				}
@@ -64,22 +59,18 @@ namespace UnityEngine
 	}
 
 	[AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public class RequireComponent : Attribute
 	{
 		public Type m_Type0;
 		public RequireComponent(Type t) { m_Type0 = t; }
 	}
-	[AttributeUsage(AttributeTargets.Class)] public class AddComponentMenu : Attribute { public AddComponentMenu(string s) { } }
-	[AttributeUsage(AttributeTargets.Class)] public class ExecuteInEditMode : Attribute { }
 
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool activeSelf = true, prefab, keep;
+		internal bool activeSelf = true, prefab;
 		string objectTag = "Untagged";
-		public int layer;
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
@@ -93,8 +84,6 @@ namespace UnityEngine
 		public GameObject gameObject => this;
 		public Transform transform => (Transform)components[0];
 		public string tag { get => objectTag; set => objectTag = value; }
-		public bool CompareTag(string t) => objectTag == t;
-		internal void MarkKeep() { keep = true; foreach (Transform c in transform) c.gameObject.MarkKeep(); }
 
 		public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		public bool active { get => activeInHierarchy; set => SetActive(value); }
@@ -103,7 +92,6 @@ namespace UnityEngine
 			activeSelf = value;
 			if (value && !prefab && activeInHierarchy) Engine.AwakeTree(this);
 		}
-		public void SetActiveRecursively(bool value) { SetActive(value); foreach (Transform c in transform) c.gameObject.SetActiveRecursively(value); }
 
 		public Component AddComponent(Type type)
 		{
@@ -135,9 +123,7 @@ namespace UnityEngine
 			foreach (Transform t in transform) { c = t.gameObject.GetComponentInChildren(type); if (c != null) return c; }
 			return null;
 		}
-		public T GetComponentInChildren<T>() where T : Component => (T)GetComponentInChildren(typeof(T));
 		public T[] GetComponentsInChildren<T>() where T : Component => GetComponentsInChildren(typeof(T), false).Cast<T>().ToArray();
-		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component => GetComponentsInChildren(typeof(T), includeInactive).Cast<T>().ToArray();
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
 		{
 			var list = new List<Component>();
@@ -155,21 +141,9 @@ namespace UnityEngine
 		public GUIText guiText => GetComponent<GUIText>();
 		public GUITexture guiTexture => GetComponent<GUITexture>();
 		public Camera camera => GetComponent<Camera>();
-		public Light light => GetComponent<Light>();
-		public ParticleSystem particleSystem => GetComponent<ParticleSystem>();
 
 		public void SendMessage(string method) => Engine.Send(this, method, null, false);
 		public void SendMessage(string method, object value) => Engine.Send(this, method, value, true);
-		public void SendMessage(string method, object value, SendMessageOptions options) => Engine.Send(this, method, value, true, options == SendMessageOptions.RequireReceiver);
-		public void SendMessageUpwards(string method, object value = null)
-		{
-			for (var t = transform; t != null; t = t.parent) Engine.Send(t.gameObject, method, value, value != null, false);
-		}
-		public void BroadcastMessage(string method, object value = null)
-		{
-			Engine.Send(this, method, value, value != null, false);
-			foreach (Transform t in transform) t.gameObject.BroadcastMessage(method, value);
-		}
 
 		public static GameObject Find(string name)
 		{
@@ -185,10 +159,7 @@ namespace UnityEngine
 		}
 		public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
 		public static GameObject FindGameObjectWithTag(string tag) => Engine.LiveObjects().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
-		public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.LiveObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
 	}
-
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
 	public class Component : Object
 	{
@@ -197,18 +168,11 @@ namespace UnityEngine
 		public GameObject gameObject => gameObjectRef;
 		public Transform transform => gameObjectRef.transform;
 		public override string name { get => gameObjectRef.name; set => gameObjectRef.name = value; }
-		public string tag { get => gameObjectRef.tag; set => gameObjectRef.tag = value; }
-		public bool CompareTag(string t) => gameObjectRef.tag == t;
+		public string tag { get => gameObjectRef.tag; }
 
 		public Component GetComponent(Type type) => gameObjectRef.GetComponent(type);
-		public Component GetComponent(string type) => gameObjectRef.GetComponent(type);
 		public T GetComponent<T>() where T : Component => gameObjectRef.GetComponent<T>();
-		public Component[] GetComponents(Type type) => gameObjectRef.GetComponents(type);
-		public Component GetComponentInChildren(Type type) => gameObjectRef.GetComponentInChildren(type);
-		public T GetComponentInChildren<T>() where T : Component => gameObjectRef.GetComponentInChildren<T>();
 		public T[] GetComponentsInChildren<T>() where T : Component => gameObjectRef.GetComponentsInChildren<T>();
-		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component => gameObjectRef.GetComponentsInChildren<T>(includeInactive);
-		public Component[] GetComponentsInChildren(Type type) => gameObjectRef.GetComponentsInChildren(type);
 
 		public Animation animation => gameObjectRef.animation;
 		public AudioSource audio => gameObjectRef.audio;
@@ -218,14 +182,9 @@ namespace UnityEngine
 		public GUIText guiText => gameObjectRef.guiText;
 		public GUITexture guiTexture => gameObjectRef.guiTexture;
 		public Camera camera => gameObjectRef.camera;
-		public Light light => gameObjectRef.light;
-		public ParticleSystem particleSystem => gameObjectRef.particleSystem;
 
 		public void SendMessage(string method) => gameObjectRef.SendMessage(method);
 		public void SendMessage(string method, object value) => gameObjectRef.SendMessage(method, value);
-		public void SendMessage(string method, object value, SendMessageOptions o) => gameObjectRef.SendMessage(method, value, o);
-		public void SendMessageUpwards(string method, object value = null) => gameObjectRef.SendMessageUpwards(method, value);
-		public void BroadcastMessage(string method, object value = null) => gameObjectRef.BroadcastMessage(method, value);
 
 		internal override Object CloneShallow()
 		{
@@ -243,7 +202,6 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public bool useGUILayout = true;
 		public static void print(object message) => Debug.Log(message);
 
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
@@ -256,14 +214,9 @@ namespace UnityEngine
 			var r = m.Invoke(this, m.GetParameters().Length == 1 ? new[] { value } : null) as IEnumerator;
 			return r == null ? null : Engine.StartCoroutine(this, r);
 		}
-		public void StopCoroutine(string methodName) => Engine.StopCoroutines(this, methodName);
-		public void StopAllCoroutines() => Engine.StopCoroutines(this, null);
 
-		public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time, -1);
 		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.AddInvoke(this, methodName, time, repeatRate);
 		public void CancelInvoke() => Engine.CancelInvoke(this, null);
-		public void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName);
-		public bool IsInvoking(string methodName) => Engine.invokes.Any(i => i.owner == this && i.method == methodName);
 	}
 
 	public enum Space { World, Self }
@@ -288,13 +241,10 @@ namespace UnityEngine
 			}
 		}
 		internal void SetParentLocal(Transform p) { parentRef = p; p.children.Add(this); }
-		public Transform root => parent == null ? this : parent.root;
 		public int childCount => children.Count(c => !c.destroyed);
-		public Transform GetChild(int i) => children.Where(c => !c.destroyed).ElementAt(i);
 		public IEnumerator GetEnumerator() => children.Where(c => !c.destroyed).ToList().GetEnumerator();
 		public Transform Find(string name) => children.FirstOrDefault(c => !c.destroyed && c.name == name);
 		public Transform FindChild(string name) => Find(name);
-		public void DetachChildren() { foreach (var c in children.ToList()) c.parent = null; }
 
 		public Vector3 localPosition { get => localPos; set => localPos = value; }
 		public Quaternion localRotation { get => localRot; set => localRot = value; }
@@ -311,10 +261,8 @@ namespace UnityEngine
 			set => localRot = parent == null ? value : Quaternion.Inverse(parent.rotation) * value;
 		}
 		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-		public Vector3 localEulerAngles { get => localRot.eulerAngles; set => localRot = Quaternion.Euler(value); }
-		public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
+		public Vector3 forward { get => rotation * Vector3.forward; }
 		public Vector3 up => rotation * Vector3.up;
-		public Vector3 right => rotation * Vector3.right;
 
 		public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
 		public Vector3 InverseTransformPoint(Vector3 p)
@@ -322,33 +270,13 @@ namespace UnityEngine
 			var v = Quaternion.Inverse(rotation) * (p - position); var s = lossyScale;
 			return new Vector3(s.x == 0 ? 0 : v.x / s.x, s.y == 0 ? 0 : v.y / s.y, s.z == 0 ? 0 : v.z / s.z);
 		}
-		public Vector3 TransformDirection(Vector3 d) => rotation * d;
-		public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
 
 		public void Translate(Vector3 v) => Translate(v, Space.Self);
 		public void Translate(Vector3 v, Space space) => position += space == Space.Self ? rotation * v : v;
-		public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
-		public void Translate(float x, float y, float z, Space space) => Translate(new Vector3(x, y, z), space);
-		public void Rotate(Vector3 euler) => Rotate(euler, Space.Self);
-		public void Rotate(Vector3 euler, Space space)
-		{
-			var q = Quaternion.Euler(euler);
-			if (space == Space.Self) localRotation = localRotation * q; else rotation = q * rotation;
-		}
-		public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
-		public void Rotate(float x, float y, float z, Space space) => Rotate(new Vector3(x, y, z), space);
-		public void Rotate(Vector3 axis, float angle) => localRotation = localRotation * Quaternion.AngleAxis(angle, axis);
-		public void RotateAround(Vector3 point, Vector3 axis, float angle)
-		{
-			var q = Quaternion.AngleAxis(angle, axis);
-			position = point + q * (position - point);
-			rotation = q * rotation;
-		}
 		// The old form: turn about a world axis through its own position, angle in radians.
 		public void RotateAround(Vector3 axis, float angle) => rotation = Quaternion.AngleAxis(angle * Mathf.Rad2Deg, axis) * rotation;
 		// A missing target leaves the rotation as it is.
 		public void LookAt(Transform target) { if (target) LookAt(target.position); }
-		public void LookAt(Transform target, Vector3 worldUp) { if (target) LookAt(target.position, worldUp); }
 		public void LookAt(Vector3 point) => LookAt(point, Vector3.up);
 		public void LookAt(Vector3 point, Vector3 worldUp) { var d = point - position; if (d.sqrMagnitude > 0) rotation = Quaternion.LookRotation(d, worldUp); }
 

@@ -11,70 +11,40 @@ namespace UnityEngine
 		public bool enabled { get => isEnabled; set => isEnabled = value; }
 		public bool isTrigger;
 		public Vector3 center;
-		public PhysicMaterial material, sharedMaterial;
 		internal virtual Vector3 LocalSize => Vector3.one;
 		public Bounds bounds => new Bounds(transform.TransformPoint(center), Abs(Vector3.Scale(transform.lossyScale, LocalSize)));
 		static Vector3 Abs(Vector3 v) => new Vector3(Math.Abs(v.x), Math.Abs(v.y), Math.Abs(v.z));
 		public Rigidbody attachedRigidbody => gameObject.rigidbody;
-		public bool Raycast(Ray ray, out RaycastHit hit, float distance) => Physics.Cast(this, ray, 0, distance, out hit);
 	}
 	public class BoxCollider : Collider { public Vector3 size = Vector3.one; internal override Vector3 LocalSize => size; }
 	public class SphereCollider : Collider { public float radius = 0.5f; internal override Vector3 LocalSize => Vector3.one * radius * 2; }
-	public class CapsuleCollider : Collider
-	{
-		public float radius = 0.5f, height = 2;
-		public int direction = 1;
-		internal override Vector3 LocalSize => new Vector3(radius * 2, Math.Max(height, radius * 2), radius * 2);
-	}
-	public class MeshCollider : Collider { }
-	public class CharacterController : Collider { public float radius = 0.5f, height = 2; internal override Vector3 LocalSize => new Vector3(radius * 2, height, radius * 2); }
-	public class PhysicMaterial : Object { }
 
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-	public enum RigidbodyConstraints { None = 0, FreezeRotation = 112, FreezeAll = 126 }
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity, angularVelocity;
-		public float mass = 1, drag, angularDrag = 0.05f;
-		public bool isKinematic, useGravity = true, freezeRotation;
-		public RigidbodyConstraints constraints;
+		public float mass = 1;
+		public bool isKinematic;
 		public void AddForce(Vector3 force) => velocity += force / mass;
-		public void AddForce(Vector3 force, ForceMode mode) => velocity += mode == ForceMode.VelocityChange || mode == ForceMode.Acceleration ? force : force / mass;
-		public void AddForce(float x, float y, float z) => AddForce(new Vector3(x, y, z));
-		public void AddRelativeForce(Vector3 force) => AddForce(transform.rotation * force);
-		public void AddExplosionForce(float force, Vector3 position, float radius) { var d = transform.position - position; if (d.magnitude <= radius) AddForce(d.normalized * force); }
-		public void AddTorque(Vector3 torque) => angularVelocity += torque / mass;
-		public Vector3 position { get => transform.position; set => transform.position = value; }
-		public void MovePosition(Vector3 p) => transform.position = p;
-		public void Sleep() { velocity = Vector3.zero; angularVelocity = Vector3.zero; }
-		public void WakeUp() { }
 	}
 
-	public struct ContactPoint { public Vector3 point, normal; public Collider thisCollider, otherCollider; }
 	public class Collision
 	{
 		public Collider collider;
 		public GameObject gameObject => collider.gameObject;
 		public Transform transform => collider.transform;
 		public Rigidbody rigidbody => collider.attachedRigidbody;
-		public Vector3 relativeVelocity;
-		public ContactPoint[] contacts = new ContactPoint[0];
 	}
 
 	public struct RaycastHit
 	{
-		public Vector3 point, normal;
+		public Vector3 point;
 		public float distance;
 		public Collider collider;
 		public Transform transform => collider == null ? null : collider.transform;
-		public Rigidbody rigidbody => collider == null ? null : collider.attachedRigidbody;
 	}
 
 	public static class Physics
 	{
-		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
-		public const int DefaultRaycastLayers = -5;
-
 		internal static IEnumerable<Collider> Colliders() => Engine.LiveComponents().OfType<Collider>().Where(c => c.enabled);
 
 		// Slab test of a ray (or a box swept by radius) against a collider's box; a ray that starts inside does not hit it.
@@ -96,8 +66,7 @@ namespace UnityEngine
 				if (tmin > tmax) return false;
 			}
 			if (axis < 0) return false;
-			var n = Vector3.zero; n[axis] = -Math.Sign(ray.direction[axis]);
-			hit = new RaycastHit { collider = c, distance = tmin, point = ray.GetPoint(tmin), normal = n };
+			hit = new RaycastHit { collider = c, distance = tmin, point = ray.GetPoint(tmin) };
 			return true;
 		}
 		static bool Nearest(Ray ray, float radius, float maxDistance, out RaycastHit hit)
@@ -108,17 +77,9 @@ namespace UnityEngine
 				if (Cast(c, ray, radius, maxDistance, out var h) && (!found || h.distance < hit.distance)) { hit = h; found = true; }
 			return found;
 		}
-		public static bool Raycast(Vector3 origin, Vector3 direction) => Nearest(new Ray(origin, direction), 0, float.PositiveInfinity, out _);
-		public static bool Raycast(Vector3 origin, Vector3 direction, float distance) => Nearest(new Ray(origin, direction), 0, distance, out _);
-		public static bool Raycast(Vector3 origin, Vector3 direction, float distance, int layerMask) => Nearest(new Ray(origin, direction), 0, distance, out _);
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) => Nearest(new Ray(origin, direction), 0, float.PositiveInfinity, out hit);
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance) => Nearest(new Ray(origin, direction), 0, distance, out hit);
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance, int layerMask) => Nearest(new Ray(origin, direction), 0, distance, out hit);
-		public static bool Raycast(Ray ray) => Nearest(ray, 0, float.PositiveInfinity, out _);
 		public static bool Raycast(Ray ray, out RaycastHit hit) => Nearest(ray, 0, float.PositiveInfinity, out hit);
-		public static bool Raycast(Ray ray, out RaycastHit hit, float distance) => Nearest(ray, 0, distance, out hit);
-		public static bool Raycast(Ray ray, out RaycastHit hit, float distance, int layerMask) => Nearest(ray, 0, distance, out hit);
-		public static bool SphereCast(Vector3 origin, float radius, Vector3 direction, out RaycastHit hit) => Nearest(new Ray(origin, direction), radius, float.PositiveInfinity, out hit);
 		public static bool SphereCast(Vector3 origin, float radius, Vector3 direction, out RaycastHit hit, float distance) => Nearest(new Ray(origin, direction), radius, distance, out hit);
 
 		// ---- contacts, once a frame ----
@@ -155,7 +116,7 @@ namespace UnityEngine
 		static void Deliver(Collider self, Collider other, string name, bool trigger)
 		{
 			if (!self || !other || !self.gameObject.activeInHierarchy) return;
-			object arg = trigger ? (object)other : new Collision { collider = other, relativeVelocity = (other.attachedRigidbody?.velocity ?? Vector3.zero) - (self.attachedRigidbody?.velocity ?? Vector3.zero) };
+			object arg = trigger ? (object)other : new Collision { collider = other };
 			foreach (var c in self.gameObject.components.ToList())
 				if (c is MonoBehaviour && !c.destroyed) Engine.Call(c, name, arg, true);
 		}

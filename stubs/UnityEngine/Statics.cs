@@ -10,7 +10,6 @@ namespace UnityEngine
 	{
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
-		public static float fixedDeltaTime { get; set; } = Host.Step;
 		public static float timeScale { get; set; } = 1;
 		public static int frameCount { get; internal set; }
 		public static float realtimeSinceStartup { get; internal set; }
@@ -21,9 +20,7 @@ namespace UnityEngine
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 	public struct Touch
 	{
-		public int fingerId, tapCount;
-		public Vector2 position, deltaPosition;
-		public float deltaTime;
+		public Vector2 position;
 		public TouchPhase phase;
 	}
 
@@ -58,33 +55,26 @@ namespace UnityEngine
 		public static bool GetKey(KeyCode k) => Mouse(k) >= 0 ? held[Mouse(k)] : keys.Contains(k);
 		public static bool GetKeyDown(KeyCode k) => Mouse(k) >= 0 ? down[Mouse(k)] : keysDown.Contains(k);
 		public static bool GetKeyUp(KeyCode k) => Mouse(k) >= 0 ? up[Mouse(k)] : keysUp.Contains(k);
-		public static bool GetKey(string name) => Enum.TryParse<KeyCode>(name, true, out var k) && GetKey(k);
-		public static bool GetKeyDown(string name) => Enum.TryParse<KeyCode>(name, true, out var k) && GetKeyDown(k);
-		public static bool GetButton(string name) => GetAxis(name) != 0;
 		public static float GetAxis(string name) => axes.TryGetValue(name, out var v) ? v : 0;
 		public static Touch[] touches => touchList.ToArray();
 		public static int touchCount => touchList.Length;
 		public static Touch GetTouch(int i) => touchList[i];
-		public static Vector3 acceleration;
-		public static bool multiTouchEnabled = true;
 	}
 
-	public struct Resolution { public int width, height, refreshRate; }
+	public struct Resolution { public int width, height; }
 	public static class Screen
 	{
 		public static int width { get; internal set; } = 1024;
 		public static int height { get; internal set; } = 768;
 		public static bool fullScreen;
-		internal static Resolution native = new Resolution { width = 1920, height = 1080, refreshRate = 60 };
+		internal static Resolution native = new Resolution { width = 1920, height = 1080 };
 		public static Resolution currentResolution => native;
-		public static Resolution[] resolutions => new[] { new Resolution { width = 800, height = 600, refreshRate = 60 }, new Resolution { width = 1024, height = 768, refreshRate = 60 }, native };
+		public static Resolution[] resolutions => new[] { new Resolution { width = 800, height = 600 }, new Resolution { width = 1024, height = 768 }, native };
 		public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
-		public static bool showCursor = true, lockCursor;
-		public static int sleepTimeout;
 	}
 
 	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
-	public class AsyncOperation : YieldInstruction { public bool isDone = true; public float progress = 1; public int priority; public bool allowSceneActivation = true; }
+	public class AsyncOperation : YieldInstruction { }
 
 	public static class Application
 	{
@@ -95,11 +85,6 @@ namespace UnityEngine
 		public static int loadedLevel { get; internal set; }
 		public static string loadedLevelName { get; internal set; } = "";
 		public static int levelCount => levels.Count;
-		public static bool isLoadingLevel => Engine.pendingLevel != null;
-		public static bool isEditor => false;
-		public static string dataPath => AppContext.BaseDirectory;
-		public static string persistentDataPath => Path.GetTempPath();
-		public static int targetFrameRate = -1;
 
 		public static void LoadLevel(int index)
 		{
@@ -111,8 +96,6 @@ namespace UnityEngine
 			if (!levels.Contains(name)) { Debug.LogError("Level '" + name + "' couldn't be loaded because it has not been added to the build settings."); return; }
 			Engine.pendingLevel = name;
 		}
-		public static AsyncOperation LoadLevelAsync(string name) { LoadLevel(name); return new AsyncOperation(); }
-		public static AsyncOperation LoadLevelAsync(int index) { LoadLevel(index); return new AsyncOperation(); }
 		public static void OpenURL(string url) => opened.Add(url);
 		public static void Quit() => quit = true;
 	}
@@ -124,15 +107,10 @@ namespace UnityEngine
 		public static int GetInt(string key, int defaultValue) => prefs.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
 		public static float GetFloat(string key) => GetFloat(key, 0);
 		public static float GetFloat(string key, float defaultValue) => prefs.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
-		public static string GetString(string key) => GetString(key, "");
-		public static string GetString(string key, string defaultValue) => prefs.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
 		public static void SetInt(string key, int value) => prefs[key] = value;
 		public static void SetFloat(string key, float value) => prefs[key] = value;
-		public static void SetString(string key, string value) => prefs[key] = value;
 		public static bool HasKey(string key) => prefs.ContainsKey(key);
-		public static void DeleteKey(string key) => prefs.Remove(key);
 		public static void DeleteAll() => prefs.Clear();
-		public static void Save() { }
 	}
 
 	public static class Resources
@@ -154,20 +132,13 @@ namespace UnityEngine
 			blank.name = path.Split('/').Last();
 			return blank;
 		}
-		public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
 		public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation();
 	}
 
 	public static class Debug
 	{
 		public static void Log(object message) => Host.Print(message);
-		public static void Log(object message, Object context) => Host.Print(message);
-		public static void LogWarning(object message) => Host.Print(message);
 		public static void LogError(object message) => Host.Print(message);
-		public static void DrawLine(Vector3 a, Vector3 b) { }
-		public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
-		public static void DrawRay(Vector3 a, Vector3 d) { }
-		public static void DrawRay(Vector3 a, Vector3 d, Color c) { }
 	}
 
 	public enum iPhoneNetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaWiFiNetwork }
@@ -179,10 +150,9 @@ namespace UnityEngine
 	// Reads its URL for real: a file:// path, or an http address on this machine.
 	public class WWW
 	{
-		public string url, error;
+		public string url;
 		public byte[] bytes;
 		public bool isDone { get; private set; }
-		public float progress => isDone ? 1 : 0;
 		public WWW(string url)
 		{
 			this.url = url;
@@ -191,10 +161,9 @@ namespace UnityEngine
 				if (url.StartsWith("file://")) bytes = File.ReadAllBytes(new Uri(url).LocalPath);
 				else using (var client = new System.Net.Http.HttpClient { Timeout = TimeSpan.FromSeconds(10) }) bytes = client.GetByteArrayAsync(url).GetAwaiter().GetResult();
 			}
-			catch (Exception e) { error = e.Message; }
+			catch (Exception) { }
 			isDone = true;
 		}
-		public string text => bytes == null ? "" : System.Text.Encoding.UTF8.GetString(bytes);
 		public Texture2D texture => bytes == null || bytes.Length == 0 ? null : new Texture2D { name = url };
 	}
 }
