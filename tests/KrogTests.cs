@@ -5,18 +5,8 @@ using Xunit;
 
 static class K
 {
-	// Krog in a level as it holds him (after the level's saved state is set), past the first second in which ClickToMove waits.
-	public static ClickToMove Krog(System.Action saved = null)
-	{
-		Scene.Fresh("Act1_castlegarden");
-		saved?.Invoke();
-		var k = Scene.Krog();
-		Host.Run(1.2f);
-		return k;
-	}
 	// Where the ground dx, dz from Krog shows on screen.
 	public static Vector2 Ground(ClickToMove k, float dx, float dz) => Host.ScreenPoint(k.transform.position + new Vector3(dx, 0, dz));
-	public static Texture2D[] Textures(params string[] names) => names.Select(n => new Texture2D { name = n }).ToArray();
 	public static void Near(Vector3 want, Vector3 got) => Assert.True(Vector3.Distance(want, got) < 0.01f, want + " != " + got);
 	public static Texture Shown(GameObject g) => g.guiTexture.texture;
 }
@@ -26,7 +16,7 @@ public class KrogTests
 	[Fact]
 	public void K1_WalkByClick()
 	{
-		var k = K.Krog();
+		var k = Scene.LevelWithKrog();
 		Host.Press(K.Ground(k, 10, 0));
 		Host.Frames(10);
 		K.Near(new Vector3(3.2f, 0, 0), k.transform.position);  // 10 frames at speed 16 towards +x
@@ -42,7 +32,7 @@ public class KrogTests
 	[Fact]
 	public void K1_ClickNearKrogNeitherTurnsNorMovesHim()
 	{
-		var k = K.Krog();
+		var k = Scene.LevelWithKrog();
 		Host.Click(K.Ground(k, 2, 0));  // within 3 units: no turn
 		Host.Frames(5);
 		K.Near(Vector3.zero, k.transform.position);
@@ -57,7 +47,7 @@ public class KrogTests
 	[Fact]
 	public void K2_DashOnDoubleClick()
 	{
-		var k = K.Krog();
+		var k = Scene.LevelWithKrog();
 		var p = K.Ground(k, 0, 10);
 		Host.Click(p);
 		Host.Press(p);
@@ -76,7 +66,7 @@ public class KrogTests
 	[Fact]
 	public void K2_SlowOrScatteredClicksDoNotDash()
 	{
-		var k = K.Krog();
+		var k = Scene.LevelWithKrog();
 		Host.Click(K.Ground(k, 0, 10));
 		Host.Run(1.5f);
 		Host.Click(K.Ground(k, 0, 10));  // a second later
@@ -89,7 +79,7 @@ public class KrogTests
 	[Fact]
 	public void K3_StatsAndColour()
 	{
-		var k = K.Krog(() => { PlayerPrefs.SetInt("krogSpeedLevel", 2); PlayerPrefs.SetInt("krogHealthLevel", 3); });
+		var k = Scene.LevelWithKrog(before: () => { PlayerPrefs.SetInt("krogSpeedLevel", 2); PlayerPrefs.SetInt("krogHealthLevel", 3); });
 		Assert.Equal(18, k.krogSpeed);
 		Assert.Equal(12, k.Health);
 		k.ChangeColor(2);
@@ -112,7 +102,7 @@ public class KrogTests
 	[Fact]
 	public void K4_Hurt()
 	{
-		var k = K.Krog();
+		var k = Scene.LevelWithKrog();
 		k.Health--;  // a blow, as a Locoman or a barrel deals it
 		k.IsBeingHit = true;
 		k.Stunned = true;
@@ -132,7 +122,7 @@ public class KrogTests
 	[Fact]
 	public void K5_DrinkFromPool()
 	{
-		var k = K.Krog(() => Host.ClipLength("drinkpool", 4));
+		var k = Scene.LevelWithKrog(before: () => Host.ClipLength("drinkpool", 4));
 		var button = k.actionGUI;
 		var images = k.buttonScript.buttonImages;
 		Host.Frame();
@@ -185,12 +175,12 @@ public class KrogTests
 	[Fact]
 	public void K6_Hud()
 	{
-		var k = K.Krog(() =>
+		var k = Scene.LevelWithKrog(before: () =>
 		{
 			PlayerPrefs.SetInt("whitemote", 7);
-			foreach (var t in new[] { "gameUI_healthBar", "upgradeAvailable" }) Host.Resource("Textures_UI/" + t, new Texture2D { name = t });
+			foreach (var t in new[] { "gameUI_healthBar", "upgradeAvailable" }) Host.Resource("Textures_UI/" + t, Scene.Texture(t));
 		});
-		Scene.Obj("HUD").Add<GameHUD>(h => h.healthPieImages = K.Textures("pie1", "pie2", "pie3", "pie4", "pie5", "pie6"));
+		Scene.Obj("HUD").Add<GameHUD>(h => h.healthPieImages = Scene.Textures("pie1", "pie2", "pie3", "pie4", "pie5", "pie6"));
 		k.Health = 3;
 		Host.Run(1);
 		string[] drawn() => Host.Drawn.Select(d => d.texture?.name).ToArray();
@@ -250,11 +240,10 @@ public class KrogTests
 	[Fact]
 	public void K8_FollowCamera()
 	{
-		var k = K.Krog();
+		var k = Scene.LevelWithKrog();
 		var cam = GameObject.Find("Camera");
 		var follow = cam.GetComponent<SmoothFollowWhaleDog>();
-		var statue = Scene.Obj("Statue", new Vector3(-40, 0, 10));
-		statue.AddComponent<Animation>();
+		var statue = Scene.Actor("Statue", new Vector3(-40, 0, 10));
 		var zoom = Scene.Obj("ZoomArea", new Vector3(30, 0, 0));
 		zoom.Box(new Vector3(10, 10, 10), true);
 		zoom.Add<ZoomArea>(z => { z.ZoomHeight = 10; z.ZoomDistance = 12; });
@@ -284,7 +273,7 @@ public class KrogTests
 		var quake = Scene.Obj("Quake");
 		quake.Box(new Vector3(4, 4, 4));
 		quake.AddComponent<AudioSource>();
-		quake.Add<EarthQuaker>(q => q.quakeFX = Host.Prefab(new GameObject("QuakeFX")));
+		quake.Add<EarthQuaker>(q => q.quakeFX = Scene.Prefab("QuakeFX"));
 		Host.Frame();
 		Assert.InRange(follow.distance, 19, 20);
 		Assert.NotNull(GameObject.Find("QuakeFX(Clone)"));
@@ -301,9 +290,8 @@ public class KrogTests
 	[Fact]
 	public void K9_Cursor()
 	{
-		var k = K.Krog();
-		var follower = Scene.Obj("Cursor", new Vector3(20, 0, 0));
-		follower.AddComponent<Animation>();
+		var k = Scene.LevelWithKrog();
+		var follower = Scene.Actor("Cursor", new Vector3(20, 0, 0));
 		var follow = follower.Add<CursorFollow>();
 		Host.Run(0.5f);
 		Assert.Equal(15, follower.transform.position.x, 1);
@@ -319,8 +307,7 @@ public class KrogTests
 
 		Scene.Fresh("Level03_hostilecursors2");
 		Scene.Camera();
-		var cursor = Scene.Obj("Cursor");
-		cursor.AddComponent<Animation>();
+		var cursor = Scene.Actor("Cursor");
 		cursor.Add<CursorController>();
 		Host.Press(Host.ScreenPoint(new Vector3(10, 0, 0)));
 		Host.Run(1.9f);
