@@ -5,35 +5,11 @@ using Xunit;
 
 static class BI
 {
-	public static Vector3 V(float x, float y, float z) => new Vector3(x, y, z);
-	// Krog in a fresh level, past his first second (his Update waits for it).
-	public static void Fresh()
-	{
-		ClickToMove.Dashing = false;
-		ClickToMove.krogColor = "gray";
-		Scene.Fresh("Act1_castlegarden");
-	}
-	public static ClickToMove Krog(Vector3 at = default)
-	{
-		Fresh();
-		var k = Scene.Krog(at);
-		Host.Run(1.1f);
-		return k;
-	}
-	// A scene object with a box collider and the sound, animation and renderer the scripts reach for.
+	// A Scene.Body with the renderer the breakables and props reach for.
 	public static GameObject Solid(string name, Vector3 at, float size = 2, bool trigger = false)
 	{
-		var g = Scene.Obj(name, at);
-		g.Box(Vector3.one * size, trigger);
-		g.AddComponent<AudioSource>();
-		g.AddComponent<Animation>();
+		var g = Scene.Body(name, at, size, trigger);
 		g.AddComponent<MeshRenderer>();
-		return g;
-	}
-	public static GameObject Prefab(string name, bool audio = false)
-	{
-		var g = Host.Prefab(new GameObject(name));
-		if (audio) g.AddComponent<AudioSource>();
 		return g;
 	}
 	// Krog's dash as a player makes it: two quick clicks on one point of the ground.
@@ -45,57 +21,43 @@ static class BI
 		Host.Click(p);
 		Host.Click(p);
 	}
-	public static void Until(System.Func<bool> done, float seconds = 15)
-	{
-		for (int n = (int)(seconds / Host.Step); n > 0 && !done(); n--) Host.Frame();
-		Assert.True(done());
-	}
-	// A dash's contact as DashAttack makes it: Dashing set while Krog is at the spot.
-	public static void Ram(ClickToMove k, Vector3 at, int frames = 2)
-	{
-		k.transform.position = at;
-		ClickToMove.Dashing = true;
-		Host.Frames(frames);
-		ClickToMove.Dashing = false;
-	}
-	public static int Count(string name) => Object.FindObjectsOfType(typeof(Transform)).Count(t => t.name == name);
 }
 
 public class BossItemTests
 {
-	static Vector3 V(float x, float y, float z) => BI.V(x, y, z);
+	static Vector3 V(float x, float y, float z) => new Vector3(x, y, z);
 
 	[Fact]
 	public void B1_DarkKrog()
 	{
-		var k = BI.Krog();
+		var k = Scene.LevelWithKrog();
 		var fight = Scene.Obj("DKFight").Add<DKFight>(f => f.targets = new[] { k.transform, k.transform });
 		var sphere = Scene.Obj("Target");
 		sphere.Box(V(2, 2, 2), true);
-		sphere.Add<CensorTarget>(c => c.hitFX = BI.Prefab("Zapped"));
+		sphere.Add<CensorTarget>(c => c.hitFX = Scene.Prefab("Zapped"));
 		var dk = BI.Solid("DarkKrog", V(0, 0, 8), 30, true);
 		var zap = Scene.Obj("Zap");
 		zap.transform.parent = dk.transform;
 		var beam = Scene.Obj("Beam").AddComponent<LineRenderer>();
-		var boss = dk.Add<DarkKrog>(d => { d.targetingSphere = sphere; d.zapSource = zap; d.lineRenderer = beam; d.chargeParticle = BI.Prefab("Charge"); d.hitFX = BI.Prefab("Hurt"); d.deathFX = BI.Prefab("Dead"); });
-		BI.Until(() => boss.state == "recharge");
+		var boss = dk.Add<DarkKrog>(d => { d.targetingSphere = sphere; d.zapSource = zap; d.lineRenderer = beam; d.chargeParticle = Scene.Prefab("Charge"); d.hitFX = Scene.Prefab("Hurt"); d.deathFX = Scene.Prefab("Dead"); });
+		Assert.True(Scene.Until(() => boss.state == "recharge"));
 		Assert.Equal(5, k.Health);
-		Assert.Equal(3, BI.Count("Zapped(Clone)"));
+		Assert.Equal(3, Scene.Count("Zapped(Clone)"));
 		Assert.Equal(1, typeof(DKFight).GetField("target", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(fight));
-		BI.Ram(k, V(0, 0, 7), 1);
+		Scene.Ram(k, V(0, 0, 7), 1);
 		Assert.Equal(1, boss.Health);
 		Assert.True(dk.animation.IsPlaying("hit"));
-		BI.Until(() => boss.state == "recharge");
-		BI.Ram(k, V(0, 0, 7), 1);
+		Assert.True(Scene.Until(() => boss.state == "recharge"));
+		Scene.Ram(k, V(0, 0, 7), 1);
 		Host.Frame();
 		Assert.False(dk);
-		Assert.Equal(1, BI.Count("Dead(Clone)"));
+		Assert.Equal(1, Scene.Count("Dead(Clone)"));
 
 		k.transform.position = V(30, 22, 12);
 		var head = BI.Solid("DarkKrogHead", V(30, 0, 0)).Add<DarkKrogHead>();
 		Host.Run(0.2f);
 		Assert.True(head.animation.IsPlaying("attack1"));
-		BI.Until(() => head.state == "attack2", 1);
+		Assert.True(Scene.Until(() => head.state == "attack2", 1));
 		Assert.InRange(head.transform.position.z, 5, 7);
 		var chaser = BI.Solid("DKrog", V(60, 22, 12));
 		chaser.AddComponent<Rigidbody>();
@@ -108,7 +70,7 @@ public class BossItemTests
 	[Fact]
 	public void B2_ColourWalls()
 	{
-		var k = BI.Krog();
+		var k = Scene.LevelWithKrog();
 		ClickToMove.krogColor = "green";
 		var smash = new AudioClip();
 		var wall = BI.Solid("Wall", V(0, 0, 8), 4);
@@ -141,19 +103,19 @@ public class BossItemTests
 	[Fact]
 	public void B3_DarkKrogAmbush()
 	{
-		var k = BI.Krog();
+		var k = Scene.LevelWithKrog();
 		var cam = GameObject.Find("Camera");
 		var follow = cam.GetComponent<SmoothFollowWhaleDog>();
 		AudioClip music = new AudioClip(), roar = new AudioClip();
 		var see = BI.Solid("SeeDarkKrog", V(0, 0, 1), 4);
-		see.Add<seeDarkKrog>(s => { s.darkKrog = BI.Prefab("DarkKrog"); s.bossMusic = music; });
+		see.Add<seeDarkKrog>(s => { s.darkKrog = Scene.Prefab("DarkKrog"); s.bossMusic = music; });
 		Host.Frames(2);
 		Assert.Equal("DarkKrog(Clone)", follow.target.name);
 		Assert.True(k.krogBusy);
 		Assert.Contains(music, see.audio.played);
 		Host.Run(2.1f);
 		Assert.Same(k.transform, follow.target);
-		Assert.False(k.krogBusy || BI.Count("DarkKrog(Clone)") > 0);
+		Assert.False(k.krogBusy || Scene.Count("DarkKrog(Clone)") > 0);
 
 		var dark = BI.Solid("DarkKrog", V(0, 0, 40));
 		var trip = BI.Solid("Tripper", V(0, 0, 10), 4);
@@ -172,20 +134,20 @@ public class BossItemTests
 		Host.Run(2.5f);
 		Assert.Same(k.transform, follow.target);
 		Host.Run(5.2f);
-		Assert.Equal(2, BI.Count("VineBurst(Clone)"));
+		Assert.Equal(2, Scene.Count("VineBurst(Clone)"));
 		Assert.False(k.krogBusy || dark);
 	}
 
 	[Fact]
 	public void B4_MazorBattle()
 	{
-		var k = BI.Krog();
+		var k = Scene.LevelWithKrog();
 		var cam = GameObject.Find("Camera");
 		var follow = cam.GetComponent<SmoothFollowWhaleDog>();
 		var cursor = Scene.Obj("Cursor");
 		var mazor = Scene.Obj("Mazor", V(0, 0, 30));
 		mazor.AddComponent<mazorActions>();
-		var shield = BI.Prefab("MazorShield");
+		var shield = Scene.Prefab("MazorShield");
 		shield.AddComponent<MeshRenderer>();
 		shield.AddComponent<mazorShield>();
 		Host.Resource("Effects/MazorShield", shield);
@@ -194,38 +156,38 @@ public class BossItemTests
 		censor.AddComponent<cursorLaser>();
 		var dark = Scene.Obj("DarkKrog", V(0, 0, 20));
 		var level = BI.Solid("LevelAnimation", V(0, 0, 100));
-		var show = level.Add<animationController>(a => { a.dialog = new[] { BI.Prefab("Dialog1") }; a.cursor = cursor; a.camController = cam; a.mazor = mazor; a.darkKrog = dark.transform; a.censor1 = censor; a.mazorSpeech = BI.Prefab("MazorSpeech"); });
+		var show = level.Add<animationController>(a => { a.dialog = new[] { Scene.Prefab("Dialog1") }; a.cursor = cursor; a.camController = cam; a.mazor = mazor; a.darkKrog = dark.transform; a.censor1 = censor; a.mazorSpeech = Scene.Prefab("MazorSpeech"); });
 		var crate = BI.Solid("Crate", V(20, 0, 0));
-		crate.Add<tomorCrate>(c => { c.levelAnimation = level; c.dialog = BI.Prefab("CrateDialog"); });
+		crate.Add<tomorCrate>(c => { c.levelAnimation = level; c.dialog = Scene.Prefab("CrateDialog"); });
 		var floor = BI.Solid("Floor", V(-20, 0, 0));
 		floor.Add<startEncounter>(e => e.animatedObj = level);
 
 		Host.Click(V(300, 600, 0));
 		Assert.True(level.animation.IsPlaying("01_start"));
-		Assert.Equal(1, BI.Count("Dialog1(Clone)"));
+		Assert.Equal(1, Scene.Count("Dialog1(Clone)"));
 		Assert.Same(mazor.transform, follow.target);
 		Host.Run(1);
 		Assert.True(level.animation.IsPlaying("02_idle"));
 		Assert.Same(cursor.transform, follow.target);
 		k.transform.position = V(20, 0, 2);
 		Host.Run(1.1f);
-		Assert.Equal(1, BI.Count("CrateDialog(Clone)"));
+		Assert.Equal(1, Scene.Count("CrateDialog(Clone)"));
 		Assert.True(level.animation.IsPlaying("03_GrabCrate"));
-		BI.Until(() => show.state == 2, 2);
+		Assert.True(Scene.Until(() => show.state == 2, 2));
 		k.transform.position = V(-20, 0, 1);
-		BI.Until(() => show.state == 6, 2);
+		Assert.True(Scene.Until(() => show.state == 6, 2));
 		Assert.False(follow.enabled);
 		level.SendMessage("Censor1Attack");
 		level.SendMessage("MazorShield");
 		Host.Frame();
 		Assert.True(censor.renderer.enabled);
 		Assert.Single(censor.audio.played);
-		Assert.Equal(1, BI.Count("MazorShield(Clone)"));
+		Assert.Equal(1, Scene.Count("MazorShield(Clone)"));
 		Host.Run(1);
 		Assert.False(censor.renderer.enabled);
-		BI.Until(() => show.state == 8, 3);
-		Assert.Equal(1, BI.Count("MazorSpeech(Clone)"));
-		Assert.Equal(0, BI.Count("MazorShield(Clone)"));
+		Assert.True(Scene.Until(() => show.state == 8, 3));
+		Assert.Equal(1, Scene.Count("MazorSpeech(Clone)"));
+		Assert.Equal(0, Scene.Count("MazorShield(Clone)"));
 		Host.Run(5.1f);
 		Assert.Equal("Act2_final", Application.loadedLevelName);
 	}
@@ -233,14 +195,14 @@ public class BossItemTests
 	[Fact]
 	public void B5_Breakables()
 	{
-		var k = BI.Krog();
+		var k = Scene.LevelWithKrog();
 		Scene.Obj("ObjectiveText").AddComponent<Objectives>();
 		var lev = Scene.Obj("Level00_CastleGarden").AddComponent<level00vars>();
 		AudioClip small = new AudioClip(), big = new AudioClip();
 		GameObject Stage(string name)
 		{
 			var g = BI.Solid(name, V(0, 0, -10), 4, true);
-			g.Add<wall>(w => { w.smallCrash = small; w.bigCrash = big; w.darkKrog = BI.Prefab("DarkKrog"); });
+			g.Add<wall>(w => { w.smallCrash = small; w.bigCrash = big; w.darkKrog = Scene.Prefab("DarkKrog"); });
 			return g;
 		}
 		var stage3 = Host.Prefab(Stage("stage3"));
@@ -250,7 +212,7 @@ public class BossItemTests
 		lev.dropCount = 1;
 		k.transform.position = V(0, 0, -10);
 		Host.Frames(2);
-		Assert.Equal(0, BI.Count("stage1"));
+		Assert.Equal(0, Scene.Count("stage1"));
 		Assert.Contains(small, GameObject.Find("stage2(Clone)").audio.played);
 		Assert.True(k.krogBusy);
 		k.transform.position = Vector3.zero;
@@ -261,16 +223,16 @@ public class BossItemTests
 		Host.Frames(2);
 		Assert.Contains(big, GameObject.Find("stage3(Clone)").audio.played);
 		Host.Run(1.1f);
-		Assert.Equal(1, BI.Count("DarkKrog(Clone)"));
+		Assert.Equal(1, Scene.Count("DarkKrog(Clone)"));
 		Assert.Equal(4, GameObject.Find("ObjectiveText").GetComponent<Objectives>().progress);
 
 		k.transform.position = Vector3.zero;
 		Host.Run(5);
 		var piece = BI.Solid("WallPiece", V(0, 0, 6));
-		piece.Add<WallBreak>(w => w.brokenFX = BI.Prefab("Rubble"));
-		var drops = new[] { BI.Prefab("Mote"), BI.Prefab("Potion") };
+		piece.Add<WallBreak>(w => w.brokenFX = Scene.Prefab("Rubble"));
+		var drops = new[] { Scene.Prefab("Mote"), Scene.Prefab("Potion") };
 		var barrel = BI.Solid("Barrel", V(0, 0, 10));
-		barrel.Add<Barrel>(b => { b.BrokenMesh = BI.Prefab("BrokenBarrel", true); b.HitParticle = BI.Prefab("Splinters"); b.DroppedItems = drops; });
+		barrel.Add<Barrel>(b => { b.BrokenMesh = Scene.Prefab("BrokenBarrel", audio: true); b.HitParticle = Scene.Prefab("Splinters"); b.DroppedItems = drops; });
 		Host.Frame();
 		Assert.Equal(1, k.trackContainersTotal);
 		BI.Dash(V(0, 0, 20));
@@ -278,16 +240,16 @@ public class BossItemTests
 		Assert.False(piece || barrel);
 		Assert.True(k.Stunned);
 		Assert.Equal(1, k.trackContainers);
-		Assert.NotEqual(0, BI.Count("Rubble(Clone)"));
-		Assert.Equal(1, BI.Count("BrokenBarrel(Clone)") * BI.Count("Splinters(Clone)") * BI.Count("Potion(Clone)"));
+		Assert.NotEqual(0, Scene.Count("Rubble(Clone)"));
+		Assert.Equal(1, Scene.Count("BrokenBarrel(Clone)") * Scene.Count("Splinters(Clone)") * Scene.Count("Potion(Clone)"));
 	}
 
 	[Fact]
 	public void I1_Eating()
 	{
-		var k = BI.Krog();
+		var k = Scene.LevelWithKrog();
 		k.Health = 3;
-		var sound = BI.Prefab("EatSound");
+		var sound = Scene.Prefab("EatSound");
 		sound.AddComponent<EatSoundPlayer>();
 		var food = BI.Solid("Food", V(0, 0, 8));
 		food.AddComponent<Rigidbody>();
@@ -301,9 +263,9 @@ public class BossItemTests
 		Host.Run(0.4f);
 		Assert.Equal(5, k.Health);
 		Assert.False(food);
-		Assert.Equal(1, BI.Count("EatSound(Clone)"));
+		Assert.Equal(1, Scene.Count("EatSound(Clone)"));
 		Host.Run(1);
-		Assert.Equal(0, BI.Count("EatSound(Clone)"));
+		Assert.Equal(0, Scene.Count("EatSound(Clone)"));
 		k.transform.position = Vector3.zero;
 		BI.Dash(V(20, 0, 0));
 		Host.Run(0.3f);
@@ -318,7 +280,7 @@ public class BossItemTests
 		var black = BI.Solid("LocoplantLeftovers_Black", V(0, 0, -30));
 		black.Add<EatColor>(e => { e.EatSound = sound; e.colorChange = false; });
 		Host.Run(1);
-		BI.Ram(k, V(0, 0, -30));
+		Scene.Ram(k, V(0, 0, -30));
 		Assert.True(k.animation.IsPlaying("hit"));
 		Assert.Contains(k.HurtSound, k.audio.played);
 	}
@@ -326,8 +288,8 @@ public class BossItemTests
 	[Fact]
 	public void I2_Motes()
 	{
-		BI.Fresh();
-		var puff = BI.Prefab("MoteDissipate", true);
+		Scene.Fresh("Act1_castlegarden");
+		var puff = Scene.Prefab("MoteDissipate", audio: true);
 		Host.Resource("Motes/MoteDissipate", puff);
 		Host.OnLevel("Act1_castlegarden", () =>
 		{
@@ -358,27 +320,27 @@ public class BossItemTests
 	[Fact]
 	public void I3_PotionAndMushroom()
 	{
-		var k = BI.Krog();
-		var sound = BI.Prefab("EatSound");
+		var k = Scene.LevelWithKrog();
+		var sound = Scene.Prefab("EatSound");
 		var potion = BI.Solid("Potion", V(0, 0, 10));
 		potion.Add<Potion_Speed>(p => p.EatSound = sound);
 		var shadow = Scene.Obj("Shadow", V(0, 3.84f, 0), "PlayerShadow");
 		var shroom = BI.Solid("Mushroom", V(0, 0, 20));
 		shroom.Add<MushroomShrink>(m => m.EatSound = sound);
 		Host.Frame();
-		BI.Ram(k, V(0, 0, 10));
+		Scene.Ram(k, V(0, 0, 10));
 		Assert.Equal(23, k.krogSpeed);
 		Assert.False(potion.renderer.enabled || potion.collider.enabled);
-		Assert.Equal(1, BI.Count("EatSound(Clone)"));
+		Assert.Equal(1, Scene.Count("EatSound(Clone)"));
 		Host.Run(5.5f);
 		Assert.Equal(16, k.krogSpeed);
 		Assert.False(potion);
-		BI.Ram(k, V(0, 0, 20));
+		Scene.Ram(k, V(0, 0, 20));
 		Host.Run(1);
 		Assert.Equal(0.5f, k.transform.localScale.x, 2);
 		Assert.Equal(6, k.krogSpeed);
 		Assert.True(shadow.transform.position.y > 1000);
-		BI.Ram(k, V(0, 0, 0));
+		Scene.Ram(k, V(0, 0, 0));
 		Host.Run(0.2f);
 		Assert.Equal(1, k.transform.localScale.x);
 		Assert.Equal(16, k.krogSpeed);
@@ -389,17 +351,17 @@ public class BossItemTests
 	[Fact]
 	public void I4_PoolsAndHive()
 	{
-		BI.Fresh();
+		Scene.Fresh("Act1_castlegarden");
 		Host.ClipLength("drinkpool", 3.5f);
 		var k = Scene.Krog();
 		var pool = BI.Solid("LocusPool", Vector3.zero, 4);
 		pool.Box(V(8, 2, 8), true);
-		pool.Add<LocusPool>(p => { p.hatchPlant = BI.Prefab("LocoPlant"); p.hatchSpeedmax = 2; });
+		pool.Add<LocusPool>(p => { p.hatchPlant = Scene.Prefab("LocoPlant"); p.hatchSpeedmax = 2; });
 		Scene.Obj("LocusPoolWater").AddComponent<LocoPoolWaterHide>();
 		var nest = BI.Solid("LocoBase", V(0, 0, 2), 3);
 		nest.Box(V(10, 2, 10), true);
 		var flash = Scene.Obj("Flash");
-		var locoBase = nest.Add<LocoBase>(b => { b.hitParticle = flash; b.hatchObjects = new[] { BI.Prefab("Locoman") }; b.hatchSpeedmax = 2; });
+		var locoBase = nest.Add<LocoBase>(b => { b.hitParticle = flash; b.hatchObjects = new[] { Scene.Prefab("Locoman") }; b.hatchSpeedmax = 2; });
 		Material plain = new Material(), cracked = new Material();
 		var hive = BI.Solid("HiveBase", V(0, 0, 30), 4);
 		hive.Add<LocusHive>(h => { h.regularMat = plain; h.crackedMat2 = cracked; });
@@ -408,7 +370,7 @@ public class BossItemTests
 		Host.Run(1.1f);
 		Assert.Equal(1, k.numberOfPools);
 		Assert.Same(plain, hive.renderer.material);
-		BI.Ram(k, V(0, 0, 30));
+		Scene.Ram(k, V(0, 0, 30));
 		Assert.Equal(1, hive.transform.localScale.y);
 
 		k.transform.position = Vector3.zero;
@@ -422,14 +384,14 @@ public class BossItemTests
 		Assert.False(pool.renderer.enabled);
 		Assert.Null(GameObject.Find("LocusPoolWater"));
 		Assert.Same(cracked, hive.renderer.material);
-		Assert.True(BI.Count("Locoman(Clone)") > 1);
-		BI.Ram(k, V(0, 0, 2), 1);
+		Assert.True(Scene.Count("Locoman(Clone)") > 1);
+		Scene.Ram(k, V(0, 0, 2), 1);
 		Assert.True(flash.active);
 		Host.Run(0.4f);
 		Assert.False(flash.active);
 		Assert.NotEqual("nothing", locoBase.state);
 
-		BI.Ram(k, V(0, 0, 30));
+		Scene.Ram(k, V(0, 0, 30));
 		Assert.Equal(0.1f, hive.transform.localScale.y);
 		Assert.Equal(-2.7f, hive.transform.position.y, 3);
 		Host.Run(1);
@@ -439,7 +401,7 @@ public class BossItemTests
 	[Fact]
 	public void I5_ObjectivesAndGuides()
 	{
-		var k = BI.Krog();
+		var k = Scene.LevelWithKrog();
 		var text = Scene.Obj("Objectives2b").AddComponent<GUIText>();
 		text.gameObject.AddComponent<objectives2b>();
 		var objectives = Scene.Obj("ObjectiveText", default, "Objective").AddComponent<Objectives>();
@@ -470,7 +432,7 @@ public class BossItemTests
 		k.transform.position = V(0, 0, 20);
 		Host.Frame();
 		Assert.Equal(2, objectives.progress);
-		BI.Ram(k, V(0, 0, 20));
+		Scene.Ram(k, V(0, 0, 20));
 		Assert.Equal(3, objectives.progress);
 		water.renderer.material.color = new Color(1, 1, 1, 0);
 		Host.Frame();
@@ -499,7 +461,7 @@ public class BossItemTests
 	[Fact]
 	public void I6_Props()
 	{
-		var k = BI.Krog();
+		var k = Scene.LevelWithKrog();
 		var button = BI.Solid("Button", V(0, 0, 1), 1).AddComponent<pushButton>();
 		Scene.Obj("sparkle").transform.parent = button.transform;
 		var fence = Scene.Obj("Fence").Add<Fence>(f => f.button = button);
@@ -529,7 +491,7 @@ public class BossItemTests
 		Assert.Equal(200, k.rigidbody.mass);
 		Assert.Equal(1, grass.transform.localScale.y, 2);
 		Assert.Equal(1, pillar.renderer.material.color.a);
-		BI.Ram(k, V(-1, 0, 0));
+		Scene.Ram(k, V(-1, 0, 0));
 		Assert.Equal(0, grass.transform.localScale.y, 2);
 		Object.Destroy(pillar.gameObject);
 		Host.Frames(2);
@@ -539,17 +501,17 @@ public class BossItemTests
 	[Fact]
 	public void I7_TripWires()
 	{
-		var k = BI.Krog();
+		var k = Scene.LevelWithKrog();
 		var tips = Scene.Obj("Tips").AddComponent<GUITexture>();
-		tips.gameObject.Add<Level02script2>(l => l.myScript = Enumerable.Range(0, 18).Select(n => new Texture2D { name = "tip" + n }).ToArray());
-		var dialog = BI.Prefab("TutorialDialog");
+		tips.gameObject.Add<Level02script2>(l => l.myScript = Scene.Textures(18, "tip"));
+		var dialog = Scene.Prefab("TutorialDialog");
 		BI.Solid("Wire", V(0, 0, 10), 2, true).Add<tripWire>(t => t.tutorialDialog = dialog);
 		BI.Solid("Wire3", V(0, 0, 20)).Add<trip3>(t => t.tutorialDialog = dialog);
 		BI.Solid("Wire2", V(0, 0, 30), 2, true).Add<trip2>(t => t.tutorialDialog = tips.gameObject);
 		BI.Solid("Wire4", V(0, 0, 40), 2, true).Add<trip4>(t => t.tutorialDialog = tips.gameObject);
 		BI.Solid("Wire5", V(0, 0, 50), 2, true).Add<trip5>(t => t.tutorialDialog = tips.gameObject);
 		BI.Solid("Wire6", V(0, 0, 60), 2, true).Add<trip6>(t => t.tutorialDialog = tips.gameObject);
-		BI.Solid("Trip", V(0, 0, 70)).Add<tripTrap>(t => t.trap = BI.Prefab("Trap"));
+		BI.Solid("Trip", V(0, 0, 70)).Add<tripTrap>(t => t.trap = Scene.Prefab("Trap"));
 		BI.Solid("Pit", V(0, 0, 80), 4).AddComponent<Falltoyourdeath>();
 		Host.Frame();
 		foreach (var z in new[] { 10, 0, 10, 20, 0, 20 })
@@ -557,7 +519,7 @@ public class BossItemTests
 			k.transform.position = V(0, 0, z);
 			Host.Frames(2);
 		}
-		Assert.Equal(2, BI.Count("TutorialDialog(Clone)"));
+		Assert.Equal(2, Scene.Count("TutorialDialog(Clone)"));
 		Assert.Null(GameObject.Find("Wire"));
 		foreach (var (z, tip) in new[] { (30, 2), (40, 9), (50, 11), (60, 13) })
 		{
@@ -566,24 +528,24 @@ public class BossItemTests
 			Assert.True(tips.enabled);
 			Assert.Equal("tip" + tip, tips.texture.name);
 		}
-		Assert.Equal(0, BI.Count("Wire2") + BI.Count("Wire4") + BI.Count("Wire5") + BI.Count("Wire6"));
+		Assert.Equal(0, Scene.Count("Wire2") + Scene.Count("Wire4") + Scene.Count("Wire5") + Scene.Count("Wire6"));
 		k.transform.position = V(0, 0, 70);
 		Host.Frames(2);
-		Assert.Equal(1, BI.Count("Trap(Clone)"));
+		Assert.Equal(1, Scene.Count("Trap(Clone)"));
 		Assert.Null(GameObject.Find("Trip"));
 		k.transform.position = V(0, 0, 80);
 		Host.Frames(2);
 		Assert.Equal(0, k.Health);
 		Assert.True(k.animation.IsPlaying("die"));
 		Host.Run(2.1f);
-		Assert.Equal(1, BI.Count("GameOverScreen(Clone)"));
+		Assert.Equal(1, Scene.Count("GameOverScreen(Clone)"));
 	}
 
 	// The harmless mistake: a dash into a colour wall in the wrong colour stuns Krog and leaves the wall standing.
 	[Fact]
 	public void B2_WrongColourDashOnlyStuns()
 	{
-		var k = BI.Krog();
+		var k = Scene.LevelWithKrog();
 		var green = BI.Solid("GreenWall", V(0, 0, 8), 4);
 		green.Add<DestructibleWall_Green>();
 		var blue = BI.Solid("BlueWall", V(12, 0, 6), 4);
