@@ -6,12 +6,7 @@ using Xunit;
 static class Cut
 {
 	// A level with Krog ("whaledog", ClickToMove, the camera "Camera") and the "DialogWindow" GUIText.
-	public static ClickToMove Level(string level = "Act1_castlegarden")
-	{
-		Scene.Fresh(level);
-		Scene.Obj("DialogWindow").AddComponent<GUIText>();
-		return Scene.Krog();
-	}
+	public static ClickToMove Level(string level = "Act1_castlegarden") => Scene.LevelWithKrog(level, () => Scene.Obj("DialogWindow").AddComponent<GUIText>(), run: 0);
 	public static string Text => GameObject.Find("DialogWindow").guiText.text;
 	public static GameObject Zone(string name, float x)
 	{
@@ -19,17 +14,11 @@ static class Cut
 		z.Box(new Vector3(4, 4, 4), true);
 		return z;
 	}
-	public static GameObject Actor(string name, float x = 0)
-	{
-		var a = Scene.Obj(name, new Vector3(x, 0, 0));
-		a.AddComponent<Animation>();
-		return a;
-	}
 	// The intro cutscene "Cutscene" (playThroughAnimations) with its skip button.
 	public static playThroughAnimations Cutscene()
 	{
 		Scene.Fresh("Act1_introscene");
-		var scene = Actor("Cutscene");
+		var scene = Scene.Actor("Cutscene");
 		scene.AddComponent<AudioSource>();
 		return scene.Add<playThroughAnimations>(p =>
 		{
@@ -37,20 +26,12 @@ static class Cut
 			p.krog.AddComponent<MeshRenderer>();
 			p.closeEyes = new Material();
 			p.openEyes = new Material();
-			p.skipButton = Tex("skip");
-			p.hitParticle = Host.Prefab(new GameObject("Hit"));
+			p.skipButton = Scene.Texture("skip");
+			p.hitParticle = Scene.Prefab("Hit");
 			p.hitSpot = scene.transform;
 			p.rawr = new AudioClip();
-			p.fadeOut = Host.Prefab(new GameObject("FadeOut"));
+			p.fadeOut = Scene.Prefab("FadeOut");
 		});
-	}
-	public static Texture2D Tex(string name) => new Texture2D { name = name };
-	public static Texture2D[] Texs(int n) => Enumerable.Range(0, n).Select(i => Tex("t" + i)).ToArray();
-	// Clicks the middle of the GUI control last drawn that matches.
-	public static void Press(System.Func<GuiDraw, bool> which)
-	{
-		var r = Host.Drawn.Last(which).rect;
-		Host.Click(new Vector2(r.x + r.width / 2, Screen.height - r.y - r.height / 2));
 	}
 	public static bool Plays(string who, string clip) => GameObject.Find(who).animation.IsPlaying(clip);
 }
@@ -61,7 +42,7 @@ public class DialogueTests
 	public void D1_TriggerDialogue()
 	{
 		var krog = Cut.Level();
-		var box = Host.Prefab(new GameObject("DialogBox"));
+		var box = Scene.Prefab("DialogBox");
 		box.AddComponent<GUITexture>();
 		box.AddComponent<DialogBox>();
 		var boxObj = Scene.Obj("DialogBoxObj");  // under a parent: DialogBox.Start reads the parent's DialogFeeder
@@ -69,7 +50,7 @@ public class DialogueTests
 		boxObj.AddComponent<GUITexture>();
 		var dialogBox = boxObj.AddComponent<DialogBox>();
 		var feeder = Cut.Zone("Feeder", 100).Add<DialogFeeder>(f => { f.dialogText = new[] { "a", "b", "c" }; f.dialogBox = box; });
-		var blockman = Cut.Actor("Blockman", 500);
+		var blockman = Scene.Actor("Blockman", new Vector3(500, 0, 0));
 		blockman.AddComponent<BlockmanBasic>();
 		// A solid collider, turned off once the blockman is gone, then the trigger that starts the talk.
 		// The last line of each dialog is cleared in the frame it is set, so the lists end with "".
@@ -133,10 +114,9 @@ public class DialogueTests
 	public void D2_SpeechBubbles()
 	{
 		var krog = Cut.Level("Act1_castletutorial");
-		Texture2D cursorFace = Cut.Tex("cursor"), krogFace = Cut.Tex("krog"), censorFace = Cut.Tex("censor"), mazorFace = Cut.Tex("mazor");
-		var talk = Host.Prefab(new GameObject("Conversation")).Add<speechDialog>(d => { d.speechText = new[] { "c0", "c1", "c2", "c3", "c4" }; d.portrait = cursorFace; });
-		var cursor = Scene.Obj("Cursor", new Vector3(10, 0, 0));
-		cursor.AddComponent<Animation>();
+		Texture2D cursorFace = Scene.Texture("cursor"), krogFace = Scene.Texture("krog"), censorFace = Scene.Texture("censor"), mazorFace = Scene.Texture("mazor");
+		var talk = Scene.Prefab("Conversation").Add<speechDialog>(d => { d.speechText = new[] { "c0", "c1", "c2", "c3", "c4" }; d.portrait = cursorFace; });
+		var cursor = Scene.Actor("Cursor", new Vector3(10, 0, 0));
 		var crate = Scene.Obj("Crate", new Vector3(0, 0, -10));
 		Scene.Obj("CursorScene").Box(Vector3.one);
 		GameObject.Find("CursorScene").Add<krogAndcursorScene>(s => { s.conversation = talk.gameObject; s.krog = krog.gameObject; s.cursor = cursor; s.crate = crate; s.krogPortrait = krogFace; s.cursorPortrait = cursorFace; });
@@ -157,10 +137,9 @@ public class DialogueTests
 		Assert.False(krog.krogBusy);
 
 		cursor.AddComponent<CursorFollow>();
-		var fade = Host.Prefab(new GameObject("FadeOut"));
-		var mazor = Scene.Obj("Mazor", new Vector3(100, 0, 20));
-		GameObject trooper1 = Scene.Obj("Trooper1"), trooper2 = Scene.Obj("Trooper2");
-		foreach (var g in new[] { mazor, trooper1, trooper2 }) g.AddComponent<Animation>();
+		var fade = Scene.Prefab("FadeOut");
+		var mazor = Scene.Actor("Mazor", new Vector3(100, 0, 20));
+		GameObject trooper1 = Scene.Actor("Trooper1"), trooper2 = Scene.Actor("Trooper2");
 		var speech = Scene.Obj("Speech");
 		speech.SetActive(false);
 		speech.Add<speechAddon>(a => { a.enabled = false; a.cursor = cursor; a.mazor = mazor; a.censorTrooper1 = trooper1; a.censorTrooper2 = trooper2; a.cursorTarget = crate; a.cam = GameObject.Find("Camera"); a.fadeOut = fade; a.portraitCursor = cursorFace; a.portraitCensor = censorFace; a.portraitMazor = mazorFace; });
@@ -193,12 +172,12 @@ public class DialogueTests
 	public void D3_Villagers()
 	{
 		Cut.Level();
-		GameObject Talk(string line, GameObject then = null) => Host.Prefab(new GameObject(line)).Add<speechDialog>(d => { d.speechText = new[] { line, line + "!" }; d.additionalSpeech = then; }).gameObject;
-		var token = Host.Prefab(new GameObject("Token"));
+		GameObject Talk(string line, GameObject then = null) => Scene.Prefab(line).Add<speechDialog>(d => { d.speechText = new[] { line, line + "!" }; d.additionalSpeech = then; }).gameObject;
+		var token = Scene.Prefab("Token");
 		token.AddComponent<updateState>();
-		var viyor = Host.Prefab(new GameObject("Viyor"));
+		var viyor = Scene.Prefab("Viyor");
 		viyor.AddComponent<viyorRunIn>();
-		var comes = Host.Prefab(new GameObject("ViyorComes"));
+		var comes = Scene.Prefab("ViyorComes");
 		comes.Add<spawnViyor>(s => s.viyorRunIn = viyor);
 		Scene.Obj("viyor_position", new Vector3(20, 0, 0));
 		var binor = Scene.Obj("Binor", new Vector3(-5, 0, 5));
@@ -208,7 +187,7 @@ public class DialogueTests
 		tomor.Box(Vector3.one * 2);
 		tomor.Add<clickInteract>(c => c.myDialog1 = Talk("tomor0"));
 		var addon = tomor.Add<tomorAddon>(t => t.dialogs = new[] { Talk("tomor0"), Talk("tomor1") });
-		var tracker = Scene.Obj("GameController", default, "GameController").Add<dialogTracker>(d => { d.grandState = 4; d.tomorScript = addon; d.sparkles = Host.Prefab(new GameObject("Sparkles")); d.speeches = new[] { comes }; });
+		var tracker = Scene.Obj("GameController", default, "GameController").Add<dialogTracker>(d => { d.grandState = 4; d.tomorScript = addon; d.sparkles = Scene.Prefab("Sparkles"); d.speeches = new[] { comes }; });
 		Host.Run(1.5f);
 		Host.ClickOn(binor);
 		Assert.Equal("binor", Host.Drawn.Last().text);
@@ -230,7 +209,7 @@ public class DialogueTests
 	public void D4_IntroAndCredits()
 	{
 		Scene.Fresh("Act1_introscene");
-		var fade = Host.Prefab(new GameObject("FadeOut"));
+		var fade = Scene.Prefab("FadeOut");
 		var intro = Scene.Obj("Intro");
 		intro.Add<Animation>(a => a.clip = new AnimationClip { name = "intro" });
 		var audio = intro.AddComponent<AudioSource>();
@@ -260,7 +239,7 @@ public class DialogueTests
 		var skip = Cut.Cutscene().skipButton;
 		Host.Run(1.5f);
 		Assert.True(Cut.Plays("Cutscene", "scene2"));
-		Cut.Press(d => d.texture == skip);
+		Scene.ClickGui(Host.Drawn.Last(d => d.texture == skip));
 		Assert.True(Host.Drew("Skip this scene?"));
 		Host.ClickGui("Yes");
 		Assert.Equal("Act1_castlegarden", Application.loadedLevelName);
@@ -271,8 +250,7 @@ public class DialogueTests
 	{
 		Scene.Fresh("Act1_castlegarden");
 		Scene.Camera();
-		var cursor = Scene.Obj("Cursor");
-		cursor.AddComponent<Animation>();
+		var cursor = Scene.Actor("Cursor");
 		var audio = cursor.AddComponent<AudioSource>();
 		var roar = new AudioClip();
 		var actions = cursor.Add<cursorActions>(c => c.roar = roar);
@@ -283,11 +261,11 @@ public class DialogueTests
 		for (int i = 0; i < 11; i++) Host.Click(new Vector2(512, 600));
 		Assert.True(Cut.Plays("Cursor", "5"));
 		Assert.Equal(roar, audio.played.Single());
-		Cut.Press(d => d.kind == "Button");
+		Scene.ClickGui(Host.Drawn.Last(d => d.kind == "Button"));
 		Host.ClickGui("Yes");
 		Assert.Equal("Act1_castletutorial", Application.loadedLevelName);
 
-		var cards = Cut.Texs(18);
+		var cards = Scene.Textures(18);
 		var dialog = Scene.Obj("Card").AddComponent<GUITexture>();
 		var smooth = Scene.Camera().GetComponent<SmoothFollowWhaleDog>();
 		var mesh = Scene.Obj("WhaleDog").AddComponent<MeshRenderer>();
@@ -295,7 +273,7 @@ public class DialogueTests
 		var scene = Scene.Obj("Level2Intro");
 		scene.Add<Animation>(a => a.clip = new AnimationClip { name = "cards" });
 		scene.AddComponent<AudioSource>();
-		scene.Add<Level02script>(l => { l.script = cards; l.dialog = dialog; l.krogNoises = l.cursorNoises = new AudioClip[4]; l.awakeTexture = awake; l.fadeOut = Host.Prefab(new GameObject("FadeOut")); });
+		scene.Add<Level02script>(l => { l.script = cards; l.dialog = dialog; l.krogNoises = l.cursorNoises = new AudioClip[4]; l.awakeTexture = awake; l.fadeOut = Scene.Prefab("FadeOut"); });
 		Host.Run(0.4f);
 		Assert.True(dialog.enabled && dialog.texture == cards[0]);
 		Assert.Equal(18, smooth.distance);
@@ -334,17 +312,17 @@ public class DialogueTests
 		var cam = GameObject.Find("Camera");
 		cam.audio.loop = true;
 		cam.audio.Play();
-		GameObject m1 = Scene.Obj("Monitor1"), m2 = Scene.Obj("Monitor2"), door = Cut.Actor("CursorDoorMusicStop", 50), shut = Cut.Actor("DoorShut", 100);
+		GameObject m1 = Scene.Obj("Monitor1"), m2 = Scene.Obj("Monitor2"), door = Scene.Actor("CursorDoorMusicStop", new Vector3(50, 0, 0)), shut = Scene.Actor("DoorShut", new Vector3(100, 0, 0));
 		door.Box(Vector3.one).gameObject.Add<cursorDoor>(d => d.monitor = new[] { m1, m2 });
 		shut.Box(Vector3.one * 4, true).gameObject.AddComponent<scene1_doorshut>();
-		var rock = Host.Prefab(new GameObject("Rock"));
-		var turn = Host.Prefab(new GameObject("SpeechOne"));
+		var rock = Scene.Prefab("Rock");
+		var turn = Scene.Prefab("SpeechOne");
 		turn.AddComponent<turnCursor>();
 		var vines = Scene.Obj("VineWall", new Vector3(0, -9, 0));
-		var cursor = Cut.Actor("Cursor", 200);
+		var cursor = Scene.Actor("Cursor", new Vector3(200, 0, 0));
 		cursor.Box(Vector3.one);
 		cursor.AddComponent<AudioSource>();
-		cursor.Add<cursorBehavior>(b => { b.dialog = Scene.Obj("Caption").AddComponent<GUITexture>().gameObject; b.debris = Scene.Obj("Debris"); b.vineWall = vines; b.tossinRocks = Cut.Actor("Rocks"); b.throwinRock = rock; b.speechOne = turn; });
+		cursor.Add<cursorBehavior>(b => { b.dialog = Scene.Obj("Caption").AddComponent<GUITexture>().gameObject; b.debris = Scene.Obj("Debris"); b.vineWall = vines; b.tossinRocks = Scene.Actor("Rocks"); b.throwinRock = rock; b.speechOne = turn; });
 		Scene.Obj("Complain").Add<cursorComplain>(c => c.complaint = new[] { rock });
 		Host.Run(1.5f);
 		Assert.Null(GameObject.Find("Complain"));
@@ -368,11 +346,11 @@ public class DialogueTests
 		Assert.False(krog.krogBusy);
 		Assert.Equal(20, cam.GetComponent<SmoothFollowWhaleDog>().distance);
 
-		var player = Cut.Actor("CursorPlayer", 300);
+		var player = Scene.Actor("CursorPlayer", new Vector3(300, 0, 0));
 		player.Box(Vector3.one, true);
 		player.AddComponent<CursorController>();
-		var walk = player.Add<scene1_cursorWalk>(w => w.dialogs = new[] { Host.Prefab(new GameObject("Talk0")), Host.Prefab(new GameObject("Talk1")) });
-		var door2 = Cut.Actor("CursorDoor2", 500);
+		var walk = player.Add<scene1_cursorWalk>(w => w.dialogs = new[] { Scene.Prefab("Talk0"), Scene.Prefab("Talk1") });
+		var door2 = Scene.Actor("CursorDoor2", new Vector3(500, 0, 0));
 		door2.Box(Vector3.one);
 		Host.Click(new Vector2(512, 600));
 		Assert.NotNull(GameObject.Find("Talk0(Clone)"));
@@ -387,11 +365,11 @@ public class DialogueTests
 		Host.Run(4.1f);
 		Assert.Null(player.GetComponent<scene1_cursorWalk>());
 
-		var cards = Cut.Texs(24);
+		var cards = Scene.Textures(24);
 		var caption = Scene.Obj("Level3Caption").AddComponent<GUITexture>();
-		GameObject mazor = Cut.Actor("Mazor"), cursor3 = Cut.Actor("Cursor3");
+		GameObject mazor = Scene.Actor("Mazor"), cursor3 = Scene.Actor("Cursor3");
 		cursor3.AddComponent<CursorFollow>();
-		Scene.Obj("Level3Scene", new Vector3(400, 0, 0)).Box(Vector3.one).gameObject.Add<level3script>(l => { l.mazor = mazor; l.censor1 = Cut.Actor("Censor1"); l.censor2 = Cut.Actor("Censor2"); l.krog = krog.gameObject; l.cursor = cursor3; l.dialog = caption; l.script = cards; l.cameraObj = cam; l.fadeOut = rock; });
+		Scene.Obj("Level3Scene", new Vector3(400, 0, 0)).Box(Vector3.one).gameObject.Add<level3script>(l => { l.mazor = mazor; l.censor1 = Scene.Actor("Censor1"); l.censor2 = Scene.Actor("Censor2"); l.krog = krog.gameObject; l.cursor = cursor3; l.dialog = caption; l.script = cards; l.cameraObj = cam; l.fadeOut = rock; });
 		Host.OnLevel("Level03_hostilecursors2", () =>
 		{
 			Scene.Obj("Caption2").Add<GUITexture>(t => t.gameObject.Add<level3script2>(l => l.script = cards));
@@ -428,14 +406,14 @@ public class DialogueTests
 	{
 		Scene.Fresh("Act2_final");
 		var smooth = Scene.Camera().GetComponent<SmoothFollowWhaleDog>();
-		foreach (var n in new[] { "fadeOut", "fadeIn" }) Host.Resource(n, Host.Prefab(new GameObject(n)));
+		foreach (var n in new[] { "fadeOut", "fadeIn" }) Host.Resource(n, Scene.Prefab(n));
 		var mark = Scene.Obj("mazor_position", new Vector3(1, 2, 3));
 		mark.transform.rotation = Quaternion.Euler(0, 90, 0);
 		var cursorMark = Scene.Obj("cursor_position", new Vector3(4, 0, 6));
-		GameObject mazor = Scene.Obj("Mazor"), cursor = Cut.Actor("CursorPlayer"), pawn = Scene.Obj("krogPawn", Vector3.up * 5);
+		GameObject mazor = Scene.Obj("Mazor"), cursor = Scene.Actor("CursorPlayer"), pawn = Scene.Obj("krogPawn", Vector3.up * 5);
 		Scene.Obj("darkPawn");
 		cursor.AddComponent<CursorController>();
-		Scene.Obj("Finish").Add<tomorFinish>(t => t.mazorDialog = Host.Prefab(new GameObject("MazorDialog")));
+		Scene.Obj("Finish").Add<tomorFinish>(t => t.mazorDialog = Scene.Prefab("MazorDialog"));
 		Host.Frame();
 		Assert.NotNull(GameObject.Find("fadeOut(Clone)"));
 		Host.Run(2.1f);
@@ -499,7 +477,7 @@ public class DialogueTests
 	public void X2_ShortLivedAndRandom()
 	{
 		Scene.Fresh();
-		GameObject a = Host.Prefab(new GameObject("A")), b = Host.Prefab(new GameObject("B"));
+		GameObject a = Scene.Prefab("A"), b = Scene.Prefab("B");
 		Scene.Obj("Kill").AddComponent<KillAfter3>();
 		Scene.Obj("Hurt").AddComponent<HurtSoundPlayer>();
 		Scene.Obj("Eek").AddComponent<eekScript>();
@@ -524,12 +502,12 @@ public class DialogueTests
 		water.gameObject.AddComponent<MaterialPanner>();
 		var hidden = Scene.Obj("Hidden").AddComponent<MeshRenderer>();
 		hidden.gameObject.AddComponent<HideOnStart>();
-		Cut.Actor("Loop").AddComponent<LoopTake1>();
-		Cut.Actor("Idler").AddComponent<playIdle>();
+		Scene.Actor("Loop").AddComponent<LoopTake1>();
+		Scene.Actor("Idler").AddComponent<playIdle>();
 		var mesh = Scene.Obj("KrogMesh").AddComponent<MeshRenderer>();
 		var gray = new Material();
-		Cut.Actor("Sleeper").Add<krogSleep>(k => { k.KrogMesh = mesh.gameObject; k.KrogGray2 = gray; });
-		Cut.Actor("Dancer");
+		Scene.Actor("Sleeper").Add<krogSleep>(k => { k.KrogMesh = mesh.gameObject; k.KrogGray2 = gray; });
+		Scene.Actor("Dancer");
 		Scene.Obj("Cue").Add<playAnimation>(p => { p.who = "Dancer"; p.anim = "dance"; });
 		var video = Scene.Obj("Video");
 		video.AddComponent<MeshRenderer>();
@@ -552,8 +530,8 @@ public class DialogueTests
 		Assert.Null(GameObject.Find("Video"));
 
 		Host.ClipLength("seq", 7);
-		Host.Resource("fadeOut", Host.Prefab(new GameObject("fadeOut")));
-		var seq = Cut.Actor("Seq");
+		Host.Resource("fadeOut", Scene.Prefab("fadeOut"));
+		var seq = Scene.Actor("Seq");
 		seq.animation.clip = new AnimationClip { name = "seq" };
 		seq.animation.Play("seq");
 		var audio = seq.AddComponent<AudioSource>();
@@ -574,7 +552,7 @@ public class DialogueTests
 	{
 		var cut = Cut.Cutscene();
 		Host.Run(1.5f);
-		Cut.Press(d => d.texture == cut.skipButton);
+		Scene.ClickGui(Host.Drawn.Last(d => d.texture == cut.skipButton));
 		Host.ClickGui("No");
 		Host.Frame();
 		Assert.False(Host.Drew("Skip this scene?"));
