@@ -3,12 +3,11 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Clicks on what OnGUI drew and on the 3D items a menu scene holds.
+// What OnGUI drew, to click with Scene.ClickGui, and clicks on the 3D items a menu scene holds.
 static class Menus
 {
 	public static GuiDraw Drawn(string kind, string tex = null, int i = 0) =>
 		Host.Drawn.Where(d => d.kind == kind && (tex == null || d.texture?.name == tex)).ElementAt(i);
-	public static void Click(GuiDraw d, float fx = .5f) => Host.Click(new Vector2(d.rect.x + d.rect.width * fx, Screen.height - d.rect.y - d.rect.height / 2));
 	public static void On(string name) => Host.ClickOn(GameObject.Find(name));
 	// A camera looking down +z and the named items in a row low on the screen, each with a box collider.
 	public static Camera Row(params string[] names)
@@ -17,7 +16,6 @@ static class Menus
 		for (int i = 0; i < names.Length; i++) Scene.Obj(names[i], new Vector3(-4 + 2 * i, -4, 0)).Box(Vector3.one);
 		return cam;
 	}
-	public static GameObject Fade() => Host.Prefab(new GameObject("FadeOut"));
 }
 
 public class MenuTests
@@ -68,7 +66,7 @@ public class MenuTests
 		Menus.On("Click_Next");
 		Assert.Equal(-.5f, page.mainTextureOffset.y);
 		Menus.On("Click_Item");
-		Menus.Click(Menus.Drawn("Slider"));
+		Scene.ClickGui(Menus.Drawn("Slider"));
 		Host.ClickGui("Save");
 		Assert.Equal(50, PlayerPrefs.GetInt("volume"));
 		Assert.Equal(.5f, AudioListener.volume);
@@ -101,15 +99,15 @@ public class MenuTests
 		Host.OnLevel("MenuScreen", () =>
 		{
 			Menus.Row("menuNew", "menuSettings", "menuContinue", "menuRoam");
-			var fade = Menus.Fade();
+			var fade = Scene.Prefab("FadeOut");
 			foreach (var n in new[] { "menuNew", "menuSettings" }) GameObject.Find(n).Add<guiB_start>(b => b.FadeOut = fade);
 			GameObject.Find("menuContinue").Add<guiB_continue>(b => b.FadeOut = fade);
 			GameObject.Find("menuRoam").Add<guiB_roam>(b => b.FadeOut = fade);
 		});
 		Host.StartLevel("MenuScreen");
 		Menus.On("menuSettings");
-		Menus.Click(Menus.Drawn("Slider"), .6f);
-		Menus.Click(Menus.Drawn("Slider", null, 1));
+		Scene.ClickGui(Menus.Drawn("Slider"), .6f);
+		Scene.ClickGui(Menus.Drawn("Slider", null, 1));
 		Host.ClickGui("Accept");
 		Assert.Equal(1024, Screen.width);
 		Assert.Equal(50, PlayerPrefs.GetInt("volume"));
@@ -139,7 +137,7 @@ public class MenuTests
 		Scene.Obj("Loader").Add<loader>(l => l.gameLevels = new string[19]);
 		Host.Run(9.9f);
 		Assert.True(Host.Drew("Level 3 complete!") && Host.Drew("Please wait") && !Host.Drew("Continue"));
-		Menus.Click(Host.Drawn.First(d => d.kind == "Button" && d.text == null));
+		Scene.ClickGui(Host.Drawn.First(d => d.kind == "Button" && d.text == null));
 		Assert.Equal(1, PlayerPrefs.GetInt("promptedToRate"));
 		Assert.Equal("http://www.studio.example/krog/fbshare.html", Host.OpenedUrls.Single());
 		Host.Run(.2f);
@@ -173,11 +171,9 @@ public class MenuTests
 	// Krog in a level, and his HUD's pause button pressed.
 	static ClickToMove Paused(System.Action saved = null)
 	{
-		Scene.Fresh("Act1_castlegarden");
-		saved?.Invoke();
-		var k = Scene.Krog();
+		var k = Scene.LevelWithKrog(before: saved, run: 0);
 		Host.Frame();
-		Menus.Click(Host.Drawn.First(d => d.kind == "Button" && d.text == ""));
+		Scene.ClickGui(Host.Drawn.First(d => d.kind == "Button" && d.text == ""));
 		Host.Frame();
 		return k;
 	}
@@ -189,7 +185,7 @@ public class MenuTests
 		var hud = k.GetComponent<InGameGUI>();
 		Assert.True(!k.enabled && hud.paused && k.GetComponent<inGamePause>() != null);
 		Assert.Equal(0, Time.timeScale);
-		Menus.Click(Host.Drawn.First(d => d.kind == "Button" && d.text == null));
+		Scene.ClickGui(Host.Drawn.First(d => d.kind == "Button" && d.text == null));
 		Assert.Equal(1, PlayerPrefs.GetInt("promptedToRate"));
 		Assert.Equal("http://www.krog-share.example/krog/fbshare.html", Host.OpenedUrls.Single());
 		Host.ClickGui("Resume");
@@ -229,12 +225,12 @@ public class MenuTests
 		{
 			PlayerPrefs.SetInt("whitemote", 10);
 			PlayerPrefs.SetInt("krogAttackLevel", 1);
-			Host.Resource("Textures_UI/upgradeUI_add", new Texture2D { name = "add" });
+			Host.Resource("Textures_UI/upgradeUI_add", Scene.Texture("add"));
 		});
 		Assert.True(Host.Drew("x 10"));
 		Host.ClickGui("Upgrades");
 		Host.Frame();
-		Menus.Click(Menus.Drawn("Button", "add"));
+		Scene.ClickGui(Menus.Drawn("Button", "add"));
 		Assert.Equal(new[] { 5, 2, 1 }, new[] { "whitemote", "krogAttackLevel", "hasUpgraded" }.Select(p => PlayerPrefs.GetInt(p)));
 		Host.Frame();
 		Assert.Equal(2, Host.Drawn.Count(d => d.texture?.name == "add"));  // health and speed: 5 motes are too few for attack 2
@@ -249,26 +245,26 @@ public class MenuTests
 		Scene.Fresh();
 		PlayerPrefs.SetFloat("KrogAttack", 1);
 		PlayerPrefs.SetInt("redmote", 8);
-		var sparks = Host.Prefab(new GameObject("MoteDissipate"));
+		var sparks = Scene.Prefab("MoteDissipate");
 		sparks.AddComponent<ParticleSystem>();
 		Host.Resource("Motes/MoteDissipate", sparks);
 		Scene.Obj("Upgrades").Add<upgradeMainMenu>(u => u.instHere = Scene.Obj("Here").transform);
 		Host.Frame();
-		Menus.Click(Menus.Drawn("Button", "upgradeHeader_krog"));
+		Scene.ClickGui(Menus.Drawn("Button", "upgradeHeader_krog"));
 		Host.Frame();
-		Menus.Click(Menus.Drawn("Button", "upgrade"));
+		Scene.ClickGui(Menus.Drawn("Button", "upgrade"));
 		Host.Frame();
 		Host.ClickGui("Yes");
 		Assert.Equal(2, PlayerPrefs.GetFloat("KrogAttack"));
 		Assert.Equal(0, PlayerPrefs.GetInt("redmote"));
 		Assert.Equal(Color.red, GameObject.Find("MoteDissipate(Clone)").GetComponent<ParticleSystem>().startColor);
 		Host.Frame();
-		Menus.Click(Menus.Drawn("Button", "upgrade"));
+		Scene.ClickGui(Menus.Drawn("Button", "upgrade"));
 		Host.Frame();
 		Assert.True(Host.Drew("You do not have enough motes!"));
 		Host.ClickGui("Upgrade Menu");
 		Host.Frame();
-		Menus.Click(Menus.Drawn("Button", "upgradeHeader_trooper"));
+		Scene.ClickGui(Menus.Drawn("Button", "upgradeHeader_trooper"));
 		Host.Frame();
 		Assert.True(Host.Drew("locked"));
 		Host.ClickGui("Exit Upgrades");
@@ -279,7 +275,7 @@ public class MenuTests
 	public void M8_GameOver()
 	{
 		Scene.Fresh("Act1_castlegarden");
-		var screen = Host.Prefab(new GameObject("GameOverScreen"));
+		var screen = Scene.Prefab("GameOverScreen");
 		screen.AddComponent<GameOver>();
 		Host.Resource("GameOverScreen", screen);
 		var k = Scene.Krog();
@@ -344,7 +340,7 @@ public class MenuTests
 
 		fallOnTouch.blockTriggered = false;
 		var block = Piece();
-		block.Add<fallOnTouch>(f => { f.fadeOut = Menus.Fade(); f.musicMaker = Scene.Obj("Music"); f.musicMaker.AddComponent<AudioSource>(); });
+		block.Add<fallOnTouch>(f => { f.fadeOut = Scene.Prefab("FadeOut"); f.musicMaker = Scene.Obj("Music"); f.musicMaker.AddComponent<AudioSource>(); });
 		Host.Run(.5f);
 		Assert.True(block.transform.position.y < -4 && block.audio.played.Count == 1);
 		Host.Run(.55f);
@@ -353,7 +349,7 @@ public class MenuTests
 
 		var end = Piece();
 		var victory = new AudioClip();
-		end.Add<EndOfLevel>(e => { e.loadScreen = Host.Prefab(new GameObject("LoadScreen")); e.victoryClip = victory; });
+		end.Add<EndOfLevel>(e => { e.loadScreen = Scene.Prefab("LoadScreen"); e.victoryClip = victory; });
 		Host.Frames(2);
 		Assert.True(end.audio.played.Single() == victory && GameObject.Find("LoadScreen(Clone)") && k.krogBusy);
 
@@ -379,7 +375,7 @@ public class MenuTests
 		void Lists(Component c, string prefix)
 		{
 			foreach (var f in c.GetType().GetFields().Where(f => f.FieldType == typeof(GameObject[])))
-				f.SetValue(c, new[] { Host.Prefab(new GameObject(prefix + f.Name + "a")), Host.Prefab(new GameObject(prefix + f.Name + "b")) });
+				f.SetValue(c, new[] { Scene.Prefab(prefix + f.Name + "a"), Scene.Prefab(prefix + f.Name + "b") });
 		}
 		Scene.Obj("Generator").Add<RandomLevelGenerator01>(g => Lists(g, "R"));
 		Scene.Obj("LevelGenerator").Add<ThreebGenerator>(g => Lists(g, "T"));
