@@ -1,4 +1,4 @@
-// Scene builders shared by the tests: each makes the GameObjects a level's scene file holds, with the game's scripts on them.
+// Scene builders and helpers shared by the tests: the builders make the GameObjects a level's scene file holds, with the game's scripts on them.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -125,7 +125,7 @@ public static class Scene
 	// `count` textures named prefix0, prefix1, ...
 	public static Texture2D[] Textures(int count, string prefix = "t") => Enumerable.Range(0, count).Select(i => Texture(prefix + i)).ToArray();
 
-	// The live objects of that name.
+	// How many live objects have that name.
 	public static int Count(string name) => UnityEngine.Object.FindObjectsOfType(typeof(Transform)).Count(t => t.name == name);
 
 	// Runs frames, at least one, until done holds or the seconds are over; says whether it holds.
