@@ -239,7 +239,7 @@ public class DialogueTests
 		var skip = Cut.Cutscene().skipButton;
 		Host.Run(1.5f);
 		Assert.True(Cut.Plays("Cutscene", "scene2"));
-		Scene.ClickGui(Host.Drawn.Last(d => d.texture == skip));
+		Host.ClickGui(Host.Drawn.Last(d => d.texture == skip));
 		Assert.True(Host.Drew("Skip this scene?"));
 		Host.ClickGui("Yes");
 		Assert.Equal("Act1_castlegarden", Application.loadedLevelName);
@@ -261,7 +261,7 @@ public class DialogueTests
 		for (int i = 0; i < 11; i++) Host.Click(new Vector2(512, 600));
 		Assert.True(Cut.Plays("Cursor", "5"));
 		Assert.Equal(roar, audio.played.Single());
-		Scene.ClickGui(Host.Drawn.Last(d => d.kind == "Button"));
+		Host.ClickGui(Host.Drawn.Last(d => d.kind == "Button"));
 		Host.ClickGui("Yes");
 		Assert.Equal("Act1_castletutorial", Application.loadedLevelName);
 
@@ -552,7 +552,7 @@ public class DialogueTests
 	{
 		var cut = Cut.Cutscene();
 		Host.Run(1.5f);
-		Scene.ClickGui(Host.Drawn.Last(d => d.texture == cut.skipButton));
+		Host.ClickGui(Host.Drawn.Last(d => d.texture == cut.skipButton));
 		Host.ClickGui("No");
 		Host.Frame();
 		Assert.False(Host.Drew("Skip this scene?"));

@@ -66,7 +66,7 @@ public class MenuTests
 		Menus.On("Click_Next");
 		Assert.Equal(-.5f, page.mainTextureOffset.y);
 		Menus.On("Click_Item");
-		Scene.ClickGui(Menus.Drawn("Slider"));
+		Host.ClickGui(Menus.Drawn("Slider"));
 		Host.ClickGui("Save");
 		Assert.Equal(50, PlayerPrefs.GetInt("volume"));
 		Assert.Equal(.5f, AudioListener.volume);
@@ -106,8 +106,8 @@ public class MenuTests
 		});
 		Host.StartLevel("MenuScreen");
 		Menus.On("menuSettings");
-		Scene.ClickGui(Menus.Drawn("Slider"), .6f);
-		Scene.ClickGui(Menus.Drawn("Slider", null, 1));
+		Host.ClickGui(Menus.Drawn("Slider"), .6f);
+		Host.ClickGui(Menus.Drawn("Slider", null, 1));
 		Host.ClickGui("Accept");
 		Assert.Equal(1024, Screen.width);
 		Assert.Equal(50, PlayerPrefs.GetInt("volume"));
@@ -137,7 +137,7 @@ public class MenuTests
 		Scene.Obj("Loader").Add<loader>(l => l.gameLevels = new string[19]);
 		Host.Run(9.9f);
 		Assert.True(Host.Drew("Level 3 complete!") && Host.Drew("Please wait") && !Host.Drew("Continue"));
-		Scene.ClickGui(Host.Drawn.First(d => d.kind == "Button" && d.text == null));
+		Host.ClickGui(Host.Drawn.First(d => d.kind == "Button" && d.text == null));
 		Assert.Equal(1, PlayerPrefs.GetInt("promptedToRate"));
 		Assert.Equal("http://www.studio.example/krog/fbshare.html", Host.OpenedUrls.Single());
 		Host.Run(.2f);
@@ -173,7 +173,7 @@ public class MenuTests
 	{
 		var k = Scene.LevelWithKrog(before: saved, run: 0);
 		Host.Frame();
-		Scene.ClickGui(Host.Drawn.First(d => d.kind == "Button" && d.text == ""));
+		Host.ClickGui(Host.Drawn.First(d => d.kind == "Button" && d.text == ""));
 		Host.Frame();
 		return k;
 	}
@@ -185,7 +185,7 @@ public class MenuTests
 		var hud = k.GetComponent<InGameGUI>();
 		Assert.True(!k.enabled && hud.paused && k.GetComponent<inGamePause>() != null);
 		Assert.Equal(0, Time.timeScale);
-		Scene.ClickGui(Host.Drawn.First(d => d.kind == "Button" && d.text == null));
+		Host.ClickGui(Host.Drawn.First(d => d.kind == "Button" && d.text == null));
 		Assert.Equal(1, PlayerPrefs.GetInt("promptedToRate"));
 		Assert.Equal("http://www.krog-share.example/krog/fbshare.html", Host.OpenedUrls.Single());
 		Host.ClickGui("Resume");
@@ -230,7 +230,7 @@ public class MenuTests
 		Assert.True(Host.Drew("x 10"));
 		Host.ClickGui("Upgrades");
 		Host.Frame();
-		Scene.ClickGui(Menus.Drawn("Button", "add"));
+		Host.ClickGui(Menus.Drawn("Button", "add"));
 		Assert.Equal(new[] { 5, 2, 1 }, new[] { "whitemote", "krogAttackLevel", "hasUpgraded" }.Select(p => PlayerPrefs.GetInt(p)));
 		Host.Frame();
 		Assert.Equal(2, Host.Drawn.Count(d => d.texture?.name == "add"));  // health and speed: 5 motes are too few for attack 2
@@ -250,21 +250,21 @@ public class MenuTests
 		Host.Resource("Motes/MoteDissipate", sparks);
 		Scene.Obj("Upgrades").Add<upgradeMainMenu>(u => u.instHere = Scene.Obj("Here").transform);
 		Host.Frame();
-		Scene.ClickGui(Menus.Drawn("Button", "upgradeHeader_krog"));
+		Host.ClickGui(Menus.Drawn("Button", "upgradeHeader_krog"));
 		Host.Frame();
-		Scene.ClickGui(Menus.Drawn("Button", "upgrade"));
+		Host.ClickGui(Menus.Drawn("Button", "upgrade"));
 		Host.Frame();
 		Host.ClickGui("Yes");
 		Assert.Equal(2, PlayerPrefs.GetFloat("KrogAttack"));
 		Assert.Equal(0, PlayerPrefs.GetInt("redmote"));
 		Assert.Equal(Color.red, GameObject.Find("MoteDissipate(Clone)").GetComponent<ParticleSystem>().startColor);
 		Host.Frame();
-		Scene.ClickGui(Menus.Drawn("Button", "upgrade"));
+		Host.ClickGui(Menus.Drawn("Button", "upgrade"));
 		Host.Frame();
 		Assert.True(Host.Drew("You do not have enough motes!"));
 		Host.ClickGui("Upgrade Menu");
 		Host.Frame();
-		Scene.ClickGui(Menus.Drawn("Button", "upgradeHeader_trooper"));
+		Host.ClickGui(Menus.Drawn("Button", "upgradeHeader_trooper"));
 		Host.Frame();
 		Assert.True(Host.Drew("locked"));
 		Host.ClickGui("Exit Upgrades");

@@ -135,9 +135,6 @@ public static class Scene
 		return false;
 	}
 
-	// Clicks a control that OnGUI drew: across its width at that fraction, halfway down.
-	public static void ClickGui(GuiDraw d, float across = .5f) => Host.Click(new Vector2(d.rect.x + d.rect.width * across, Screen.height - d.rect.y - d.rect.height / 2));
-
 	// A dash's contact as DashAttack makes it: Krog at the spot, Dashing set for some frames.
 	public static void Ram(ClickToMove k, Vector3 at, int frames = 2)
 	{

@@ -67,11 +67,9 @@ namespace UnityEngine
 		public static Vector2 ScreenPoint(Vector3 world) => Camera.main.WorldToScreenPoint(world);
 		public static void ClickOn(GameObject g) => Click(ScreenPoint(g.transform.position));
 		// Clicks the middle of the GUI control last drawn with this text.
-		public static void ClickGui(string text)
-		{
-			var d = Find(text) ?? throw new InvalidOperationException("GUI drew nothing with text \"" + text + "\"");
-			Click(new Vector2(d.rect.x + d.rect.width / 2, Screen.height - (d.rect.y + d.rect.height / 2)));
-		}
+		public static void ClickGui(string text) => ClickGui(Find(text) ?? throw new InvalidOperationException("GUI drew nothing with text \"" + text + "\""));
+		// Clicks a drawn control at its middle height, `across` of its width from the left.
+		public static void ClickGui(GuiDraw d, float across = .5f) => Click(new Vector2(d.rect.x + d.rect.width * across, Screen.height - (d.rect.y + d.rect.height / 2)));
 		public static void Type(string text) => GUI.typed = text;
 		public static void Key(KeyCode key, bool pressed)
 		{
