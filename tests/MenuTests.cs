@@ -31,10 +31,10 @@ public class MenuTests
 		Assert.Equal("MenuScreen", Application.loadedLevelName);
 
 		Host.ClickOn(GameObject.Find("menuSettings"));
-		Host.Click(new Vector2(362 + 60, 768 - 434));  // the slider at 20% → 1 + 0.2 × 99
+		Host.ClickGui(Menus.Drawn("Slider"), .01f);  // the slider's left end: its least, 1
 		Host.ClickGui("Accept");
-		Assert.Equal(20, PlayerPrefs.GetInt("volume"));
-		Assert.Equal(0.2f, AudioListener.volume, 3);
+		Assert.Equal(1, PlayerPrefs.GetInt("volume"));
+		Assert.Equal(0.01f, AudioListener.volume, 3);
 
 		Host.Run(1.5f);
 		Host.ClickOn(GameObject.Find("menuAbout"));
@@ -106,12 +106,12 @@ public class MenuTests
 		});
 		Host.StartLevel("MenuScreen");
 		Menus.On("menuSettings");
-		Host.ClickGui(Menus.Drawn("Slider"), .6f);
-		Host.ClickGui(Menus.Drawn("Slider", null, 1));
+		Host.ClickGui(Menus.Drawn("Slider"), .99f);  // both sliders at their right end: "Max" and 100
+		Host.ClickGui(Menus.Drawn("Slider", null, 1), .99f);
 		Host.ClickGui("Accept");
-		Assert.Equal(1024, Screen.width);
-		Assert.Equal(50, PlayerPrefs.GetInt("volume"));
-		Assert.Equal(.5f, AudioListener.volume);
+		Assert.Equal(new[] { 1920, 1080 }, new[] { Screen.width, Screen.height });
+		Assert.Equal(100, PlayerPrefs.GetInt("volume"));
+		Assert.Equal(1, AudioListener.volume);
 
 		Menus.On("menuContinue");
 		Host.Run(2.1f);
@@ -168,10 +168,11 @@ public class MenuTests
 		Assert.StartsWith("Random", Application.loadedLevelName);
 	}
 
-	// Krog in a level, and his HUD's pause button pressed.
+	// Krog in a level on a 1280×720 screen, and his HUD's pause button pressed.
 	static ClickToMove Paused(System.Action saved = null)
 	{
 		var k = Scene.LevelWithKrog(before: saved, run: 0);
+		Host.ScreenSize(1280, 720);
 		Host.Frame();
 		Host.ClickGui(Host.Drawn.First(d => d.kind == "Button" && d.text == ""));
 		Host.Frame();
@@ -185,9 +186,18 @@ public class MenuTests
 		var hud = k.GetComponent<InGameGUI>();
 		Assert.True(!k.enabled && hud.paused && k.GetComponent<inGamePause>() != null);
 		Assert.Equal(0, Time.timeScale);
-		Host.ClickGui(Host.Drawn.First(d => d.kind == "Button" && d.text == null));
-		Assert.Equal(1, PlayerPrefs.GetInt("promptedToRate"));
-		Assert.Equal("http://www.krog-share.example/krog/fbshare.html", Host.OpenedUrls.Single());
+		Host.Run(2);  // the panel slides in while time is stopped, its share buttons clear of Resume and Upgrades
+		var pause = k.GetComponent<inGamePause>();
+		Assert.Equal(pause.desiredLeft, pause.leftPos, 0);
+		var share = Host.Drawn.Where(d => d.kind == "Button" && d.text == null).ToList();
+		foreach (var (button, url) in new[] { (share[0], "fbshare"), (share[1], "twshare") })
+		{
+			PlayerPrefs.SetInt("promptedToRate", 0);
+			Host.ClickGui(button);
+			Assert.Equal(1, PlayerPrefs.GetInt("promptedToRate"));
+			Assert.Equal("http://www.krog-share.example/krog/" + url + ".html", Host.OpenedUrls.Last());
+		}
+		Assert.Equal(2, Host.OpenedUrls.Count);
 		Host.ClickGui("Resume");
 		Host.Frame();
 		Assert.True(k.enabled && !hud.paused && k.GetComponent<inGamePause>() == null);
@@ -211,8 +221,9 @@ public class MenuTests
 		Host.Frame();
 		Host.ClickGui("Settings");
 		Host.Frame();
+		Host.ClickGui(Menus.Drawn("Slider"), .99f);
 		Host.ClickGui("Accept");
-		Assert.Equal(800, Screen.width);
+		Assert.Equal(new[] { 1920, 1080 }, new[] { Screen.width, Screen.height });
 		Host.Frame();
 		Host.ClickGui("Exit to Menu");
 		Assert.Equal("MenuScreen", Application.loadedLevelName);

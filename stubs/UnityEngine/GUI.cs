@@ -56,12 +56,14 @@ namespace UnityEngine
 
 		public static bool Toggle(Rect r, bool value, string text) => Clicked(Record("Toggle", r, text, null)) ? !value : value;
 
+		const float SliderThumb = 10;
 		public static float HorizontalSlider(Rect r, float value, float left, float right)
 		{
 			var a = Record("Slider", r, null, null);
 			var at = click;
 			if (!Clicked(a)) return value;
-			return left + Mathf.Clamp01((at.Value.x - a.x) / a.width) * (right - left);
+			// the thumb's centre runs from half a thumb in at the left to half a thumb in at the right: a click at either end gives that end
+			return left + Mathf.Clamp01((at.Value.x - a.x - SliderThumb / 2) / (a.width - SliderThumb)) * (right - left);
 		}
 
 		public static string TextField(Rect r, string text, int maxLength)

@@ -21,7 +21,7 @@ namespace UnityEngine
 			Application.levels.Clear(); Application.opened.Clear(); Application.quit = false;
 			Application.loadedLevel = 0; Application.loadedLevelName = ""; Application.platform = RuntimePlatform.LinuxPlayer;
 			PlayerPrefs.prefs.Clear(); Resources.assets.Clear();
-			Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1; Time.frameCount = 0; Time.levelLoadedAt = 0; Time.realtimeSinceStartup = 0;
+			Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1; Time.frameCount = 0; Time.levelLoadedAt = 0; Time.unscaledDeltaTime = 0;
 			Screen.width = 1024; Screen.height = 768; Screen.fullScreen = false; AudioListener.volume = 1;
 			iPhoneSettings.internetReachability = iPhoneNetworkReachability.ReachableViaWiFiNetwork;
 			GUI.skin = null; GUI.depth = 0; GUI.drawn = new List<GuiDraw>(); GUI.click = null; GUI.typed = null; GUI.enabled = true;
@@ -89,7 +89,7 @@ namespace UnityEngine
 			else if (releaseQueued) { Input.up[0] = true; Input.held[0] = false; releaseQueued = false; GUI.click = new Vector2(Input.mouse.x, Screen.height - Input.mouse.y); }
 			Time.deltaTime = Step * Time.timeScale;
 			Time.time += Time.deltaTime;
-			Time.realtimeSinceStartup += Step;
+			Time.unscaledDeltaTime = Step;
 			Time.frameCount++;
 
 			Phase("FixedUpdate");

@@ -12,7 +12,7 @@ namespace UnityEngine
 		public static float deltaTime { get; internal set; }
 		public static float timeScale { get; set; } = 1;
 		public static int frameCount { get; internal set; }
-		public static float realtimeSinceStartup { get; internal set; }
+		public static float unscaledDeltaTime { get; internal set; }
 		internal static float levelLoadedAt;
 		public static float timeSinceLevelLoad => time - levelLoadedAt;
 	}

@@ -47,7 +47,7 @@ public partial class inGamePause : MonoBehaviour {
 }
  void Update () 
 {
- leftPos = Mathf.Lerp(leftPos, desiredLeft, Time.deltaTime * speed);
+ leftPos = Mathf.Lerp(leftPos, desiredLeft, Time.unscaledDeltaTime * speed);
  if ( Time.time > delay && state == false )
  Time.timeScale = 0;
 
