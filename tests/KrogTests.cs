@@ -47,10 +47,11 @@ public class KrogTests
 	[Fact]
 	public void K2_DashOnDoubleClick()
 	{
-		var k = Scene.LevelWithKrog();
+		var k = Scene.LevelWithKrog(run: 1.92f);
 		var p = K.Ground(k, 0, 10);
-		Host.Click(p);
-		Host.Press(p);
+		Host.Click(p);  // released at 1.96 s
+		Host.Run(.04f);
+		Host.Press(p);  // down again at 2.02 s: quick, though the two fall in different whole seconds
 		Host.Frame();
 		Host.Release();
 		Assert.True(ClickToMove.Dashing);
@@ -200,13 +201,16 @@ public class KrogTests
 	[Fact]
 	public void K7_ScreenLayout()
 	{
-		Scene.Fresh("Act1_castlegarden");
+		Scene.Fresh();
+		Host.Run(6.5f);  // the level with the loading overlay comes some seconds into the game
+		Host.OnLevel("Act1_castlegarden", () => Scene.Obj("LoadingScreen").Add<LoadingScreen>(l => l.shouldHide = true));
+		Application.LoadLevel("Act1_castlegarden");
+		Host.Frame();
+		var loading = GameObject.Find("LoadingScreen");
 		Host.ScreenSize(1000, 500);
 		var title = Scene.Obj("Title");
 		title.AddComponent<GUIText>();
 		title.Add<TextAligner>(a => a.percentageY = 50);
-		var loading = Scene.Obj("LoadingScreen");
-		loading.Add<LoadingScreen>(l => l.shouldHide = true);
 		Host.Frame();
 		Assert.Equal(250, title.guiText.pixelOffset.y);
 

@@ -12,7 +12,7 @@ public class LoadingScreen : MonoBehaviour
 
 	public virtual void Start()
 	{
-		counter = Time.timeSinceLevelLoad;
+		counter = Time.time;
 	}
 
 	public virtual void Update()

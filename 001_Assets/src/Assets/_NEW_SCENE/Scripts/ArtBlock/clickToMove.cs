@@ -31,7 +31,7 @@ public class ClickToMove : MonoBehaviour
 	public AudioClip[] DashSound;
 	public AudioClip drinkburp;
 		
-	public int DoubleClickDetect = 0;
+	public float DoubleClickDetect = 0;
 	public bool DoubleClicked = false;
 		
 	public Material[] KrogColors;
@@ -110,7 +110,7 @@ public class ClickToMove : MonoBehaviour
 		
 		drankPools = 0;
 	    baseKrogSpeed = (int)krogSpeed;
-		DoubleClickDetect = (int)Time.time;
+		DoubleClickDetect = Time.time;
 		krogBusy = false;
 		Stunned = false;
 		dontMove = false;
@@ -223,7 +223,7 @@ public class ClickToMove : MonoBehaviour
 			if(Input.GetMouseButtonUp(0)){
 				prevTouchPosition = touchPosition;
 				prevMousePosition = Input.mousePosition;
-				DoubleClickDetect = (int)Time.time;
+				DoubleClickDetect = Time.time;
 				dontMove = false;
 			}
 		}
