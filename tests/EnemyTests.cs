@@ -46,7 +46,7 @@ public class EnemyTests
 		bubble.AddComponent<SphereCollider>().isTrigger = true;
 		bubble.AddComponent<hurtBubbleController>();
 		Host.Resource("hurtBubble", bubble);
-		var g = Scene.Actor("Grunt", new Vector3(0, 2, -15));
+		var g = Scene.Actor("Grunt", new Vector3(0, 2, 15));  // north of Krog: it attacks along -z
 		g.AddComponent<AudioSource>();
 		g.AddComponent<SphereCollider>();
 		g.AddComponent<movementController>();
@@ -57,14 +57,16 @@ public class EnemyTests
 		Assert.True(g.Plays("idle"));
 		Assert.InRange(g.transform.position.y, 0, 0.1f);
 
-		k.transform.position = new Vector3(0, 0, -6);
+		k.transform.position = new Vector3(0, 0, 6);
 		Host.Run(0.5f);
 		Assert.True(g.Plays("walk"));
-		Assert.True(g.transform.forward.z > 0.99f && g.transform.position.z > -14.5f);
+		Assert.True(g.transform.forward.z < -0.99f && g.transform.position.z < 14.5f);
 		Scene.Until(() => k.Health < 8, 4);
 		Assert.True(g.Plays("attack"));
 		Assert.Equal(7, k.Health);
 		Assert.True(k.Plays("hit"));
+		Host.Frame();
+		Assert.Equal(0, Scene.Count("hurtBubble(Clone)"));  // the bubble that hit is gone
 	}
 
 	[Fact]

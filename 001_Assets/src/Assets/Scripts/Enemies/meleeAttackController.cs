@@ -89,7 +89,7 @@ public class meleeAttackController : MonoBehaviour
 	{
 		for( int hitNum = 0; hitNum < attackStrength; hitNum++ )
 		{
-			Instantiate(hurtBubble, transform.position + new Vector3(0, colRadius, 0) + (transform.forward * bubbleDistanceForward), Quaternion.identity);
+			Instantiate(hurtBubble, transform.position + new Vector3(0, colRadius, 0) + (transform.forward * bubbleDistanceForward), transform.rotation);
 		}
 	}
 }
