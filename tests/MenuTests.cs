@@ -184,10 +184,10 @@ public class MenuTests
 	{
 		var k = Paused();
 		var hud = k.GetComponent<InGameGUI>();
-		Assert.True(!k.enabled && hud.paused && k.GetComponent<inGamePause>() != null);
+		var pause = k.GetComponent<inGamePause>();
+		Assert.True(!k.enabled && hud.paused && pause != null);
 		Assert.Equal(0, Time.timeScale);
 		Host.Run(2);  // the panel slides in while time is stopped, its share buttons clear of Resume and Upgrades
-		var pause = k.GetComponent<inGamePause>();
 		Assert.Equal(pause.desiredLeft, pause.leftPos, 0);
 		var share = Host.Drawn.Where(d => d.kind == "Button" && d.text == null).ToList();
 		foreach (var (button, url) in new[] { (share[0], "fbshare"), (share[1], "twshare") })
