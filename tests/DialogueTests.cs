@@ -53,13 +53,12 @@ public class DialogueTests
 		var blockman = Scene.Actor("Blockman", new Vector3(500, 0, 0));
 		blockman.AddComponent<BlockmanBasic>();
 		// A solid collider, turned off once the blockman is gone, then the trigger that starts the talk.
-		// The last line of each dialog is cleared in the frame it is set, so the lists end with "".
 		var defeat = Scene.Obj("DefeatTalk", new Vector3(200, 0, 0));
 		defeat.Box(Vector3.one);
 		defeat.Box(new Vector3(4, 4, 4), true);
-		defeat.Add<BlockmanDefeatDialog>(d => { d.dialogText = new[] { "f", "" }; d.blockTarget = blockman; d.freezePlayer = true; });
-		Cut.Zone("Trigger", 300).Add<DialogTrigger>(d => { d.dialogText = new[] { "d", "e", "" }; d.freezePlayer = true; });
-		Cut.Zone("CursorTalk", 400).Add<CursorDialog>(d => d.dialogText = new[] { "g", "h", "" });
+		defeat.Add<BlockmanDefeatDialog>(d => { d.dialogText = new[] { "f" }; d.blockTarget = blockman; d.freezePlayer = true; });
+		Cut.Zone("Trigger", 300).Add<DialogTrigger>(d => { d.dialogText = new[] { "d", "e" }; d.freezePlayer = true; });
+		Cut.Zone("CursorTalk", 400).Add<CursorDialog>(d => d.dialogText = new[] { "g", "h" });
 		var cursor = Scene.Obj("placeholder_Cursor", new Vector3(400, 0, 5)).Add<CursorFollow>();
 		Host.Run(5);
 
@@ -70,6 +69,9 @@ public class DialogueTests
 		Assert.Equal(1, feeder.transform.childCount);
 		Host.Click(new Vector2(700, 700));  // a click on the dialog box
 		Assert.Equal("b", Cut.Text);
+		Host.Run(2.1f);
+		Assert.Equal("c", Cut.Text);  // the last line shows for its talkTime too
+		Assert.True(krog.listening);
 		Host.Run(2.1f);
 		Assert.Equal("", Cut.Text);
 		Assert.False(krog.listening);
@@ -82,7 +84,9 @@ public class DialogueTests
 		Host.Frames(2);
 		Assert.Equal("f", Cut.Text);
 		Assert.True(krog.krogBusy);
-		Host.Run(2.1f);
+		Host.Run(1.9f);
+		Assert.Equal("f", Cut.Text);
+		Host.Run(0.2f);
 		Assert.Null(GameObject.Find("DefeatTalk"));
 		Assert.False(krog.krogBusy);
 
@@ -92,6 +96,7 @@ public class DialogueTests
 		Assert.True(krog.Stunned && dialogBox.isBusy);
 		Host.Run(2.1f);
 		Assert.Equal("e", Cut.Text);
+		Assert.True(krog.Stunned);
 		Host.Run(2.1f);
 		Assert.Equal("", Cut.Text);
 		Assert.Null(GameObject.Find("Trigger"));
@@ -102,6 +107,7 @@ public class DialogueTests
 		Assert.Equal("g", Cut.Text);
 		Host.Run(2.1f);
 		Assert.Equal("h", Cut.Text);
+		Assert.False(cursor.departing);
 		Host.Run(2.1f);
 		Assert.True(cursor.departing);
 		Assert.False(krog.listening);

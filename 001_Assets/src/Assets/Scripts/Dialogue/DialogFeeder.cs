@@ -50,7 +50,7 @@ public class DialogFeeder : MonoBehaviour
 			krog.listening = true;
 			timeTracker = Time.time;
 		}
-		if (activated == loaded && dialogCount >= dialogText.Length)
+		if (activated == loaded && dialogCount >= dialogText.Length && Time.time > timeTracker + talkTime)
 		{
 			DialogFeeder d = null;
 			d = (DialogFeeder)GetComponent(typeof(DialogFeeder));

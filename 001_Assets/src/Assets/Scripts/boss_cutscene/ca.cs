@@ -49,7 +49,7 @@ public class CursorDialog : MonoBehaviour
                 this.timeTracker = Time.time;
             }
         }
-        if (this.activated == true && this.dialogCount >= this.dialogText.Length)
+        if (this.activated == true && this.dialogCount >= this.dialogText.Length && !(Time.time <= this.timeTracker+this.talkTime))
         {
             this.dialogWindow.text = string.Empty;
             this.cursorActor.Depart();

@@ -55,7 +55,7 @@ public class DialogTrigger : MonoBehaviour
                 this.timeTracker = Time.time;
                 this.dialogCount = this.dialogCount+1;
             }
-            if (this.dialogCount == this.dialogText.Length)
+            if (this.dialogCount == this.dialogText.Length && !(this.timeTracker+this.talkTime >= Time.time))
             {
                 this.dialogWindow.guiText.text = string.Empty;
                 this.activeDialog = false;
