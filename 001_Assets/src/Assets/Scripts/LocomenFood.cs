@@ -103,7 +103,7 @@ public class LocomenFood : MonoBehaviour {
 			
 			if (state == "idle") {
 				if (!(animation.IsPlaying("idle")) && !(singer)) animation.Play("idle");
-				if (!(animation.IsPlaying("idle")) && singer == true) {
+				if (!(animation.IsPlaying("sing")) && singer == true) {
 					animation.Play("sing");
 					audio.PlayOneShot (song);
 				}
@@ -128,6 +128,7 @@ public class LocomenFood : MonoBehaviour {
 			deadLoco.transform.localRotation = Quaternion.Euler(34.24f,284.4f,8.21f);
 			
 			guideArrow.progress += 1;
+			state = "dead";
 			Destroy(this.gameObject);
 		}
 		

@@ -40,7 +40,7 @@ public class LocomenInMouth : MonoBehaviour {
 	}
 	
 	public virtual void OnTriggerStay ( Collider other  ) {
-		if (other.gameObject.tag == "Objective") {
+		if (other.gameObject.tag == "Objective" && used == false) {
 			other.animation.Play("hop");
 			guideArrowS.progress += 1;
 			DropOff();
