@@ -86,9 +86,9 @@ public class BlockmanBasic : MonoBehaviour
 		transform.rotation = Quaternion.LookRotation(targetDir);
 		DistanceFromPlayer = (int)(target.transform.position - transform.position).sqrMagnitude;
 		int num = 0;
-		Quaternion val = transform.rotation;
+		Vector3 val = transform.eulerAngles;
 		val.x = num;
-		transform.rotation = val;
+		transform.eulerAngles = val;
 		if (DistanceFromPlayer < MissileRange)
 			MissileAttacking = true;
 		if (DistanceFromPlayer > MissileRange)
@@ -112,7 +112,7 @@ public class BlockmanBasic : MonoBehaviour
 			animation.CrossFade("attackranged");
 			audio.PlayOneShot(missileSound);
 		}
-		if (!(animation["attackranged"].time <= 1))
+		if (!(animation["attackranged"].time <= 1) && CanAttack == dashing)
 		{
 			if (CanAttack == dashing)
 			{

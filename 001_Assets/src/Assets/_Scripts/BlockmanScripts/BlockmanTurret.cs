@@ -12,6 +12,7 @@ public class BlockmanTurret : MonoBehaviour
 	public Transform projectile;
 	public int minVelo = 4000;
 	public int maxVelo = 10000;
+	public bool reloading;
 
 	public virtual void Start()
 	{
@@ -32,18 +33,19 @@ public class BlockmanTurret : MonoBehaviour
 		{
 			int shootForce = Random.Range(minVelo, maxVelo);
 			targetDir = target.transform.position - transform.position;
-			float num = Quaternion.LookRotation(targetDir).y;
-			Quaternion val = transform.rotation;
+			float num = Quaternion.LookRotation(targetDir).eulerAngles.y;
+			Vector3 val = transform.eulerAngles;
 			val.y = num;
-			transform.rotation = val;
+			transform.eulerAngles = val;
 			if (!(animation.IsPlaying("attackranged")))
 			{
 				audio.Stop();
 				animation.CrossFade("attackranged");
 				audio.PlayOneShot(missileSound);
 			}
-			if (!(animation["attackranged"].time <= 1))
+			if (!(animation["attackranged"].time <= 1) && !reloading)
 			{
+				reloading = true;
 				if (CanAttack == dashing)
 				{
 					CanAttack = false;
@@ -52,9 +54,10 @@ public class BlockmanTurret : MonoBehaviour
 					clone.rigidbody.AddForce(transform.forward * shootForce);
 					clone.rigidbody.AddForce(transform.up * shootForce);
 				}
-				yield return new WaitForSeconds(Random.Range(1, 2));
+				yield return new WaitForSeconds(Random.Range(1f, 2f));
 				animation["attackranged"].time = 0;
 				CanAttack = true;
+				reloading = false;
 			}
 		}
 	}
