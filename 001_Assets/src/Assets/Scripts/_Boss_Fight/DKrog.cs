@@ -84,6 +84,8 @@ public class DKrog : MonoBehaviour
 				
 				transform.LookAt(jumpTarget);
 				transform.Translate(Vector3.forward * Time.deltaTime * 50);
+				if (new Vector3(jumpTarget.x - transform.position.x, 0, jumpTarget.z - transform.position.z).magnitude <= Time.deltaTime * 50)
+					state = "idle";
 			}
 		}
 	}
