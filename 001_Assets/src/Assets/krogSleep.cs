@@ -17,8 +17,8 @@ void Update () {
 	
 	if(!animation.IsPlaying("nap") || alreadyAsleep == trueBoolean){
 	
-		if(KrogMesh.renderer.material != KrogGray2)
-        	KrogMesh.renderer.material = KrogGray2;
+		if(KrogMesh.renderer.sharedMaterial != KrogGray2)
+        	KrogMesh.renderer.sharedMaterial = KrogGray2;
 	
         if(!animation.IsPlaying("nap2")) animation.Play("nap2");
        

@@ -81,8 +81,8 @@ public class speechAddon : MonoBehaviour
 			mazor.animation.Play ("accuse"); }
 			if ((int)speechDialog.count == 15) mazor.animation.Play ("betterthanyou"); 
 			if ((int)speechDialog.count > 15 && timeOut == 100000) {Instantiate (fadeOut, new Vector3 (0.5f, 0.5f, 10), Quaternion.Euler (0, 0, 0)); timeOut = Time.time + 2; }
+		}
 			if (Time.time >= timeOut) {
 			Application.LoadLevel("Act1_cursorfight");}
-		}
 	}
 }

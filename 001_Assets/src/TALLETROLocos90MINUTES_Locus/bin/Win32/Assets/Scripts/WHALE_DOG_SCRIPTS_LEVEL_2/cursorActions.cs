@@ -21,7 +21,7 @@ public class cursorActions : MonoBehaviour {
 		if ((Input.GetMouseButton(0)==true)&&(speechDialog.count<speechDialog.speechText.Length)) {
 			if (speechDialog.count==0) animation.Play("1");
 			if (speechDialog.count==8) animation.Play("4");
-			if (speechDialog.count==11) {
+			if ((speechDialog.count==11)&&(animation.IsPlaying("5")==false)) {
 				animation.Play("5");
 				audio.PlayOneShot(roar);
 			}

@@ -43,14 +43,14 @@ public class Level02script : MonoBehaviour {
 	
 	void Update () {
 		//forward keypad
-		if ((Input.GetKey(KeyCode.KeypadEnter)==true)&&(Time.time > timeOut)&&(progress<script.Length)) {
+		if ((Input.GetKey(KeyCode.KeypadEnter)==true)&&(Time.time > timeOut)&&(progress<script.Length-1)) {
 			progress++;
 			timeOut = Time.time+0.5f;
 			StartCoroutine(MoveOn());
 			
 		}
 		
-		if (Time.time > timeForward) {
+		if ((Time.time > timeForward)&&(progress<script.Length-1)) {
 			progress++;
 			
 			timeForward = 99999;
