@@ -58,6 +58,7 @@ public class fallOnTouch : MonoBehaviour
             PlayerPrefs.SetFloat("enemyPercent", ((float) 0));
             PlayerPrefs.SetFloat("containerPercent", ((float) 0));
             PlayerPrefs.SetInt("currentLevel", this.nextLevel);
+            fallOnTouch.blockTriggered = false;
             Application.LoadLevel("Loader");
         }
     }

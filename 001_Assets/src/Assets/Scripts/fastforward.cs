@@ -17,7 +17,7 @@ public class fastforward : MonoBehaviour
         for (int n = 0; n < Input.touchCount; n++)
         {
             this.currentTouch = Input.touches[n];
-            if (this.currentTouch.phase == TouchPhase.Began)
+            if (this.currentTouch.phase == TouchPhase.Began && this.guiTexture.HitTest(this.currentTouch.position))
             {
                 this.FFW();
             }

@@ -50,6 +50,7 @@ public class LCS_Buttons : MonoBehaviour
 
 	public virtual void LoadRoam()
 	{
+		Time.timeScale = 1;
 		int roll = UnityEngine.Random.Range(0, 100);
 		if (roll < 50) Application.LoadLevel("Random1");
 		if (roll >= 50) Application.LoadLevel("Random2");
