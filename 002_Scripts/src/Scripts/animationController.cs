@@ -102,11 +102,11 @@ public class animationController : MonoBehaviour {
 	}
 
 	void Censor5Attack(){
-		censor3.SendMessage("Laser",darkKrog);	
+		censor5.SendMessage("Laser",darkKrog);	
 	}
 
 	void Censor3Attack(){
-		censor5.SendMessage("Laser",darkKrog);	
+		censor3.SendMessage("Laser",darkKrog);	
 	}
 
 	void Censor1Die(){
@@ -116,6 +116,6 @@ public class animationController : MonoBehaviour {
 
 	void Censor7Die(){
 		audio.PlayOneShot(censordie,1);
-		Instantiate(censorDieFX,censor7.transform.position, censor1.transform.rotation);	
+		Instantiate(censorDieFX,censor7.transform.position, censor7.transform.rotation);	
 	}
 }

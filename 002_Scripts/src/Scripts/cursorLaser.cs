@@ -10,7 +10,7 @@ public class cursorLaser : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		cursorAttack = Resources.Load("Sounds/CursorShootLong") as AudioClip;
-		lineRenderer = gameObject.AddComponent<LineRenderer>();
+		lineRenderer = gameObject.GetComponent<LineRenderer>();
 		lineRenderer.material = new Material(Shader.Find("Particles/Additive"));
 		lineRenderer.SetColors(Color.white, Color.yellow);
 		lineRenderer.SetWidth(0.7f, 0.3f);
