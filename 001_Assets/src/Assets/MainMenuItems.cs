@@ -175,7 +175,7 @@ void Update() {
 		
 		}
 		
-		if(currentLevel != null) {
+		if(currentLevel != null && currentLevel != 0) {
 			Instantiate(FadeOut, new Vector3(0.5f, 0.5f, 5), Quaternion.Euler(0, 0, 0));
 			yield return new WaitForSeconds(1.0f);
 			Application.LoadLevel("Loader");

@@ -30,8 +30,8 @@ public class ZoomArea : MonoBehaviour {
 	
 	public void OnTriggerExit (Collider other) {
 		if ((other.gameObject.tag == "Player")) {
-			smoothFollow.height = 20;
-			smoothFollow.distance = 20;
+			smoothFollow.height = defaultHeight;
+			smoothFollow.distance = defaultDistance;
 		}
 	}
 	

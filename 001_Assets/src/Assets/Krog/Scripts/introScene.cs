@@ -25,7 +25,7 @@ public class introScene : MonoBehaviour
     {
         animation.Play("part1");
         animation.Rewind();
-        timeForward = Time.time + animation.clip.length;
+        timeForward = Time.time + animation["part1"].length;
     }
 
     public virtual void Update()
@@ -109,7 +109,7 @@ public class introScene : MonoBehaviour
             StartCoroutine(NextLev());
         }
         float a;
-        timeForward = a = Time.time + animation.clip.length;
+        timeForward = a = Time.time + animation[animSeq].length;
     }
 
     public virtual void Main()

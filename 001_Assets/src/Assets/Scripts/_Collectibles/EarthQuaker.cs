@@ -41,6 +41,7 @@ public class EarthQuaker : MonoBehaviour
 		shakeAmount = default(float);
 		Instantiate(quakeFX, new Vector3(target.transform.position.x, target.transform.position.y + 50, target.transform.position.z), Quaternion.Euler(0, 0, 0));
 		audio.PlayOneShot(rumble);
+		float startDistance = smoothFollow.distance;
 		int i = 0;
 		while (i < 50)
 		{
@@ -49,6 +50,7 @@ public class EarthQuaker : MonoBehaviour
 			yield return new WaitForSeconds(0.01f);
 			i += 1;
 		}
+		smoothFollow.distance = startDistance;
 		Destroy(gameObject);
 	}
 	public virtual void Main()

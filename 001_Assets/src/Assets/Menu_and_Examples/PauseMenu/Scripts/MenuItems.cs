@@ -99,7 +99,7 @@ public class MenuItems : MonoBehaviour
 			menuGroupRot = Mathf.Lerp(menuGroupRot, 5, Time.deltaTime * 2);
 			menuGroup.rotation = Quaternion.Euler(menuGroupRot, 0, 0);
 		}
-		if (!zoomIn)
+		if (!zoomIn && !zoomOut)
 		{
 			Vector3 groupPosition = menuGroup.position;
 			groupPosition.z = Mathf.Lerp(groupPosition.z, 0, Time.deltaTime * 2);

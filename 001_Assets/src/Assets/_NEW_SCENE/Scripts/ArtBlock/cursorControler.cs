@@ -43,7 +43,7 @@ public class CursorController : MonoBehaviour {
 	
 	//***Mod for Cutscenes***
 	public void Freeze(bool freeze){
-		cameraObj.SendMessage("Control", dontMove);
+		cameraObj.SendMessage("Control", freeze);
         if (freeze) dontMove = true;
         if (!freeze && dontMove == true) dontMove = false;
    	}
