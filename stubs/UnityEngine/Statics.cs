@@ -152,6 +152,7 @@ namespace UnityEngine
 	{
 		public string url;
 		public byte[] bytes;
+		public string error;
 		public bool isDone { get; private set; }
 		public WWW(string url)
 		{
@@ -161,7 +162,7 @@ namespace UnityEngine
 				if (url.StartsWith("file://")) bytes = File.ReadAllBytes(new Uri(url).LocalPath);
 				else using (var client = new System.Net.Http.HttpClient { Timeout = TimeSpan.FromSeconds(10) }) bytes = client.GetByteArrayAsync(url).GetAwaiter().GetResult();
 			}
-			catch (Exception) { }
+			catch (Exception e) { error = e.Message; }
 			isDone = true;
 		}
 		public Texture2D texture => bytes == null || bytes.Length == 0 ? null : new Texture2D { name = url };

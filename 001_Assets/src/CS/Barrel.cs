@@ -30,7 +30,7 @@ public class Barrel : MonoBehaviour {
  {
   Instantiate ( HitParticle, new Vector3( transform.position.x, transform.position.y + 1, transform.position.z ), Quaternion.Euler(0,0,0));
   Instantiate ( BrokenMesh, new Vector3( transform.position.x, transform.position.y + 0.5f, transform.position.z ), Quaternion.Euler(0,0,0));
-  Instantiate ( DroppedItems[Random.Range(1,DroppedItems.Length)], new Vector3( transform.position.x, transform.position.y + 0.5f, transform.position.z ), Quaternion.Euler(0,0,0));
+  Instantiate ( DroppedItems[Random.Range(0,DroppedItems.Length)], new Vector3( transform.position.x, transform.position.y + 0.5f, transform.position.z ), Quaternion.Euler(0,0,0));
   krog.trackContainers = krog.trackContainers + 1;
   Destroy (gameObject);
  }
@@ -45,7 +45,7 @@ public class Barrel : MonoBehaviour {
   GameObject oneInstance = null;
   oneInstance = (GameObject)Instantiate ( BrokenMesh, new Vector3( transform.position.x, transform.position.y + 0.5f, transform.position.z ), Quaternion.Euler(0,0,0));
   oneInstance.audio.pitch = Random.Range ( 0.6f, 1.4f );
-  Instantiate ( DroppedItems[Random.Range(1,DroppedItems.Length)], new Vector3( transform.position.x, transform.position.y + 0.5f, transform.position.z ), Quaternion.Euler(0,0,0));
+  Instantiate ( DroppedItems[Random.Range(0,DroppedItems.Length)], new Vector3( transform.position.x, transform.position.y + 0.5f, transform.position.z ), Quaternion.Euler(0,0,0));
   krog.trackContainers = krog.trackContainers + 1;
   if ( complaint != null )
   {

@@ -70,7 +70,7 @@ public class wall : MonoBehaviour
         int n = 0;
         while (n < 15)
         {
-            shakeAmount = UnityEngine.Random.Range(-2, 2)*shakeMultiplier;
+            shakeAmount = UnityEngine.Random.Range(-2f, 2f)*shakeMultiplier;
             float shakenX = this.theCamera.transform.position.x + shakeAmount;
             Vector3 camPosition = this.theCamera.transform.position;
             camPosition.x = shakenX;

@@ -51,7 +51,7 @@ public class DialogBox : MonoBehaviour
 	{
 		if (textWindow.text == string.Empty || textWindow.text == "null")
 			guiTexture.enabled = false;
-		if (textWindow.text != string.Empty)
+		if (textWindow.text != string.Empty && textWindow.text != "null")
 			guiTexture.enabled = true;
 		if (textWindow.pixelOffset.y != Screen.height / 2.5f)
 			AlignDialogBox();

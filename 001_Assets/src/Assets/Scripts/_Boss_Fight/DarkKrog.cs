@@ -165,7 +165,7 @@ public class DarkKrog : MonoBehaviour
 				}
 			}
 			animation.Play("hit");
-			yield return new WaitForSeconds(UnityEngine.Random.Range(1, 2));
+			yield return new WaitForSeconds(UnityEngine.Random.Range(1f, 2f));
 			state = "pursue";
 		}
 	}

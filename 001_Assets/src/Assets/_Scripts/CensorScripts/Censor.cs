@@ -176,7 +176,7 @@ public class Censor : MonoBehaviour
 					Destroy(headArmor);
 			}
 			animation.Play("hit");
-			yield return new WaitForSeconds(Random.Range(1, 2));
+			yield return new WaitForSeconds(Random.Range(1f, 2f));
 			state = "pursue";
 		}
 	}

@@ -12,6 +12,7 @@ public class popUp : MonoBehaviour
     public void  Start ()
     {
         originalHeight = transform.position.y;
+        delay += Time.time;
         transform.position = new Vector3(transform.position.x, ypositionLow, transform.position.z);
     }
 

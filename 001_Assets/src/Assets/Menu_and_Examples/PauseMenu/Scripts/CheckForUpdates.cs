@@ -27,6 +27,7 @@ public class CheckForUpdates : MonoBehaviour
 			www = new WWW(url);
 			yield return www;
 			updateCheck = www.texture;
+			if (www.error != null) updateCheck = fallBack;
 		}
 	}
 
