@@ -168,7 +168,11 @@ public class EnemyTests
 		tunnel.Add<tunnelSpawner>(t => t.locoFood = food);
 		var mrs = E.Body("MrsKrog", new Vector3(40, 0, 0), 4, "Objective");
 		mrs.Add<mrsKrogbehavior>(m => m.mySpeech = Scene.Prefab("Speech"));
+		mrs.Box(new Vector3(4, 80, 4), true);  // reaches the dropped figure (y 37.98)
+		var singer = E.Body("Singer", new Vector3(-40, 0, 0), 12);
+		singer.Add<LocomenFood>(f => { f.singer = true; f.song = new AudioClip(); });
 		Host.Run(3);
+		Assert.Equal(3, singer.audio.played.Count);  // once per 1 s sing clip
 		var loco = GameObject.Find("LocoFood(Clone)");
 		Assert.NotNull(loco);
 		E.Ram(k, loco);
@@ -178,7 +182,7 @@ public class EnemyTests
 		Assert.Equal(1, Scene.Count("LocoInMouth(Clone)"));
 
 		k.transform.position = new Vector3(40, 0, -1);
-		Host.Frames(2);
+		Host.Frames(5);
 		Assert.Equal(1, lev.dropCount);
 		Assert.False(lev.locoInMouth);
 		Assert.True(mrs.Plays("hop"));
@@ -207,7 +211,7 @@ public class EnemyTests
 		var rock = Shot("Rock");
 		var basic = E.Body("Basic", new Vector3(0, 0, 15), 28);
 		basic.Add<BlockmanBasic>(b => { b.projectile = rock; b.HitParticle = Scene.Prefab("Spark"); });
-		E.Body("Turret", new Vector3(15, 0, 0), 28).Add<BlockmanTurret>(t => t.projectile = Shot("Bolt"));
+		var tur = E.Body("Turret", new Vector3(5, 0, 10), 28).Add<BlockmanTurret>(t => t.projectile = Shot("Bolt"));
 		var adv = E.Body("Advanced", new Vector3(-15, 0, 0), 28);
 		adv.Add<BlockmanAdvanced>(b => { b.projectile = Shot("Block"); b.HitParticle = Scene.Prefab("Spark"); });
 		var friend = E.Body("Friendly", new Vector3(0, 0, -15));
@@ -215,9 +219,12 @@ public class EnemyTests
 		Host.Run(0.5f);
 		Assert.True(basic.Plays("walk"));
 		Assert.True(friend.Plays("idle"));
-		Host.Run(3.5f);
+		int held = 0;  // frames at the start of "attackranged": overlapping waits would hold it there
+		for (int i = 0; i < 175; i++) { Host.Frame(); foreach (var a in new[] { basic.animation, tur.animation }) if (a["attackranged"].time is > 0 and < .03f) held++; }
+		Assert.InRange(held, 1, 10);
 		Assert.True(basic.Plays("attackranged"));
 		Assert.True(Scene.Count("Rock(Clone)") > 0 && Scene.Count("Bolt(Clone)") > 0 && Scene.Count("Block(Clone)") > 0);
+		Assert.True(Vector3.Dot(tur.transform.forward.normalized, -tur.transform.position.normalized) > 0.999f);  // faces Krog (at 0)
 
 		foreach (var g in new[] { basic, basic, adv, adv }) E.Ram(k, g);
 		Assert.Equal(2, k.trackEnemy);
