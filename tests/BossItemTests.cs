@@ -65,6 +65,10 @@ public class BossItemTests
 		Host.Run(1);
 		Assert.Equal("run", dkrog.state);
 		Assert.InRange(chaser.transform.position.x, 52, 54);
+		Assert.True(Scene.Until(() => dkrog.state == "jumping", 2));
+		Assert.True(Scene.Until(() => dkrog.state != "jumping", 2));
+		Assert.InRange(chaser.transform.position.x, 29, 31);
+		Assert.InRange(chaser.transform.position.z, 11, 13);
 	}
 
 	[Fact]
@@ -182,6 +186,7 @@ public class BossItemTests
 		Host.Frame();
 		Assert.True(censor.renderer.enabled);
 		Assert.Single(censor.audio.played);
+		Assert.Equal(dark.transform.position, censor.GetComponent<LineRenderer>().positions[1]);
 		Assert.Equal(1, Scene.Count("MazorShield(Clone)"));
 		Host.Run(1);
 		Assert.False(censor.renderer.enabled);
