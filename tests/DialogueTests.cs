@@ -168,9 +168,10 @@ public class DialogueTests
 		for (int i = 0; i < 14; i++) Host.Click(new Vector2(512, 600));
 		Assert.True(Cut.Plays("Mazor", "betterthanyou"));
 		Assert.NotNull(GameObject.Find("FadeOut(Clone)"));
-		Host.Run(2);
+		Host.Run(1.9f);
 		Assert.Equal(3, mazor.transform.position.y, 1);
-		Host.Click(new Vector2(512, 600));
+		Assert.Equal("Act1_castletutorial", Application.loadedLevelName);
+		Host.Run(0.2f);  // no click needed
 		Assert.Equal("Act1_cursorfight", Application.loadedLevelName);
 	}
 
@@ -256,15 +257,19 @@ public class DialogueTests
 	{
 		Scene.Fresh("Act1_castlegarden");
 		Scene.Camera();
+		var speech = Scene.Obj("Speech").Add<speechDialog>(d => d.speechText = Enumerable.Range(0, 16).Select(i => "s" + i).ToArray());  // updates before the Cursor
 		var cursor = Scene.Actor("Cursor");
 		var audio = cursor.AddComponent<AudioSource>();
 		var roar = new AudioClip();
-		var actions = cursor.Add<cursorActions>(c => c.roar = roar);
-		actions.speechDialog = Scene.Obj("Speech").Add<speechDialog>(d => d.speechText = Enumerable.Range(0, 16).Select(i => "s" + i).ToArray());
+		cursor.Add<cursorActions>(c => { c.roar = roar; c.speechDialog = speech; });
 		Host.Frame();
 		Host.Click(new Vector2(512, 600));
 		Assert.True(Cut.Plays("Cursor", "2"));
-		for (int i = 0; i < 11; i++) Host.Click(new Vector2(512, 600));
+		for (int i = 0; i < 9; i++) Host.Click(new Vector2(512, 600));
+		Host.Press(new Vector2(512, 600));  // held at count 11
+		Host.Frames(5);
+		Host.Release();
+		Host.Frame();
 		Assert.True(Cut.Plays("Cursor", "5"));
 		Assert.Equal(roar, audio.played.Single());
 		Host.ClickGui(Host.Drawn.Last(d => d.kind == "Button"));
@@ -309,6 +314,17 @@ public class DialogueTests
 		Assert.True(tips.enabled && tips.texture == cards[6]);
 		Host.Run(2.1f);
 		Assert.False(tips.enabled);
+
+		// A short card list stays on its last card, by Enter or by time.
+		Scene.Obj("WhaleDog").AddComponent<MeshRenderer>();
+		dialog = Scene.Obj("Card").AddComponent<GUITexture>();
+		scene = Scene.Obj("Short");
+		scene.Add<Animation>(a => a.clip = new AnimationClip { name = "cards" });
+		scene.AddComponent<AudioSource>();
+		scene.Add<Level02script>(l => { l.script = cards[..3]; l.dialog = dialog; l.krogNoises = l.cursorNoises = new AudioClip[4]; });
+		for (int i = 0; i < 3; i++) { Host.Run(0.6f); Host.Key(KeyCode.KeypadEnter, true); Host.Frame(); Host.Key(KeyCode.KeypadEnter, false); }
+		Host.Run(3);
+		Assert.Equal(cards[2], dialog.texture);
 	}
 
 	[Fact]
