@@ -360,5 +360,13 @@ public class KrogTests
 		Host.Frame();
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(ff.upButton, K.Shown(button));
+		// a touch away from the button leaves the speed; one on it fast-forwards
+		Host.Touches(new Touch { phase = TouchPhase.Began, position = new Vector2(100, 76.8f) });
+		Host.Frame();
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(ff.upButton, K.Shown(button));
+		Host.Touches(new Touch { phase = TouchPhase.Began, position = new Vector2(921.6f, 76.8f) });
+		Host.Frame();
+		Assert.Equal(10, Time.timeScale);
 	}
 }

@@ -164,8 +164,10 @@ public class MenuTests
 		Assert.Equal(4, PlayerPrefs.GetInt("currentLevel"));
 		Assert.Equal("MenuScreen", Application.loadedLevelName);
 		Host.StartLevel("Random2");
+		Time.timeScale = 0;
 		Host.Click(new Vector2(50, 50));
 		Assert.StartsWith("Random", Application.loadedLevelName);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	// Krog in a level on a 1280×720 screen, and his HUD's pause button pressed.
@@ -350,12 +352,16 @@ public class MenuTests
 		Assert.Equal("Act2_confrontdarkkrog1", Application.loadedLevelName);
 
 		fallOnTouch.blockTriggered = false;
-		var block = Piece();
-		block.Add<fallOnTouch>(f => { f.fadeOut = Scene.Prefab("FadeOut"); f.musicMaker = Scene.Obj("Music"); f.musicMaker.AddComponent<AudioSource>(); });
+		GameObject Block() => Piece().Add<fallOnTouch>(f => { f.fadeOut = Scene.Prefab("FadeOut"); f.musicMaker = Scene.Obj("Music"); f.musicMaker.AddComponent<AudioSource>(); }).gameObject;
+		var block = Block();
 		Host.Run(.5f);
 		Assert.True(block.transform.position.y < -4 && block.audio.played.Count == 1);
 		Host.Run(.55f);
 		Assert.Equal(4, PlayerPrefs.GetInt("currentLevel"));
+		Assert.Equal("Loader", Application.loadedLevelName);
+		// a block in a later level falls too
+		Block();
+		Host.Run(1.05f);
 		Assert.Equal("Loader", Application.loadedLevelName);
 
 		var end = Piece();
