@@ -351,7 +351,6 @@ public class MenuTests
 		Host.Frame();
 		Assert.Equal("Act2_confrontdarkkrog1", Application.loadedLevelName);
 
-		fallOnTouch.blockTriggered = false;
 		GameObject Block() => Piece().Add<fallOnTouch>(f => { f.fadeOut = Scene.Prefab("FadeOut"); f.musicMaker = Scene.Obj("Music"); f.musicMaker.AddComponent<AudioSource>(); }).gameObject;
 		var block = Block();
 		Host.Run(.5f);
