@@ -57,8 +57,7 @@ public class LocusPool : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        bool yes = true;
-        if ((UnityEngine.Object)krog != (UnityEngine.Object)null)
+        if (krog != null)
         {
             if (!(krog.Health > 0))
                 activeSpawning = false;
@@ -69,7 +68,7 @@ public class LocusPool : UnityEngine.MonoBehaviour
                 krog.dontMove = false;
                 krog.krogBusy = false;
             }
-            if (activeSpawning == yes && krog.poolDrank == yes && !drinking)
+            if (activeSpawning == true && krog.poolDrank == true && !drinking)
             {
                 krog.poolDrank = false;
                 drinking = true;
@@ -97,15 +96,14 @@ public class LocusPool : UnityEngine.MonoBehaviour
 
     public virtual void OnTriggerStay(UnityEngine.Collider whoTrigger)
     {
-        bool yes = true;
         if (whoTrigger.gameObject.tag == "Player" && !(krog.Health <= 0) && renderer.enabled == true)
         {
             activeSpawning = true;
-            if (activeSpawning == yes && seeds > 0)
+            if (activeSpawning == true && seeds > 0)
             {
                 if (UnityEngine.Time.time - hatchTime > hatchSpeed)
                 {
-                    UnityEngine.Object.Instantiate((UnityEngine.Object)hatchPlant, new UnityEngine.Vector3(UnityEngine.Random.Range(transform.position.x - hatchRange, transform.position.x + hatchRange), transform.position.y, UnityEngine.Random.Range(transform.position.z - hatchRange, transform.position.z + hatchRange)), transform.rotation);
+                    UnityEngine.Object.Instantiate(hatchPlant, new UnityEngine.Vector3(UnityEngine.Random.Range(transform.position.x - hatchRange, transform.position.x + hatchRange), transform.position.y, UnityEngine.Random.Range(transform.position.z - hatchRange, transform.position.z + hatchRange)), transform.rotation);
                     seeds--;
                     hatchSpeed = UnityEngine.Random.Range(this.hatchSpeedmin, this.hatchSpeedmax);
                     hatchTime = UnityEngine.Mathf.FloorToInt(UnityEngine.Time.time);
@@ -116,10 +114,9 @@ public class LocusPool : UnityEngine.MonoBehaviour
 
     public virtual void OnCollisionStay(UnityEngine.Collision whoTrigger)
     {
-        bool yes = true;
         if (whoTrigger.gameObject.tag == "Player")
         {
-            if (krog.poolDrank == yes && !(krog.Health <= 0))
+            if (krog.poolDrank == true && !(krog.Health <= 0))
                 activeSpawning = false;
             if (renderer.enabled == true)
                 krogact.inPool = true;
