@@ -32,8 +32,7 @@ public class MushroomShrink : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        bool yes = true;
-        if (Shrinking == yes)
+        if (Shrinking == true)
             if (!(target.transform.localScale.x <= 0.5f))
             {
                 target.transform.localScale = target.transform.localScale - new UnityEngine.Vector3(0.1f, 0.1f, 0.1f);
@@ -43,13 +42,13 @@ public class MushroomShrink : UnityEngine.MonoBehaviour
                 playerShad.position = hiddenShadowPos;
                 Krog.krogSpeed = 6;
             }
-        if (Growing == yes)
+        if (Growing == true)
             if (!(target.transform.localScale.x >= 1))
                 target.transform.localScale = target.transform.localScale + new UnityEngine.Vector3(0.1f, 0.1f, 0.1f);
-        if (Shrinking == yes)
+        if (Shrinking == true)
             if (!(target.transform.localScale.x >= 0.45f))
                 Shrinking = false;
-        if (Growing == yes)
+        if (Growing == true)
             if (!(target.transform.localScale.x < 1))
             {
                 Growing = false;
@@ -59,9 +58,9 @@ public class MushroomShrink : UnityEngine.MonoBehaviour
                 UnityEngine.Vector3 shadowPos = playerShad.position;
                 shadowPos.y = shadowY;
                 playerShad.position = shadowPos;
-                UnityEngine.Object.Destroy((UnityEngine.Object)gameObject);
+                UnityEngine.Object.Destroy(gameObject);
             }
-        if (Drank == yes && ClickToMove.Dashing == yes)
+        if (Drank == true && ClickToMove.Dashing == true)
         {
             Shrinking = false;
             Growing = true;
@@ -70,22 +69,20 @@ public class MushroomShrink : UnityEngine.MonoBehaviour
 
     public virtual void OnCollisionEnter(UnityEngine.Collision other)
     {
-        bool yes = true;
         if (other.gameObject.tag == "Player" || other.gameObject.tag == "PlayerMesh")
         {
             target = other.transform;
-            if (ClickToMove.Dashing == yes)
+            if (ClickToMove.Dashing == true)
                 StartCoroutine_Auto(DrinkMe());
         }
     }
 
     public virtual void OnCollisionStay(UnityEngine.Collision other)
     {
-        bool yes = true;
         if (other.gameObject.tag == "Player" || other.gameObject.tag == "PlayerMesh")
         {
             target = other.transform;
-            if (ClickToMove.Dashing == yes)
+            if (ClickToMove.Dashing == true)
                 StartCoroutine_Auto(DrinkMe());
         }
     }
@@ -102,7 +99,7 @@ public class MushroomShrink : UnityEngine.MonoBehaviour
             transform.position = hiddenPos;
             yield return new UnityEngine.WaitForSeconds(0.5f);
             Drank = true;
-            UnityEngine.GameObject NoisyEater = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)EatSound, target.transform.position, transform.rotation);
+            UnityEngine.GameObject NoisyEater = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(EatSound, target.transform.position, transform.rotation);
             collider.enabled = false;
             Shrinking = true;
             QuaffedTime = UnityEngine.Mathf.FloorToInt(UnityEngine.Time.time);

@@ -27,31 +27,28 @@ public class Potion_Speed : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        bool yes = true;
-        if (Drank == yes)
+        if (Drank == true)
         {
             transform.position = new UnityEngine.Vector3(target.transform.position.x, target.transform.position.y + 6, target.transform.position.z);
             if (!(UnityEngine.Time.time <= QuaffedTime + 5))
             {
                 krog.krogSpeed = krog.krogSpeed - 7;
-                UnityEngine.Object.Destroy((UnityEngine.Object)gameObject);
+                UnityEngine.Object.Destroy(gameObject);
             }
         }
     }
 
     public virtual void OnCollisionEnter(UnityEngine.Collision other)
     {
-        bool yes = true;
         if (other.gameObject.tag == "Player" || other.gameObject.tag == "PlayerMesh")
-            if (ClickToMove.Dashing == yes)
+            if (ClickToMove.Dashing == true)
                 DrinkMe();
     }
 
     public virtual void OnCollisionStay(UnityEngine.Collision other)
     {
-        bool yes = true;
         if (other.gameObject.tag == "Player" || other.gameObject.tag == "PlayerMesh")
-            if (ClickToMove.Dashing == yes)
+            if (ClickToMove.Dashing == true)
                 DrinkMe();
     }
 
@@ -62,7 +59,7 @@ public class Potion_Speed : UnityEngine.MonoBehaviour
             TriggerOnce = true;
             Drank = true;
             renderer.enabled = false;
-            UnityEngine.GameObject NoisyEater = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)EatSound, target.transform.position, transform.rotation);
+            UnityEngine.GameObject NoisyEater = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(EatSound, target.transform.position, transform.rotation);
             collider.enabled = false;
             krog.krogSpeed = krog.krogSpeed + 7;
             QuaffedTime = UnityEngine.Mathf.FloorToInt(UnityEngine.Time.time);
