@@ -25,13 +25,12 @@ public class RadialArrow : UnityEngine.MonoBehaviour
 
     public virtual void LateUpdate()
     {
-        bool yes = true;
-        if (krog.guidesEnabled == yes)
+        if (krog.guidesEnabled == true)
         {
             transform.position = playerTarget.transform.position;
             if (levelStage == 0)
             {
-                if (proximity == yes)
+                if (proximity == true)
                 {
                     renderer.material = myMaterials[1];
                     transform.eulerAngles = new UnityEngine.Vector3(0, 45, 0);
@@ -44,7 +43,7 @@ public class RadialArrow : UnityEngine.MonoBehaviour
             }
             if (levelStage == 1)
             {
-                if (proximity == yes)
+                if (proximity == true)
                 {
                     renderer.material = myMaterials[3];
                     transform.eulerAngles = new UnityEngine.Vector3(0, 45, 0);
