@@ -32,16 +32,16 @@ public class RandomLevelGenerator01 : UnityEngine.MonoBehaviour
 
     public virtual void LoadNew()
     {
-        UnityEngine.GameObject level1X1 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)oneByOne[UnityEngine.Random.Range(0, ((System.Array)oneByOne).Length)], transform.position, transform.rotation);
-        UnityEngine.GameObject level1X2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)oneByTwo[UnityEngine.Random.Range(0, ((System.Array)oneByTwo).Length)], transform.position, transform.rotation);
-        UnityEngine.GameObject level1X3 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)oneByThree[UnityEngine.Random.Range(0, ((System.Array)oneByThree).Length)], transform.position, transform.rotation);
-        UnityEngine.GameObject level1X4 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)oneByFour[UnityEngine.Random.Range(0, ((System.Array)oneByFour).Length)], transform.position, transform.rotation);
-        UnityEngine.GameObject level1X5 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)oneByFive[UnityEngine.Random.Range(0, ((System.Array)oneByFive).Length)], transform.position, transform.rotation);
-        UnityEngine.GameObject level22X1 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)twoByOne[UnityEngine.Random.Range(0, ((System.Array)twoByOne).Length)], transform.position, transform.rotation);
-        UnityEngine.GameObject level22X2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)twoByTwo[UnityEngine.Random.Range(0, ((System.Array)twoByTwo).Length)], transform.position, transform.rotation);
-        UnityEngine.GameObject level22X3 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)twoByThree[UnityEngine.Random.Range(0, ((System.Array)twoByThree).Length)], transform.position, transform.rotation);
-        UnityEngine.GameObject level22X4 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)twoByFour[UnityEngine.Random.Range(0, ((System.Array)twoByFour).Length)], transform.position, transform.rotation);
-        UnityEngine.GameObject level22X5 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)twoByFive[UnityEngine.Random.Range(0, ((System.Array)twoByFive).Length)], transform.position, transform.rotation);
+        UnityEngine.GameObject level1X1 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(oneByOne[UnityEngine.Random.Range(0, oneByOne.Length)], transform.position, transform.rotation);
+        UnityEngine.GameObject level1X2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(oneByTwo[UnityEngine.Random.Range(0, oneByTwo.Length)], transform.position, transform.rotation);
+        UnityEngine.GameObject level1X3 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(oneByThree[UnityEngine.Random.Range(0, oneByThree.Length)], transform.position, transform.rotation);
+        UnityEngine.GameObject level1X4 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(oneByFour[UnityEngine.Random.Range(0, oneByFour.Length)], transform.position, transform.rotation);
+        UnityEngine.GameObject level1X5 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(oneByFive[UnityEngine.Random.Range(0, oneByFive.Length)], transform.position, transform.rotation);
+        UnityEngine.GameObject level2X1 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(twoByOne[UnityEngine.Random.Range(0, twoByOne.Length)], transform.position, transform.rotation);
+        UnityEngine.GameObject level2X2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(twoByTwo[UnityEngine.Random.Range(0, twoByTwo.Length)], transform.position, transform.rotation);
+        UnityEngine.GameObject level2X3 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(twoByThree[UnityEngine.Random.Range(0, twoByThree.Length)], transform.position, transform.rotation);
+        UnityEngine.GameObject level2X4 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(twoByFour[UnityEngine.Random.Range(0, twoByFour.Length)], transform.position, transform.rotation);
+        UnityEngine.GameObject level2X5 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(twoByFive[UnityEngine.Random.Range(0, twoByFive.Length)], transform.position, transform.rotation);
     }
 
     public virtual void Update()
