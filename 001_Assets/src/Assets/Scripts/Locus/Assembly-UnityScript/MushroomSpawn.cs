@@ -19,7 +19,7 @@ public class MushroomSpawn : UnityEngine.MonoBehaviour
         if (whoDat.gameObject.tag == "Player")
             if (!(UnityEngine.Time.time - spawnTime <= 5))
             {
-                UnityEngine.Object.Instantiate((UnityEngine.Object)mushroomToSpawn, new UnityEngine.Vector3(transform.position.x + UnityEngine.Random.Range(- 10, 10), transform.position.y, transform.position.z + UnityEngine.Random.Range(- 10, 10)), transform.rotation);
+                UnityEngine.Object.Instantiate(mushroomToSpawn, new UnityEngine.Vector3(transform.position.x + UnityEngine.Random.Range(- 10, 10), transform.position.y, transform.position.z + UnityEngine.Random.Range(- 10, 10)), transform.rotation);
                 spawnTime = UnityEngine.Mathf.FloorToInt(UnityEngine.Time.time);
             }
     }

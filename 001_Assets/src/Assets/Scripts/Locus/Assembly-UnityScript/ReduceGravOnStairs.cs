@@ -16,13 +16,13 @@ public class ReduceGravOnStairs : UnityEngine.MonoBehaviour
     public virtual void OnCollisionStay(UnityEngine.Collision other)
     {
         if (other.gameObject.tag == "Player")
-            other.rigidbody.mass = ((float)30);
+            other.rigidbody.mass = 30;
     }
 
     public virtual void OnCollisionExit(UnityEngine.Collision other)
     {
         if (other.gameObject.tag == "Player")
-            other.rigidbody.mass = ((float)200);
+            other.rigidbody.mass = 200;
     }
 
     public virtual void Main()
