@@ -25,9 +25,8 @@ public class SettingsMenu : MonoBehaviour {
 		
 	public virtual void OnGUI()
 	{
-		bool skrill = true;
 		GUI.skin = gSkin;
-		if (paused == skrill && settings == skrill)
+		if (paused == true && settings == true)
 		{
 			GUI.BeginGroup(new Rect(Screen.width/2-250,Screen.height/2-250,500,500), bgImage);
 				resSlider = (int)GUI.HorizontalSlider(new Rect(100,150,300,30),resSlider,0,2);
@@ -38,15 +37,15 @@ public class SettingsMenu : MonoBehaviour {
 				isFullScreen = GUI.Toggle (new Rect(100,240,300,50),isFullScreen, "Fullscreen");
 				if(GUI.Button(new Rect(100,375,150,40), "Accept"))
 				{
-					if(resSlider == 0) Screen.SetResolution((int)800, (int)600, isFullScreen);
-					if(resSlider == 1) Screen.SetResolution((int)1024, (int)768, isFullScreen);
+					if(resSlider == 0) Screen.SetResolution(800, 600, isFullScreen);
+					if(resSlider == 1) Screen.SetResolution(1024, 768, isFullScreen);
 					if(resSlider == 2) {Screen.SetResolution(Screen.currentResolution.width, Screen.currentResolution.height, isFullScreen);}
 					settings = false;
 				}
 				if(GUI.Button(new Rect(250,375,150,40), "Cancel")) settings = false;
 			GUI.EndGroup();
 		}
-		if (paused == skrill && !settings)
+		if (paused == true && !settings)
 		{
 			GUI.BeginGroup(new Rect(Screen.width/2-250,Screen.height/2-250,500,500), bgImage);
 				if(GUI.Button(new Rect(150, 150, 200, 50), "Resume"))

@@ -59,7 +59,7 @@ public class speechDialog : MonoBehaviour {
 		if (mode == "click")
 		{
 		PlayerFreeze (true);
-		if ((bool)theCamera.GetComponent("LookAheadCamera")) theCamera.SendMessage("Control", true);
+		if (theCamera.GetComponent("LookAheadCamera")) theCamera.SendMessage("Control", true);
 		if (Input.GetMouseButtonDown(0))
 		{
 		ClickAdvanceText();
@@ -75,13 +75,12 @@ public class speechDialog : MonoBehaviour {
 
     public virtual void ClickAdvanceText()
 	{
-		var skrill = true;
-		if (count == speechText.Length - 1 && destroyWhenDone == skrill)
+		if (count == speechText.Length - 1 && destroyWhenDone == true)
 		{
-			if ((bool)krogUI) krogUI.UIOffset = 0;
+			if (krogUI) krogUI.UIOffset = 0;
 			if (additionalSpeech != null) Instantiate(additionalSpeech, transform.position, transform.rotation);
 			PlayerFreeze (false);
-			if ((bool)theCamera.GetComponent("LookAheadCamera")) theCamera.SendMessage("Control", false);
+			if (theCamera.GetComponent("LookAheadCamera")) theCamera.SendMessage("Control", false);
 			Destroy(gameObject);
 		}
 		if (count < speechText.Length - 1) count++;
@@ -89,13 +88,12 @@ public class speechDialog : MonoBehaviour {
 
     public virtual void TimeAdvanceText()
 	{
-		var skrill = true;
 		if (!(Time.time <= canAdvance))
 		{
 			canAdvance = (Time.time + delay);
-			if (count == speechText.Length - 1 && destroyWhenDone == skrill)
+			if (count == speechText.Length - 1 && destroyWhenDone == true)
 			{
-				if ((bool)krogUI) krogUI.UIOffset = 0;
+				if (krogUI) krogUI.UIOffset = 0;
 				PlayerFreeze (false);
 				Destroy(gameObject);
 			}
