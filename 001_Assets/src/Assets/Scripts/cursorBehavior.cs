@@ -25,9 +25,9 @@ public class cursorBehavior : MonoBehaviour
     public virtual void Start()
     {
         this.target = GameObject.FindGameObjectWithTag("Player");
-        this.krog = (ClickToMove) this.target.GetComponent<ClickToMove>();
+        this.krog = this.target.GetComponent<ClickToMove>();
         this.theCamera = GameObject.FindGameObjectWithTag("MainCamera");
-        this.smoothFollow = (SmoothFollowWhaleDog) this.theCamera.GetComponent<SmoothFollowWhaleDog>();
+        this.smoothFollow = this.theCamera.GetComponent<SmoothFollowWhaleDog>();
         this.dialog.guiTexture.enabled = false;
     }
     
@@ -60,13 +60,13 @@ public class cursorBehavior : MonoBehaviour
             this.krog.krogBusy = true;
             UnityEngine.Object.Destroy(this.debris);
             this.audio.PlayOneShot(this.rumble);
-            StartCoroutine(this.shakeCam(((float) 0.8f)));
+            StartCoroutine(this.shakeCam(0.8f));
             this.tossinRocks.animation.Play("Take 001");
-            UnityEngine.Object.Instantiate(this.throwinRock, new Vector3(((float) 9.7f), ((float) 5.7f), ((float) -48F)), Quaternion.Euler(((float) 0F), ((float) 0F), ((float) 0F)));
+            UnityEngine.Object.Instantiate(this.throwinRock, new Vector3(9.7f, 5.7f, -48F), Quaternion.Euler(0F, 0F, 0F));
             Vector3 wallPosition = this.vineWall.transform.position;
             wallPosition.y = 0;
             this.vineWall.transform.position = wallPosition;
-            yield return new WaitForSeconds(((float) 2));
+            yield return new WaitForSeconds(2);
             this.smoothFollow.target = this.target.transform;
             this.smoothFollow.distance = 20;
             this.krog.krogBusy = false;
@@ -75,13 +75,13 @@ public class cursorBehavior : MonoBehaviour
     
     public virtual IEnumerator shakeCam(float shakeMultiplier)
     {
-        float shakeAmount = new float();
+        float shakeAmount;
         int n = 0;
         while (n < 50)
         {
             shakeAmount = UnityEngine.Random.Range(19, 21);
             this.smoothFollow.distance = shakeAmount;
-            yield return new WaitForSeconds(((float) 0.01f));
+            yield return new WaitForSeconds(0.01f);
             n++;
         }
     }

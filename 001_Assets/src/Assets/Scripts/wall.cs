@@ -23,21 +23,19 @@ public class wall : MonoBehaviour
     public virtual IEnumerator Start()
     {
         this.target = GameObject.FindGameObjectWithTag("Player");
-        this.krog = (ClickToMove) this.target.GetComponent<ClickToMove>();
-        GameObject objectiveObject = null;
-        objectiveObject = GameObject.Find("ObjectiveText");
-        this.objText = (Objectives) objectiveObject.GetComponent<Objectives>();
-        GameObject levelObj = null;
-        levelObj = GameObject.Find("Level00_CastleGarden");
-        this.lev = (level00vars) levelObj.GetComponent<level00vars>();
+        this.krog = this.target.GetComponent<ClickToMove>();
+        GameObject objectiveObject = GameObject.Find("ObjectiveText");
+        this.objText = objectiveObject.GetComponent<Objectives>();
+        GameObject levelObj = GameObject.Find("Level00_CastleGarden");
+        this.lev = levelObj.GetComponent<level00vars>();
         this.theCamera = GameObject.Find("Camera");
-        this.cam = (SmoothFollowWhaleDog) this.theCamera.GetComponent<SmoothFollowWhaleDog>();
+        this.cam = this.theCamera.GetComponent<SmoothFollowWhaleDog>();
         if (this.gameObject.name == "stage2(Clone)")
         {
             this.audio.PlayOneShot(this.smallCrash);
-            StartCoroutine(this.shakeCam(((float) 1)));
+            StartCoroutine(this.shakeCam(1));
             this.krog.krogBusy = true;
-            yield return new WaitForSeconds(((float) 1));
+            yield return new WaitForSeconds(1);
             this.krog.krogBusy = false;
         }
         if (this.gameObject.name == "stage3(Clone)")
@@ -45,17 +43,17 @@ public class wall : MonoBehaviour
             this.krog.krogBusy = true;
             this.audio.PlayOneShot(this.bigCrash);
             this.theCamera.audio.Stop();
-            StartCoroutine(this.shakeCam(((float) 1.8f)));
-            yield return new WaitForSeconds(((float) 0.5f));
-            StartCoroutine(this.shakeCam(((float) 1.4f)));
-            GameObject dark = (GameObject) UnityEngine.Object.Instantiate(this.darkKrog, new Vector3(((float) -46F), ((float) 38F), ((float) 18F)), Quaternion.Euler(((float) 0F), ((float) 0F), ((float) 0F)));
-            yield return new WaitForSeconds(((float) 0.5f));
-            StartCoroutine(this.shakeCam(((float) 1.4f)));
+            StartCoroutine(this.shakeCam(1.8f));
+            yield return new WaitForSeconds(0.5f);
+            StartCoroutine(this.shakeCam(1.4f));
+            GameObject dark = (GameObject) UnityEngine.Object.Instantiate(this.darkKrog, new Vector3(-46F, 38F, 18F), Quaternion.Euler(0F, 0F, 0F));
+            yield return new WaitForSeconds(0.5f);
+            StartCoroutine(this.shakeCam(1.4f));
             this.objText.progress = 4;
-            yield return new WaitForSeconds(((float) 0.4f));
-            yield return new WaitForSeconds(((float) 0.5f));
+            yield return new WaitForSeconds(0.4f);
+            yield return new WaitForSeconds(0.5f);
             this.krog.krogBusy = false;
-            yield return new WaitForSeconds(((float) 4));
+            yield return new WaitForSeconds(4);
             UnityEngine.Object.Destroy(dark);
         }
     }
@@ -66,7 +64,7 @@ public class wall : MonoBehaviour
     
     public virtual IEnumerator shakeCam(float shakeMultiplier)
     {
-        float shakeAmount = new float();
+        float shakeAmount;
         int n = 0;
         while (n < 15)
         {
@@ -83,7 +81,7 @@ public class wall : MonoBehaviour
             camPosition = this.theCamera.transform.position;
             camPosition.z = shakenZ;
             this.theCamera.transform.position = camPosition;
-            yield return new WaitForSeconds(((float) 0.03F));
+            yield return new WaitForSeconds(0.03F);
             n++;
         }
     }
