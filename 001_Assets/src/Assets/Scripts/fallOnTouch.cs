@@ -21,17 +21,17 @@ public class fallOnTouch : MonoBehaviour
     {
         if (this.falling == true)
         {
-            float fallenY = this.transform.position.y - ((float) 0.2f);
+            float fallenY = this.transform.position.y - 0.2f;
             Vector3 fallPosition = this.transform.position;
             fallPosition.y = fallenY;
             this.transform.position = fallPosition;
-            float tiltedX = this.transform.rotation.x + ((float) 0.001f);
+            float tiltedX = this.transform.rotation.x + 0.001f;
             Quaternion fallRotation = this.transform.rotation;
             fallRotation.x = tiltedX;
             this.transform.rotation = fallRotation;
-            if (!(this.otherMusic.volume <= ((float) 0.1f)))
+            if (!(this.otherMusic.volume <= 0.1f))
             {
-                this.otherMusic.volume = this.otherMusic.volume - ((float) 0.1f);
+                this.otherMusic.volume = this.otherMusic.volume - 0.1f;
             }
         }
     }
@@ -51,12 +51,12 @@ public class fallOnTouch : MonoBehaviour
         {
             this.otherMusic = (AudioSource) this.musicMaker.GetComponent(typeof(AudioSource));
             this.falling = true;
-            UnityEngine.Object.Instantiate(this.fadeOut, new Vector3(((float) 0.5f), ((float) 0.5f), ((float) 5)), Quaternion.Euler(((float) 0F), ((float) 0F), ((float) 0F)));
+            UnityEngine.Object.Instantiate(this.fadeOut, new Vector3(0.5f, 0.5f, 5), Quaternion.Euler(0F, 0F, 0F));
             this.audio.PlayOneShot(this.rumble);
-            yield return new WaitForSeconds(((float) 1));
-            this.nextLevel = Application.loadedLevel+(1);
-            PlayerPrefs.SetFloat("enemyPercent", ((float) 0));
-            PlayerPrefs.SetFloat("containerPercent", ((float) 0));
+            yield return new WaitForSeconds(1);
+            this.nextLevel = Application.loadedLevel+1;
+            PlayerPrefs.SetFloat("enemyPercent", 0);
+            PlayerPrefs.SetFloat("containerPercent", 0);
             PlayerPrefs.SetInt("currentLevel", this.nextLevel);
             fallOnTouch.blockTriggered = false;
             Application.LoadLevel("Loader");

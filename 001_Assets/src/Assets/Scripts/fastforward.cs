@@ -41,13 +41,13 @@ public class fastforward : MonoBehaviour
     public virtual void FFW()
     {
         this.guiTexture.texture = this.downButton;
-        Time.timeScale = ((float) 10);
+        Time.timeScale = 10;
     }
     
     public virtual void StopFFW()
     {
         this.guiTexture.texture = this.upButton;
-        Time.timeScale = ((float) 1);
+        Time.timeScale = 1;
     }
     
     public virtual void Main()

@@ -19,10 +19,10 @@ public class seeDarkKrog : MonoBehaviour
     
     public virtual void Start()
     {
-        this.raiseTarget = this.transform.position+new Vector3(((float) 0F), ((float) 5F), ((float) 0F));
+        this.raiseTarget = this.transform.position+new Vector3(0F, 5F, 0F);
         this.theCamera = GameObject.FindGameObjectWithTag("MainCamera");
         GameObject player = GameObject.FindGameObjectWithTag("Player");
-        this.krog = (ClickToMove) player.GetComponent<ClickToMove>();
+        this.krog = player.GetComponent<ClickToMove>();
     }
     
     public virtual void Update()
@@ -48,12 +48,12 @@ public class seeDarkKrog : MonoBehaviour
     {
         this.showHim = true;
         this.audio.PlayOneShot(this.bossMusic);
-        this.dk = (GameObject) UnityEngine.Object.Instantiate(this.darkKrog, new Vector3(((float) 40.7f), ((float) 1), ((float) -46.97f)), Quaternion.Euler(((float) 0F), ((float) 90F), ((float) 0F)));
+        this.dk = (GameObject) UnityEngine.Object.Instantiate(this.darkKrog, new Vector3(40.7f, 1, -46.97f), Quaternion.Euler(0F, 90F, 0F));
         this.theCamera.SendMessage("ChangeTarget", this.dk.transform);
-        yield return new WaitForSeconds(((float) 1));
+        yield return new WaitForSeconds(1);
         this.theCamera.SendMessage("ChangeTarget", this.krog.gameObject.transform);
         this.showHim = false;
-        yield return new WaitForSeconds(((float) 1));
+        yield return new WaitForSeconds(1);
         UnityEngine.Object.Destroy(this.dk);
         this.krog.krogBusy = false;
         Vector3 hiddenPosition = this.transform.position;

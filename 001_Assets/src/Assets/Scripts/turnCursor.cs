@@ -12,12 +12,12 @@ public class turnCursor : MonoBehaviour
     public virtual IEnumerator Start()
     {
         this.cursor = GameObject.Find("Cursor");
-        this.cursorScript = (cursorBehavior) this.cursor.GetComponent<cursorBehavior>();
+        this.cursorScript = this.cursor.GetComponent<cursorBehavior>();
         this.cursor.animation.Play("turnaround2");
-        yield return new WaitForSeconds(((float) 1));
+        yield return new WaitForSeconds(1);
         this.cursorScript.cursorState = "casting";
         this.cursorScript.bothered = 1;
-        yield return new WaitForSeconds(((float) 1));
+        yield return new WaitForSeconds(1);
         this.cursorScript.StartCoroutine(this.cursorScript.clearPath());
     }
     
