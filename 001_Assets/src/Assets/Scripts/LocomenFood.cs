@@ -25,12 +25,10 @@ public class LocomenFood : MonoBehaviour {
 	
 	// Use this for initialization
 	public virtual void Start () {
-		GameObject guideArrowObject = null;
-		guideArrowObject = GameObject.Find ("guideArrow");
+		GameObject guideArrowObject = GameObject.Find ("guideArrow");
 		guideArrow = guideArrowObject.GetComponent("Tutorial_Arrows") as Tutorial_Arrows;
 		
-		GameObject levelChecker = null;
-		levelChecker = GameObject.Find("Level00_CastleGarden");
+		GameObject levelChecker = GameObject.Find("Level00_CastleGarden");
 		lev = levelChecker.GetComponent(typeof(level00vars)) as level00vars;
 		
 		 target = GameObject.FindGameObjectWithTag("Player");
@@ -117,11 +115,8 @@ public class LocomenFood : MonoBehaviour {
 			audio.PlayOneShot (GetHit);
 		}
 		if (lev.locoInMouth == false) {
-			GameObject deadLoco = null;
-			GameObject krogJaw = null;
-			
-			krogJaw = GameObject.Find("j_jaw_mid");
-			deadLoco = (GameObject) Instantiate (mouthLoco);
+			GameObject krogJaw = GameObject.Find("j_jaw_mid");
+			GameObject deadLoco = (GameObject) Instantiate (mouthLoco);
 			
 			deadLoco.transform.parent = krogJaw.transform;
 			deadLoco.transform.localPosition = new Vector3(-.18375f, .607f, -.248f);

@@ -10,12 +10,10 @@ public class LocomenInMouth : MonoBehaviour {
 	
 	// Use this for initialization
 	public virtual void Start () {
-		GameObject guideArrowObjectS = null;
-		guideArrowObjectS = GameObject.Find ("guideArrow");
+		GameObject guideArrowObjectS = GameObject.Find ("guideArrow");
 		guideArrowS = guideArrowObjectS.GetComponent("Tutorial_Arrows") as Tutorial_Arrows;
 		
-		GameObject levelChecker = null;
-		levelChecker = GameObject.Find("Level00_CastleGarden");
+		GameObject levelChecker = GameObject.Find("Level00_CastleGarden");
 		lev = levelChecker.GetComponent(typeof(level00vars)) as level00vars;
 		lev.locoInMouth = true;
 	}

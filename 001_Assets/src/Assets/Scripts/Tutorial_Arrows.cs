@@ -25,8 +25,7 @@ public class Tutorial_Arrows : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void LateUpdate () {
 		
-		GameObject player = null;
-		player = GameObject.FindGameObjectWithTag("Player");
+		GameObject player = GameObject.FindGameObjectWithTag("Player");
 		
 		if (fading == "out") {
 			if (this.renderer.material.color.a > 0) {

@@ -7,8 +7,7 @@ public class updateState : MonoBehaviour {
 
 	// Use this for initialization
 	public virtual void Start () {
-		GameObject gameControllerObject = null;
-		gameControllerObject = GameObject.FindGameObjectWithTag ("GameController");
+		GameObject gameControllerObject = GameObject.FindGameObjectWithTag ("GameController");
 		if (gameControllerObject.GetComponent(typeof(dialogTracker))) {
 			dialogTrack = gameControllerObject.GetComponent(typeof(dialogTracker)) as dialogTracker;
 			dialogTrack.grandState += 1;
