@@ -20,9 +20,8 @@ public class tomorFinish : MonoBehaviour {
 	
 	// Use this for initialization
 	public virtual IEnumerator Start () {
-		CursorController cursorController =  null;
-		GameObject target = GameObject.Find("Camera");
-		cam = target.GetComponent(typeof(SmoothFollowWhaleDog)) as SmoothFollowWhaleDog;
+		GameObject cameraObject = GameObject.Find("Camera");
+		cam = cameraObject.GetComponent(typeof(SmoothFollowWhaleDog)) as SmoothFollowWhaleDog;
 		krogPawn = GameObject.Find("krogPawn");
 		darkPawn = GameObject.Find("darkPawn");
 		
