@@ -5,9 +5,7 @@ public class cursorComplain : MonoBehaviour {
 
     public virtual void Start()
 	{
-		var num = default(int);
-		num = Random.Range(0,complaint.Length);
-		Instantiate(complaint[num]);
+		Instantiate(complaint[Random.Range(0,complaint.Length)]);
 		Destroy(gameObject);
 	}
 

@@ -38,7 +38,6 @@ public class EarthQuaker : MonoBehaviour
 	public virtual IEnumerator shakeCam()
 	{
 		float shakeAmount;
-		shakeAmount = default(float);
 		Instantiate(quakeFX, new Vector3(target.transform.position.x, target.transform.position.y + 50, target.transform.position.z), Quaternion.Euler(0, 0, 0));
 		audio.PlayOneShot(rumble);
 		float startDistance = smoothFollow.distance;
