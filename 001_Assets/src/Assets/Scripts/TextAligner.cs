@@ -9,17 +9,17 @@ public class TextAligner : MonoBehaviour {
 		if (percentageY != 0)
 		{
 			var ofsY = Screen.height * (percentageY*0.01f);
-			var po = guiText.pixelOffset;
-		    po.y = ofsY;
-		    guiText.pixelOffset = po;
+			var pixelOffset = guiText.pixelOffset;
+		    pixelOffset.y = ofsY;
+		    guiText.pixelOffset = pixelOffset;
 		}
 		
 		if (percentageX != 0)
 		{
 			var ofsX = Screen.width * (percentageX*0.01f);
-			var po2 = guiText.pixelOffset;
-		    po2.x = ofsX;
-		    guiText.pixelOffset = po2;
+			var pixelOffset = guiText.pixelOffset;
+		    pixelOffset.x = ofsX;
+		    guiText.pixelOffset = pixelOffset;
 		}
 	}
 }
