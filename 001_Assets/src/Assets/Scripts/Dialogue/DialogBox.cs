@@ -25,26 +25,21 @@ public class DialogBox : MonoBehaviour
 	{
 		textWindow = GameObject.Find("DialogWindow").guiText;
 		yTarget = Screen.height / 5;
-		int x = Screen.width / 2 * -1;
-		Rect y = guiTexture.pixelInset;
-		y.x = x;
-		guiTexture.pixelInset = y;
-		x = Screen.width;
-		y = guiTexture.pixelInset;
-		y.width = x;
-		guiTexture.pixelInset = y;
-		x = Screen.height / 6;
-		y = guiTexture.pixelInset;
-		y.y = x;
-		guiTexture.pixelInset = y;
-		float f = Screen.height * 0.5f;
-		y = guiTexture.pixelInset;
-		y.height = f;
-		guiTexture.pixelInset = y;
-		float t = Screen.height / 2.5f;
-		Vector2 v = textWindow.pixelOffset;
-		v.y = t;
-		textWindow.pixelOffset = v;
+		Rect inset = guiTexture.pixelInset;
+		inset.x = Screen.width / 2 * -1;
+		guiTexture.pixelInset = inset;
+		inset = guiTexture.pixelInset;
+		inset.width = Screen.width;
+		guiTexture.pixelInset = inset;
+		inset = guiTexture.pixelInset;
+		inset.y = Screen.height / 6;
+		guiTexture.pixelInset = inset;
+		inset = guiTexture.pixelInset;
+		inset.height = Screen.height * 0.5f;
+		guiTexture.pixelInset = inset;
+		Vector2 offset = textWindow.pixelOffset;
+		offset.y = Screen.height / 2.5f;
+		textWindow.pixelOffset = offset;
 	}
 
 	public virtual void Update()
