@@ -42,23 +42,21 @@ public class DialogFeeder : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool loaded = true;
-		if (activated == loaded && Time.time > timeTracker + talkTime && dialogCount < dialogText.Length)
+		if (activated == true && Time.time > timeTracker + talkTime && dialogCount < dialogText.Length)
 		{
 			dialogWindow.text = dialogText[dialogCount];
 			dialogCount++;
 			krog.listening = true;
 			timeTracker = Time.time;
 		}
-		if (activated == loaded && dialogCount >= dialogText.Length && Time.time > timeTracker + talkTime)
+		if (activated == true && dialogCount >= dialogText.Length && Time.time > timeTracker + talkTime)
 		{
-			DialogFeeder d = null;
-			d = (DialogFeeder)GetComponent(typeof(DialogFeeder));
+			DialogFeeder feeder = (DialogFeeder)GetComponent(typeof(DialogFeeder));
 			dialogWindow.text = string.Empty;
 			spent = true;
 			krog.listening = false;
 			Destroy(textBox);
-			Destroy(d);
+			Destroy(feeder);
 		}
 	}
 
