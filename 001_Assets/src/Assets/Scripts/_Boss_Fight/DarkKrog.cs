@@ -76,16 +76,14 @@ public class DarkKrog : MonoBehaviour
 			}
 			if (DistanceFromPlayer < 60 && state != "recharge")
 			{
-				float y = Mathf.Lerp(transform.position.y, naturalY + 5, Time.deltaTime * 5);
 				Vector3 temp = transform.position;
-				temp.y = y;
+				temp.y = Mathf.Lerp(transform.position.y, naturalY + 5, Time.deltaTime * 5);
 				transform.position = temp;
 			}
 			if (DistanceFromPlayer > 60)
 			{
-				float y = Mathf.Lerp(transform.position.y, naturalY + 5, Time.deltaTime * 6);
 				Vector3 temp = transform.position;
-				temp.y = y;
+				temp.y = Mathf.Lerp(transform.position.y, naturalY + 5, Time.deltaTime * 6);
 				transform.position = temp;
 			}
 		}
@@ -93,7 +91,6 @@ public class DarkKrog : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool loaded = true;
 		if (Time.time > timer)
 		{
 			if (animation.IsPlaying("walk"))
@@ -102,9 +99,8 @@ public class DarkKrog : MonoBehaviour
 			}
 			if (state == "recharge")
 			{
-				float y = Mathf.Lerp(transform.position.y, player.transform.position.y, Time.deltaTime * 4);
 				Vector3 temp = transform.position;
-				temp.y = y;
+				temp.y = Mathf.Lerp(transform.position.y, player.transform.position.y, Time.deltaTime * 4);
 				transform.position = temp;
 				if (!animation.IsPlaying("recharge"))
 					animation.Play("recharge");
@@ -113,7 +109,7 @@ public class DarkKrog : MonoBehaviour
 
 				//if player hits darkkrog
 				DistanceFromPlayer = (int)((player.transform.position - transform.position).sqrMagnitude);
-				if (DistanceFromPlayer < 30 && ClickToMove.Dashing == loaded)
+				if (DistanceFromPlayer < 30 && ClickToMove.Dashing == true)
 				{
 					state = "hit";
 					StartCoroutine(Hit());
@@ -124,7 +120,7 @@ public class DarkKrog : MonoBehaviour
 				if (targetScript != null)
 					targetScript.lethal = false;
 			}
-			if (lineRenderer.renderer.enabled == loaded)
+			if (lineRenderer.renderer.enabled == true)
 			{
 				lineRenderer.SetPosition(0, zapSource.transform.position);
 				lineRenderer.SetPosition(1, targetingSphere.transform.position);
@@ -205,14 +201,12 @@ public class DarkKrog : MonoBehaviour
 	{
 		targetDir = player.transform.position + new Vector3(0,amt,0) - transform.position;
 		transform.rotation = Quaternion.LookRotation(targetDir);
-		int x = 0;
-		Quaternion y = transform.rotation;
-		y.x = x;
-		transform.rotation = y;
-		x = 0;
-		y = transform.rotation;
-		y.z = x;
-		transform.rotation = y;
+		Quaternion rotation = transform.rotation;
+		rotation.x = 0;
+		transform.rotation = rotation;
+		rotation = transform.rotation;
+		rotation.z = 0;
+		transform.rotation = rotation;
 	}
 
 	public virtual IEnumerator Recharge()

@@ -67,17 +67,14 @@ public class DarkKrogHead : MonoBehaviour
 			}
 		}
 		//zero x and z rotation so we don't roll
-		int x = 0;
-		Quaternion y = transform.rotation;
-		y.x = x;
-		transform.rotation = y;
-		x = 0;
-		y = transform.rotation;
-		y.z = x;
-		transform.rotation = y;
-		x = 22;
+		Quaternion rotation = transform.rotation;
+		rotation.x = 0;
+		transform.rotation = rotation;
+		rotation = transform.rotation;
+		rotation.z = 0;
+		transform.rotation = rotation;
 		Vector3 temp = transform.position;
-		temp.y = x;
+		temp.y = 22;
 		transform.position = temp;
 	}
 
