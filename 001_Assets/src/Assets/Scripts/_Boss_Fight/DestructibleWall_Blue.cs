@@ -36,8 +36,7 @@ public class DestructibleWall_Blue : MonoBehaviour
 
 	public virtual IEnumerator Smashed()
 	{
-		bool loaded = true;
-		if (ClickToMove.Dashing == loaded)
+		if (ClickToMove.Dashing == true)
 		{
 			krog.Stunned = true;
 			ClickToMove.Dashing = false;
