@@ -20,7 +20,7 @@ public class BlockmanDefeatDialog : MonoBehaviour
     {
         this.blockmanBasic = (BlockmanBasic) this.blockTarget.GetComponent(typeof(BlockmanBasic));
         GameObject player = GameObject.FindGameObjectWithTag("Player");
-        this.krog = (ClickToMove) player.GetComponent<ClickToMove>();
+        this.krog = player.GetComponent<ClickToMove>();
         this.timeTracker = Time.time;
         this.dialogWindow = GameObject.Find("DialogWindow");
         this.dialogBox = (DialogBox) GameObject.Find("DialogBoxObj").GetComponent(typeof(DialogBox));

@@ -20,7 +20,7 @@ public class CursorDialog : MonoBehaviour
         this.cursorActor = (CursorFollow) this.cursorTarget.GetComponent(typeof(CursorFollow));
         this.dialogCount = 0;
         GameObject player = GameObject.FindGameObjectWithTag("Player");
-        this.krog = (ClickToMove) player.GetComponent<ClickToMove>();
+        this.krog = player.GetComponent<ClickToMove>();
         this.timeTracker = Time.time;
         this.dialogWindow = GameObject.Find("DialogWindow").guiText;
     }
@@ -31,7 +31,7 @@ public class CursorDialog : MonoBehaviour
         {
             this.krog.listening = true;
             this.timeTracker = Time.time;
-            this.dialogWindow.text = this.dialogText[((int) 0)];
+            this.dialogWindow.text = this.dialogText[0];
             this.dialogCount = this.dialogCount+1;
             this.activated = true;
         }

@@ -18,7 +18,7 @@ public class DialogTrigger : MonoBehaviour
     public virtual void Start()
     {
         this.target = GameObject.FindWithTag("Player");
-        this.krog = (ClickToMove) this.target.GetComponent<ClickToMove>();
+        this.krog = this.target.GetComponent<ClickToMove>();
         this.timeTracker = Time.time;
         this.dialogWindow = GameObject.Find("DialogWindow");
         this.dialogBox = (DialogBox) GameObject.Find("DialogBoxObj").GetComponent(typeof(DialogBox));
