@@ -33,26 +33,23 @@ public class BlockmanBasic : MonoBehaviour
 
 	public virtual void OnCollisionEnter(Collision collision)
 	{
-		bool dashing = true;
-		if (collision.gameObject.tag == "Player" && ClickToMove.Dashing == dashing)
+		if (collision.gameObject.tag == "Player" && ClickToMove.Dashing == true)
 			StartCoroutine(WasAttacked());
 	}
 
 	public virtual void OnCollisionStay(Collision collision)
 	{
-		bool dashing = true;
-		if (collision.gameObject.tag == "Player" && ClickToMove.Dashing == dashing)
+		if (collision.gameObject.tag == "Player" && ClickToMove.Dashing == true)
 			StartCoroutine(WasAttacked());
 	}
 
 	public virtual void Update()
 	{
-		bool dashing = true;
 		if (!(krog.Health <= 0))
 		{
-			if (MissileAttacking == dashing && !(Stunned))
+			if (MissileAttacking == true && !(Stunned))
 				StartCoroutine(AttackPlayerMissile());
-			if (!(MissileAttacking) && Passive == dashing && !(animation.IsPlaying("idle")))
+			if (!(MissileAttacking) && Passive == true && !(animation.IsPlaying("idle")))
 				animation.Play("idle");
 		}
 	}
@@ -85,10 +82,9 @@ public class BlockmanBasic : MonoBehaviour
 		targetDir = target.transform.position - transform.position;
 		transform.rotation = Quaternion.LookRotation(targetDir);
 		DistanceFromPlayer = (int)(target.transform.position - transform.position).sqrMagnitude;
-		int num = 0;
-		Vector3 val = transform.eulerAngles;
-		val.x = num;
-		transform.eulerAngles = val;
+		Vector3 angles = transform.eulerAngles;
+		angles.x = 0;
+		transform.eulerAngles = angles;
 		if (DistanceFromPlayer < MissileRange)
 			MissileAttacking = true;
 		if (DistanceFromPlayer > MissileRange)
@@ -102,7 +98,6 @@ public class BlockmanBasic : MonoBehaviour
 
 	public virtual IEnumerator AttackPlayerMissile()
 	{
-		bool dashing = true;
 		int shootForce = 8000;
 		targetDir = target.transform.position - transform.position;
 		transform.rotation = Quaternion.LookRotation(targetDir);
@@ -112,13 +107,12 @@ public class BlockmanBasic : MonoBehaviour
 			animation.CrossFade("attackranged");
 			audio.PlayOneShot(missileSound);
 		}
-		if (!(animation["attackranged"].time <= 1) && CanAttack == dashing)
+		if (!(animation["attackranged"].time <= 1) && CanAttack == true)
 		{
-			if (CanAttack == dashing)
+			if (CanAttack == true)
 			{
 				CanAttack = false;
-				Transform clone = null;
-				clone = (Transform)Instantiate(projectile, transform.position + transform.forward * 2 + transform.up, transform.rotation);
+				Transform clone = (Transform)Instantiate(projectile, transform.position + transform.forward * 2 + transform.up, transform.rotation);
 				clone.rigidbody.AddForce(transform.forward * shootForce);
 				clone.rigidbody.AddForce(transform.up * (shootForce * 0.8f));
 			}

@@ -20,8 +20,7 @@ public class BlockmanProjectile : MonoBehaviour
 	{
 		if (collision.gameObject.tag == "Player")
 		{
-			ClickToMove Krog = null;
-			Krog = (ClickToMove)collision.gameObject.GetComponent(typeof(ClickToMove));
+			ClickToMove Krog = (ClickToMove)collision.gameObject.GetComponent(typeof(ClickToMove));
 			Krog.StartCoroutine(Krog.GettingHit());
 			Krog.Health -= 1;
 			if (!(transform.localScale.x <= 2))

@@ -28,15 +28,13 @@ public class BlockmanTurret : MonoBehaviour
 
 	public virtual IEnumerator OnTriggerStay(Collider who)
 	{
-		bool dashing = true;
 		if (who.gameObject.tag == "Player")
 		{
 			int shootForce = Random.Range(minVelo, maxVelo);
 			targetDir = target.transform.position - transform.position;
-			float num = Quaternion.LookRotation(targetDir).eulerAngles.y;
-			Vector3 val = transform.eulerAngles;
-			val.y = num;
-			transform.eulerAngles = val;
+			Vector3 angles = transform.eulerAngles;
+			angles.y = Quaternion.LookRotation(targetDir).eulerAngles.y;
+			transform.eulerAngles = angles;
 			if (!(animation.IsPlaying("attackranged")))
 			{
 				audio.Stop();
@@ -46,11 +44,10 @@ public class BlockmanTurret : MonoBehaviour
 			if (!(animation["attackranged"].time <= 1) && !reloading)
 			{
 				reloading = true;
-				if (CanAttack == dashing)
+				if (CanAttack == true)
 				{
 					CanAttack = false;
-					Transform clone = null;
-					clone = (Transform)Instantiate(projectile, transform.position + transform.forward * 2 + transform.up, transform.rotation);
+					Transform clone = (Transform)Instantiate(projectile, transform.position + transform.forward * 2 + transform.up, transform.rotation);
 					clone.rigidbody.AddForce(transform.forward * shootForce);
 					clone.rigidbody.AddForce(transform.up * shootForce);
 				}
