@@ -41,9 +41,8 @@ public class Censor : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool flag = true;
 		randomMote = (GameObject)Resources.Load("Motes/Mote", typeof(GameObject));
-		if (delay == flag)
+		if (delay == true)
 		{
 			state = "recharge";
 			StartCoroutine(Recharge());
@@ -90,40 +89,36 @@ public class Censor : MonoBehaviour
 			}
 			if (DistanceFromPlayer < 60 && state != "recharge")
 			{
-				float num = Mathf.Lerp(transform.position.y, naturalY + 5, Time.deltaTime * 5);
-				Vector3 val = transform.position;
-				val.y = num;
-				transform.position = val;
+				Vector3 position = transform.position;
+				position.y = Mathf.Lerp(transform.position.y, naturalY + 5, Time.deltaTime * 5);
+				transform.position = position;
 			}
 			if (DistanceFromPlayer > 60)
 			{
-				float num3 = Mathf.Lerp(transform.position.y, naturalY + 5, Time.deltaTime * 6);
-				Vector3 val3 = transform.position;
-				val3.y = num3;
-				transform.position = val3;
+				Vector3 position = transform.position;
+				position.y = Mathf.Lerp(transform.position.y, naturalY + 5, Time.deltaTime * 6);
+				transform.position = position;
 			}
 		}
 	}
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (!(Time.time <= timer) && !(Health <= 0))
 		{
 			if (animation.IsPlaying("walk"))
 				LookAtPlayer(7);
 			if (state == "recharge")
 			{
-				float num = Mathf.Lerp(transform.position.y, player.transform.position.y, Time.deltaTime * 4);
-				Vector3 val = transform.position;
-				val.y = num;
-				transform.position = val;
+				Vector3 position = transform.position;
+				position.y = Mathf.Lerp(transform.position.y, player.transform.position.y, Time.deltaTime * 4);
+				transform.position = position;
 				if (!(animation.IsPlaying("recharge")))
 					animation.Play("recharge");
 				if (!(Time.time < chargeCount))
 					state = "pursue";
 				DistanceFromPlayer = (int)(player.transform.position - transform.position).sqrMagnitude;
-				if (DistanceFromPlayer < 30 && ClickToMove.Dashing == flag)
+				if (DistanceFromPlayer < 30 && ClickToMove.Dashing == true)
 				{
 					state = "hit";
 					StartCoroutine(Hit());
@@ -131,7 +126,7 @@ public class Censor : MonoBehaviour
 			}
 			if (!(animation.IsPlaying("attack")) && targetScript != null)
 				targetScript.lethal = false;
-			if (lineRenderer.renderer.enabled == flag)
+			if (lineRenderer.renderer.enabled == true)
 			{
 				lineRenderer.SetPosition(0, zapSource.transform.position);
 				lineRenderer.SetPosition(1, targetingSphere.transform.position);
@@ -218,14 +213,12 @@ public class Censor : MonoBehaviour
 	{
 		targetDir = player.transform.position + new Vector3(0f, amt, 0f) - transform.position;
 		transform.rotation = Quaternion.LookRotation(targetDir);
-		int num = 0;
-		Quaternion val = transform.rotation;
-		val.x = num;
-		transform.rotation = val;
-		num = 0;
-		Quaternion val3 = transform.rotation;
-		val3.z = num;
-		transform.rotation = val3;
+		Quaternion rotation = transform.rotation;
+		rotation.x = 0;
+		transform.rotation = rotation;
+		rotation = transform.rotation;
+		rotation.z = 0;
+		transform.rotation = rotation;
 	}
 
 	public virtual IEnumerator Recharge()

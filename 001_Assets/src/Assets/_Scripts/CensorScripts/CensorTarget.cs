@@ -20,8 +20,7 @@ public class CensorTarget : MonoBehaviour
 
 	public virtual void OnTriggerStay(Collider other)
 	{
-		bool flag = true;
-		if (other.gameObject.tag == "Player" && lethal == flag)
+		if (other.gameObject.tag == "Player" && lethal == true)
 		{
 			krog.StartCoroutine(krog.GettingHit());
 			krog.Health -= 1;
@@ -32,8 +31,7 @@ public class CensorTarget : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		bool flag = true;
-		if (other.gameObject.tag == "Player" && lethal == flag)
+		if (other.gameObject.tag == "Player" && lethal == true)
 		{
 			krog.StartCoroutine(krog.GettingHit());
 			krog.Health -= 1;
