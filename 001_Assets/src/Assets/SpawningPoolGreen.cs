@@ -11,8 +11,7 @@ public class SpawningPoolGreen : MonoBehaviour {
 	}
 	
 	public void Update () {
-		var go = true;
-		if ((activeSpawning == go)) {
+		if ((activeSpawning == true)) {
 			if (((Time.time - hatchTime) > 9)) {
 				Instantiate(hatchPlant, new Vector3(Random.Range((transform.position.x - 8), (transform.position.x + 5)), transform.position.y, Random.Range((transform.position.z - 8), (transform.position.z + 5))), transform.rotation);
 				hatchTime = (int)Time.time;

@@ -23,11 +23,9 @@ public class TapOnMe : MonoBehaviour {
 	}
 	
 	public void KrogAction () {
-		var go = true;
-		if ((inPool == go)) {
-			var myScript = null as ClickToMove;
+		if ((inPool == true)) {
 			var myObj = GameObject.FindWithTag("Player");
-			myScript = (myObj.GetComponent(typeof(ClickToMove)) as ClickToMove);
+			var myScript = (myObj.GetComponent(typeof(ClickToMove)) as ClickToMove);
 			if (!(myScript.krogBusy)) {
 				myScript.DrinkPool();
 			}

@@ -13,9 +13,7 @@ void Start () {
 
 void Update () {
 
-	bool trueBoolean = true;
-	
-	if(!animation.IsPlaying("nap") || alreadyAsleep == trueBoolean){
+	if(!animation.IsPlaying("nap") || alreadyAsleep == true){
 	
 		if(KrogMesh.renderer.sharedMaterial != KrogGray2)
         	KrogMesh.renderer.sharedMaterial = KrogGray2;
