@@ -18,9 +18,8 @@ public class credits : MonoBehaviour
 
     public virtual IEnumerator Start()
     {
-        int a;
         Color color = candela.material.color;
-        color.a = a = 1;
+        color.a = 1;
         candela.material.color = color;
         guiText.text = "Example Studio & Sample Games presents Krog";
         yield return new WaitForSeconds((float) System.Convert.ToDouble(delay*2));
@@ -58,47 +57,39 @@ public class credits : MonoBehaviour
 
     public virtual IEnumerator FadeOut()
     {
-        float a;
         Color color = candela.material.color;
-        color.a = a = 0.800000f;
+        color.a = 0.800000f;
         candela.material.color = color;
         yield return new WaitForSeconds(0.100000f);
-        float b;
         Color color2 = candela.material.color;
-        color2.a = b = 0.500000f;
+        color2.a = 0.500000f;
         candela.material.color = color2;
         yield return new WaitForSeconds(0.100000f);
-        float b2;
         Color color3 = candela.material.color;
-        color3.a = b2 = 0.400000f;
+        color3.a = 0.400000f;
         candela.material.color = color3;
         yield return new WaitForSeconds(0.100000f);
-        int b3;
         Color color4 = candela.material.color;
-        color4.a = b3 = 0;
+        color4.a = 0;
         candela.material.color = color4;
     }
 
     public virtual IEnumerator FadeIn()
     {
-        float a;
         Color color = candela.material.color;
-        color.a = a = 0.200000f;
+        color.a = 0.200000f;
         candela.material.color = color;
         yield return new WaitForSeconds(0.100000f);
-        float b;
         Color color2 = candela.material.color;
-        color2.a = b = 0.500000f;
+        color2.a = 0.500000f;
         candela.material.color = color2;
         yield return new WaitForSeconds(0.100000f);
-        float b2;
         Color color3 = candela.material.color;
-        color3.a = b2 = 0.800000f;
+        color3.a = 0.800000f;
         candela.material.color = color3;
         yield return new WaitForSeconds(0.100000f);
-        int b3;
         Color color4 = candela.material.color;
-        color4.a = b3 = 1;
+        color4.a = 1;
         candela.material.color = color4;
     }
 

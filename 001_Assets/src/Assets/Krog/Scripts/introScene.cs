@@ -32,8 +32,7 @@ public class introScene : MonoBehaviour
     {
         if (Input.GetKey(KeyCode.Mouse0) && !(Time.time <= timeOut) && progress <= 7)
         {
-            float a;
-            timeOut = a = Time.time + 2;
+            timeOut = Time.time + 2;
             played = false;
             StartCoroutine(MoveOn());
             progress++;
@@ -44,8 +43,7 @@ public class introScene : MonoBehaviour
         }
         if (!(Time.time <= timeForward))
         {
-            float a2;
-            timeForward = a2 = 9999;
+            timeForward = 9999;
             played = false;
             StartCoroutine(MoveOn());
             progress++;
@@ -108,8 +106,7 @@ public class introScene : MonoBehaviour
             yield return new WaitForSeconds((float) System.Convert.ToDouble(3));
             StartCoroutine(NextLev());
         }
-        float a;
-        timeForward = a = Time.time + animation[animSeq].length;
+        timeForward = Time.time + animation[animSeq].length;
     }
 
     public virtual void Main()
