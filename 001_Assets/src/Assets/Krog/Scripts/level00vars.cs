@@ -16,15 +16,13 @@ public class level00vars : MonoBehaviour
 
     public virtual void Start()
     {
-        GameObject a = null;
-        a = GameObject.Find("ObjectiveText");
-        objText = (Objectives) a.GetComponent(typeof (Objectives));
+        GameObject objectiveText = GameObject.Find("ObjectiveText");
+        objText = (Objectives) objectiveText.GetComponent(typeof (Objectives));
     }
 
     public virtual void Update()
     {
-        bool a = true;
-        if (locoInMouth == a && objText.progress == 0)
+        if (locoInMouth == true && objText.progress == 0)
         {
             objText.progress = 1;
         }

@@ -16,12 +16,10 @@ public class mrsKrogbehavior : MonoBehaviour
 
     public virtual void Start()
     {
-        GameObject a = null;
-        a = GameObject.Find("ObjectiveText");
-        objText = (Objectives) a.GetComponent(typeof (Objectives));
-        GameObject b = null;
-        b = GameObject.Find("Level00_CastleGarden");
-        lev = (level00vars) b.GetComponent(typeof (level00vars));
+        GameObject objectiveText = GameObject.Find("ObjectiveText");
+        objText = (Objectives) objectiveText.GetComponent(typeof (Objectives));
+        GameObject castleGarden = GameObject.Find("Level00_CastleGarden");
+        lev = (level00vars) castleGarden.GetComponent(typeof (level00vars));
     }
 
     public virtual void Update()

@@ -17,9 +17,8 @@ public class tunnelSpawner : MonoBehaviour
     public virtual void Start()
     {
         renderer.enabled = false;
-        GameObject a = null;
-        a = GameObject.Find("Level00_CastleGarden");
-        lev = (level00vars) a.GetComponent(typeof (level00vars));
+        GameObject castleGarden = GameObject.Find("Level00_CastleGarden");
+        lev = (level00vars) castleGarden.GetComponent(typeof (level00vars));
     }
 
     public virtual void Update()
@@ -33,8 +32,7 @@ public class tunnelSpawner : MonoBehaviour
     {
         if (other.gameObject.tag == "Player")
         {
-            System.Int32 a;
-            spawnTimer = a = Random.Range(1, 6);
+            spawnTimer = Random.Range(1, 6);
             InvokeRepeating("spawnLoco", spawnTimer/2, spawnTimer*2);
         }
     }
