@@ -42,10 +42,9 @@ public class nextLevel : MonoBehaviour
             yield return new WaitForSeconds(0.100000f);
             if (tweakYposition)
             {
-                float a;
-                Vector3 vector = collider.transform.position;
-                vector.y = a = newYposition;
-                collider.transform.position = vector;
+                Vector3 position = collider.transform.position;
+                position.y = newYposition;
+                collider.transform.position = position;
             }
             Application.LoadLevel("Loader");
         }
