@@ -161,9 +161,9 @@ public class ClickToMove : MonoBehaviour
 		
 		//***Apply Stats***
 		if(krogAttackLevel > 0)	krogAttack = 1 + (float)krogAttackLevel*0.5f;
-		if(krogSpeedLevel > 0) krogSpeed = 14 + (int)krogSpeedLevel*2;
-		if(krogHealthLevel > 0) MaxHealth = 6 + (int)krogHealthLevel*2;
-		baseKrogSpeed = 14 + (int)krogSpeedLevel*2;
+		if(krogSpeedLevel > 0) krogSpeed = 14 + krogSpeedLevel*2;
+		if(krogHealthLevel > 0) MaxHealth = 6 + krogHealthLevel*2;
+		baseKrogSpeed = 14 + krogSpeedLevel*2;
 	}
 	
 	public void Update() {
@@ -311,9 +311,8 @@ public class ClickToMove : MonoBehaviour
 		
 	//***ChangeColor***
 	public void ChangeColor(object changeTo){
-		var theRender = new Renderer[0];
 		MonoBehaviour.print(changeTo);
-			theRender = GetComponentsInChildren<Renderer>();
+			var theRender = GetComponentsInChildren<Renderer>();
 			theRender[0].sharedMaterial = KrogColors[(int)changeTo];
 		
 		if(colorShift == null){
@@ -401,13 +400,12 @@ public class ClickToMove : MonoBehaviour
     }
 	//***EatProgress***
 	public IEnumerator Eat(bool size) {
-		bool First = true;
 		krogBusy = true;
 		dontMove = true;
 		rigidbody.velocity = Vector3.zero;
 		rigidbody.angularVelocity = Vector3.zero;
 		if(size == false) animation.Play ("eat");
-		if(size == First) animation.Play ("food");
+		if(size == true) animation.Play ("food");
 		yield return new WaitForSeconds(1);
 		krogBusy = false;
 		dontMove = false;
