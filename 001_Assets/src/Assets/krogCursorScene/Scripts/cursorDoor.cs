@@ -14,7 +14,7 @@ public class cursorDoor : MonoBehaviour
 	// Update is called once per frame
 	public virtual void Update ()
 	{ if (monitor[0] == null) if (monitor[1] == null) if (!open){ open = true; animation.Play ("open"); collider.enabled = false;  
-	if (this.name == "CursorDoorMusicStop"){ GameObject camoP = GameObject.Find ("Camera"); SmoothFollowWhaleDog camScriptP = null; camScriptP = (SmoothFollowWhaleDog)camoP.GetComponent (typeof(SmoothFollowWhaleDog)); camScriptP.audio.Stop ();}
+	if (this.name == "CursorDoorMusicStop"){ GameObject cameraObj = GameObject.Find ("Camera"); SmoothFollowWhaleDog camScript = (SmoothFollowWhaleDog)cameraObj.GetComponent (typeof(SmoothFollowWhaleDog)); camScript.audio.Stop ();}
 	}
 	}
 }
