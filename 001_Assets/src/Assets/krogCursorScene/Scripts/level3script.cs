@@ -42,7 +42,6 @@ public class level3script : MonoBehaviour
 	// Update is called once per frame
 	public virtual void Update ()
 	{
-		bool on = true;
 		if (Input.GetKey (KeyCode.Mouse0))
 			if (Time.time > timeOut)
 				if (progress > 0)
@@ -51,12 +50,12 @@ public class level3script : MonoBehaviour
 						StartCoroutine(MoveOn());
 						progress++;
 					}
-		if (censorIdle == on)
+		if (censorIdle == true)
 			if (!censor1.animation.IsPlaying ("idle")) {
 				censor1.animation.Play ("idle");
 				censor2.animation.Play ("idle");
 			}
-		if (cursorIdle == on)
+		if (cursorIdle == true)
 			if (!cursor.animation.IsPlaying ("idle"))
 				cursor.animation.Play ("idle");
 	}
@@ -83,9 +82,8 @@ public class level3script : MonoBehaviour
 
 	public virtual IEnumerator MoveOn ()
 	{
-		bool on = true;
 		StartCoroutine (DialogEffect ());
-		dialog.texture = script[(int)progress];
+		dialog.texture = script[progress];
 		if (progress == 1) {
 			cursorIdle = false;
 			cam.target = cursor.transform;
@@ -113,11 +111,9 @@ public class level3script : MonoBehaviour
 		if (progress == 8) censor2.animation.Play ("talk2");
 		if (progress == 9) {
 			censorIdle = true;
-			float a = 2.7f;
-			Vector3 v = mazor.transform.position;
-			float y = a;
-			v.y = y;
-			mazor.transform.position = v;
+			Vector3 mazorPosition = mazor.transform.position;
+			mazorPosition.y = 2.7f;
+			mazor.transform.position = mazorPosition;
 			cam.target = censor1.transform;
 			cameraObj.transform.rotation = Quaternion.Euler (0, 52, 0);
 			cam.distance = 35;
@@ -147,7 +143,7 @@ public class level3script : MonoBehaviour
 			mazor.animation.Play ("accuse");
 			yield return new WaitForSeconds (2.0f);
 			Instantiate (fadeOut, new Vector3 (0.5f, 0.5f, 1), Quaternion.Euler (0, 0, 0));
-			if (demoMode == on) {
+			if (demoMode == true) {
 				yield return new WaitForSeconds (1.0f);
 				Instantiate (demoBanner, new Vector3 (0.5f, 0.5f, 50), Quaternion.Euler (0, 0, 0));
 			}
