@@ -26,13 +26,13 @@ public class krogAndcursorScene : MonoBehaviour
 	public virtual void Update ()
 	{ if (speech != null){
 		if (Input.GetMouseButtonDown (0)) { 
-			if ((int)speechDialog.count == 0) { cursor.transform.LookAt (krog.transform.position); Quaternion cursorRotation = cursor.transform.rotation; cursorRotation.x = 0; cursor.transform.rotation = cursorRotation; krog.transform.LookAt (cursor.transform.position); Quaternion krogRotation = krog.transform.rotation; krogRotation.x = 0; krog.transform.rotation = krogRotation;
+			if (speechDialog.count == 0) { cursor.transform.LookAt (krog.transform.position); Quaternion cursorRotation = cursor.transform.rotation; cursorRotation.x = 0; cursor.transform.rotation = cursorRotation; krog.transform.LookAt (cursor.transform.position); Quaternion krogRotation = krog.transform.rotation; krogRotation.x = 0; krog.transform.rotation = krogRotation;
 	}
-	if ((int)speechDialog.count == 1) { cursor.animation.Play ("hit"); if(crate != null){krog.transform.LookAt (crate.transform.position); Quaternion dashRotation = krog.transform.rotation; dashRotation.x = 0; krog.transform.rotation = dashRotation;} StartCoroutine(KrogDash ());
+	if (speechDialog.count == 1) { cursor.animation.Play ("hit"); if(crate != null){krog.transform.LookAt (crate.transform.position); Quaternion dashRotation = krog.transform.rotation; dashRotation.x = 0; krog.transform.rotation = dashRotation;} StartCoroutine(KrogDash ());
 	}
 		
-	if ((int)speechDialog.count == 3) speechDialog.portrait = krogPortrait;
-	if ((int)speechDialog.count == 4) speechDialog.portrait = cursorPortrait;
+	if (speechDialog.count == 3) speechDialog.portrait = krogPortrait;
+	if (speechDialog.count == 4) speechDialog.portrait = cursorPortrait;
 	
 		}
 		}
