@@ -20,8 +20,8 @@ public class objectives2b : MonoBehaviour
 	public virtual void Update ()
 	{ if (Time.time <= 0.6f)return;
 		if (!krog)return;
-		if ((int)krog.drankPools < (int)krog.numberOfPools)guiText.text = "Drain the Loco Pools: " + krog.drankPools + "/" + krog.numberOfPools;
-		if ((int)krog.drankPools >= (int)krog.numberOfPools) {
+		if (krog.drankPools < krog.numberOfPools)guiText.text = "Drain the Loco Pools: " + krog.drankPools + "/" + krog.numberOfPools;
+		if (krog.drankPools >= krog.numberOfPools) {
 		if (timeStart == 0)	timeStart = Time.time; 			
 		if ((timeStart > 0) && (timeSpent < 3)) {			
 		timeSpent = Time.time - timeStart;
@@ -29,7 +29,7 @@ public class objectives2b : MonoBehaviour
 		}
 		if (timeSpent > 3)guiText.text = "Smash the loco structures!";
 		}
-		if ((int)krog.drankPools >= (int)krog.numberOfPools)guiText.text = "Destroy the Loco hive"; 
+		if (krog.drankPools >= krog.numberOfPools)guiText.text = "Destroy the Loco hive"; 
 		if (locusHive) { if (locusHive.transform.localScale.y<0.9f) guiText.text = "Eat the hive bud & Find the exit";}
 	}
 }
