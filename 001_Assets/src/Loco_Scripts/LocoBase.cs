@@ -65,9 +65,8 @@ public class LocoBase: MonoBehaviour
 	
 	void  OnCollisionStay ( Collision who )
 	{
-		bool attack = true;
 		
-		if (who.gameObject.tag == "Player" && ClickToMove.Dashing == attack && state =="nothing") 
+		if (who.gameObject.tag == "Player" && ClickToMove.Dashing == true && state =="nothing") 
 		{
 
 			StartCoroutine(GetAttacked());
@@ -139,10 +138,9 @@ public class LocoBase: MonoBehaviour
 	
 	void  OnTriggerStay ( Collider whoTrigger )
 	{
-			bool wt = true;
 		
 		
-		if (whoTrigger.gameObject.tag == "Player" && activeSpawning == wt) 
+		if (whoTrigger.gameObject.tag == "Player" && activeSpawning == true) 
 		{
 				
 				
@@ -175,12 +173,11 @@ public class LocoBase: MonoBehaviour
 		
 		 hatchSelection = Random.Range(0,hatchObjects.Length);
 			
-					GameObject SoldierLoco =null;
 			
 					
 					
 			
-					SoldierLoco=(GameObject) Instantiate (hatchObjects[hatchSelection], transform.position + transform.forward*2 ,
+					GameObject SoldierLoco=(GameObject) Instantiate (hatchObjects[hatchSelection], transform.position + transform.forward*2 ,
 					
 					Random.rotation );
 			

@@ -12,9 +12,8 @@ public class LocoPlant_Green :MonoBehaviour {
 	void Start () {
 		
 		
-		bool boom = true;
 		
-		if (openAutomatically == boom) StartCoroutine (Bud ());
+		if (openAutomatically == true) StartCoroutine (Bud ());
 	
 	}
 	
