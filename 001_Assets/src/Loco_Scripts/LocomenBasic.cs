@@ -65,9 +65,7 @@ public class LocomenBasic : MonoBehaviour
 	
 	public virtual void  OnTriggerStay ( Collider whoTriggered ){
 		
-		bool me = true;
-		RaycastHit stareIntoMyHeart;
-		stareIntoMyHeart = new RaycastHit();
+		RaycastHit hit = new RaycastHit();
 		
 		if (krog.Health > 0 && locoHealth > 0 && whoTriggered.gameObject.tag == "Player" && state != "attacking"){
 			
@@ -76,7 +74,7 @@ public class LocomenBasic : MonoBehaviour
 			
 			// Ray
 			
-			if (Physics.Raycast(transform.position+transform.up,transform.forward, out stareIntoMyHeart)&& stareIntoMyHeart.transform.tag == "Player") 
+			if (Physics.Raycast(transform.position+transform.up,transform.forward, out hit)&& hit.transform.tag == "Player") 
 					
 					{
 						
@@ -88,7 +86,7 @@ public class LocomenBasic : MonoBehaviour
 						if (playerDistance >meleeRange) state = "pursue";
 						if (playerDistance <meleeRange) 
 						{
-						if (ClickToMove.Dashing ==  me && state != "attacked" && state != "recovering" && state != "dying" ) state = "attacked";
+						if (ClickToMove.Dashing ==  true && state != "attacked" && state != "recovering" && state != "dying" ) state = "attacked";
 				
 						if (!ClickToMove.Dashing == true) if (state == "pursue" ) state = "attack";
 					
@@ -123,7 +121,6 @@ public class LocomenBasic : MonoBehaviour
 		
 		
 		 
-		bool me = true;
 		
 		if (krog.Health > 0){
 		
@@ -165,9 +162,8 @@ public class LocomenBasic : MonoBehaviour
 				
 				// Spawn the meelee particle
 				
-				GameObject AttackParticle =null;
 			
-					AttackParticle=(GameObject) Instantiate (HitParticle, new Vector3(target.transform.position.x,target.transform.position.y+2,target.transform.position.z)  ,					
+					GameObject AttackParticle=(GameObject) Instantiate (HitParticle, new Vector3(target.transform.position.x,target.transform.position.y+2,target.transform.position.z)  ,					
 					target.transform.rotation );
 			
 				
@@ -188,9 +184,8 @@ public class LocomenBasic : MonoBehaviour
 				
 				locoHealth = (int)(locoHealth- krog.krogAttack);
 					
-					GameObject DeathParticle =null;
 			
-					DeathParticle=(GameObject) Instantiate (HitParticle, new Vector3(transform.position.x,transform.position.y+2,transform.position.z)  ,					
+					GameObject DeathParticle=(GameObject) Instantiate (HitParticle, new Vector3(transform.position.x,transform.position.y+2,transform.position.z)  ,					
 					transform.rotation );
 			
 				
@@ -222,9 +217,8 @@ public class LocomenBasic : MonoBehaviour
 					
 					// Spawn the meelee particle
 				
-					GameObject HitsDodgedDown =null;
 			
-					HitsDodgedDown=(GameObject) Instantiate (HitParticle, new Vector3(transform.position.x,transform.position.y+2,transform.position.z)  ,					
+					GameObject HitEffect=(GameObject) Instantiate (HitParticle, new Vector3(transform.position.x,transform.position.y+2,transform.position.z)  ,					
 					transform.rotation );
 			
 					animation.Play ("hit");
@@ -247,7 +241,7 @@ public class LocomenBasic : MonoBehaviour
 							
 				if (!animation.IsPlaying ("idle") && !singer) animation.Play ("idle");
 				
-				if (!animation.IsPlaying ("sing") && singer == me)
+				if (!animation.IsPlaying ("sing") && singer == true)
 				{
 					
 					animation.Play ("sing");
