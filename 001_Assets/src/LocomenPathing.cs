@@ -75,8 +75,7 @@ public class LocomenPathing : MonoBehaviour
 	}
 
 void OnCollisionEnter (Collision collision) {
-		bool pull_me_away_from_this_collider = true;
-		if (collision.gameObject.tag == "Player" && ClickToMove.Dashing == pull_me_away_from_this_collider) {
+		if (collision.gameObject.tag == "Player" && ClickToMove.Dashing == true) {
 
 			StartCoroutine(WasAttacked());
 		
@@ -85,8 +84,7 @@ void OnCollisionEnter (Collision collision) {
 	}
 
 void OnCollisionStay (Collision collision) {
-		bool pull_me_away_from_this_collider = true;
-		if (collision.gameObject.tag == "Player" && ClickToMove.Dashing == pull_me_away_from_this_collider) {
+		if (collision.gameObject.tag == "Player" && ClickToMove.Dashing == true) {
 
 			StartCoroutine(WasAttacked());
 			
@@ -96,7 +94,6 @@ void OnCollisionStay (Collision collision) {
 	
 							 // Use FixedUpdate() instead Update() for kinematic rigidBody
 	virtual public void FixedUpdate() {
-			bool movingParts = true;
 		
 		if (playerTarget != null) {
 			
@@ -113,8 +110,8 @@ void OnCollisionStay (Collision collision) {
 							targetDir = target.transform.position -transform.transform.position;
 								
 							
-							if (Passive == movingParts && !animation.IsPlaying ("sing")){
-							 if 						(Singer == movingParts){animation.Play ("sing");
+							if (Passive == true && !animation.IsPlaying ("sing")){
+							 if 						(Singer == true){animation.Play ("sing");
 								
 								// Sing melody
 	
@@ -122,21 +119,20 @@ void OnCollisionStay (Collision collision) {
 							
 								// Spawn music note particle
 							
-								GameObject SingParticla =null;
 			
-								SingParticla=(GameObject) Instantiate (SingParticle, transform.position ,
+								GameObject SingEffect=(GameObject) Instantiate (SingParticle, transform.position ,
 								transform.rotation );
 										
 										}
 								}
 							
-								if  (Passive == movingParts && !animation.IsPlaying ("idle") && !Singer) animation.Play ("idle");
+								if  (Passive == true && !animation.IsPlaying ("idle") && !Singer) animation.Play ("idle");
 							
 								
 								
 							if (Health > 0) Pursue();
 							
-							if (ClickToMove.Dashing == movingParts && DistanceFromTarget < (MeleeRange- 2) && target.gameObject.tag == "Player") StartCoroutine(WasAttacked());
+							if (ClickToMove.Dashing == true && DistanceFromTarget < (MeleeRange- 2) && target.gameObject.tag == "Player") StartCoroutine(WasAttacked());
 
 
 									
@@ -165,7 +161,6 @@ public virtual void Pursue () {
 	
 	public virtual void MoveToPlayer(){
 		
-			bool counterDirection = true;
 	
 		// Rotation and movement
 		transform.rotation = Quaternion.LookRotation(targetDir);
@@ -200,7 +195,7 @@ public virtual void Pursue () {
 		{	
 			
 			if (!countingDirection) n++;										
-			if (countingDirection == counterDirection)  n--; 															 
+			if (countingDirection == true)  n--; 															 
 			
 			if (n > path.Length-1) {n--; countingDirection = true;}
 			if (n < 0) {n++; countingDirection = false;}
@@ -213,13 +208,12 @@ public virtual void Pursue () {
 	}
 	
 	 public virtual IEnumerator AttackPlayer () {
-		bool passOn = true;
 		if (!Passive) { if (!animation.IsPlaying ("attack")) 
 				animation.CrossFade ("attack");
 				
 				if (animation["attack"].time > 1f ) {
 					
-					if (CanAttack == passOn) {
+					if (CanAttack == true) {
 						
 						
 						// AUDIO
@@ -230,9 +224,8 @@ public virtual void Pursue () {
 					
 					// Spawn the particle
 				
-					GameObject HitEffect =null;
 			
-					HitEffect=(GameObject) Instantiate (HitParticle, new Vector3(target.transform.position.x,target.transform.position.y+2,target.transform.position.z)  ,					
+					GameObject HitEffect=(GameObject) Instantiate (HitParticle, new Vector3(target.transform.position.x,target.transform.position.y+2,target.transform.position.z)  ,					
 					target.transform.rotation );
 			
 					
@@ -258,9 +251,8 @@ public virtual void Pursue () {
 			
 					// Spawn the particle
 				
-					GameObject HitEffect2 =null;
 			
-					HitEffect2=(GameObject) Instantiate (HitParticle, new Vector3(transform.position.x,transform.position.y+2,transform.position.z)  ,					
+					GameObject HitEffect=(GameObject) Instantiate (HitParticle, new Vector3(transform.position.x,transform.position.y+2,transform.position.z)  ,					
 					transform.rotation );
 			
 		
