@@ -38,10 +38,9 @@ public class EatColor : MonoBehaviour
 
 	public virtual void OnCollisionStay(Collision other)
 	{
-		bool val = true;
 		if (other.gameObject.tag == "Player" || other.gameObject.tag == "PlayerMesh")
 		{
-			if (ClickToMove.Dashing == val)
+			if (ClickToMove.Dashing == true)
 			{
 				if (!ate)
 				{
@@ -101,8 +100,7 @@ public class EatColor : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool val = true;
-		if (ateMove == val)
+		if (ateMove == true)
 		{
 			if (movesWhenEaten)
 			{

@@ -23,8 +23,7 @@ public class Edible : MonoBehaviour
 
 	public virtual void OnCollisionStay(Collision other)
 	{
-		bool val = true;
-		if (other.gameObject.tag == "Player" && ClickToMove.Dashing == val)
+		if (other.gameObject.tag == "Player" && ClickToMove.Dashing == true)
 		{
 			StartCoroutine(EatIt());
 		}
@@ -63,8 +62,7 @@ public class Edible : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool val = true;
-		if (ateMove == val)
+		if (ateMove == true)
 		{
 			transform.position = Vector3.Lerp(transform.position, target.transform.position + new Vector3(0, 1, 0), Time.deltaTime * 20);
 		}

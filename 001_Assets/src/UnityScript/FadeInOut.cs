@@ -46,10 +46,9 @@ public class FadeInOut : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool val = true;
 		if (fadeType == "out")
 		{
-			if (go == val)
+			if (go == true)
 			{
 				if (!(guiTexture.color.a >= 1))
 				{
@@ -62,7 +61,7 @@ public class FadeInOut : MonoBehaviour
 		}
 		if (fadeType == "in")
 		{
-			if (go == val)
+			if (go == true)
 			{
 				if (!(guiTexture.color.a <= 0))
 				{
@@ -82,7 +81,7 @@ public class FadeInOut : MonoBehaviour
 					}
 				}
 			}
-			if (go == val)
+			if (go == true)
 			{
 				if (!(guiTexture.color.a > 0))
 				{

@@ -17,8 +17,7 @@ public class FadeWhenBehind : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool val = true;
-		if (isSolid == val)
+		if (isSolid == true)
 		{
 			if (!(renderer.material.color.a >= 0.95f))
 			{

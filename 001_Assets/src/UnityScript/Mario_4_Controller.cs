@@ -39,16 +39,15 @@ public class Mario_4_Controller : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool val = true;
 		if (guiTexture.pixelInset.width != Screen.width * 0.3f)
 		{
 			SetSize();
 		}
-		if (inPool == val)
+		if (inPool == true)
 		{
 			if (!(Time.time <= timeTracker + 0.8f))
 			{
-				if (mouseIsDown == val)
+				if (mouseIsDown == true)
 				{
 					if (!Krog.krogBusy)
 					{
@@ -74,9 +73,9 @@ public class Mario_4_Controller : MonoBehaviour
 			{
 				if (target.animation.IsPlaying("drinkpool"))
 				{
-					if (inPool == val)
+					if (inPool == true)
 					{
-						if (mouseIsDown == val)
+						if (mouseIsDown == true)
 						{
 							StopDrink();
 						}
@@ -89,8 +88,7 @@ public class Mario_4_Controller : MonoBehaviour
 
 	public virtual void OnMouseDown()
 	{
-		bool val = true;
-		if (inPool == val)
+		if (inPool == true)
 		{
 			KrogAction();
 		}
@@ -105,8 +103,7 @@ public class Mario_4_Controller : MonoBehaviour
 
 	public virtual void OnMouseUp()
 	{
-		bool val = true;
-		if (inPool == val)
+		if (inPool == true)
 		{
 			StopDrink();
 		}
@@ -115,13 +112,12 @@ public class Mario_4_Controller : MonoBehaviour
 
 	public virtual void StopDrink()
 	{
-		bool val = true;
-		if (mouseIsDown == val)
+		if (mouseIsDown == true)
 		{
 			timeTracker = 0;
 			mouseIsDown = false;
 		}
-		if (inPool == val)
+		if (inPool == true)
 		{
 			if (target.animation.IsPlaying("drinkpool"))
 			{
@@ -136,10 +132,9 @@ public class Mario_4_Controller : MonoBehaviour
 
 	public virtual void OnMouseExit()
 	{
-		bool val = true;
 		if (target.animation.IsPlaying("drinkpool"))
 		{
-			if (inPool == val)
+			if (inPool == true)
 			{
 				FailToDrink();
 			}
@@ -148,12 +143,11 @@ public class Mario_4_Controller : MonoBehaviour
 
 	public virtual void KrogAction()
 	{
-		bool val = true;
 		target.animation.Play("idle");
 		Krog.dontMove = true;
-		if (mouseIsDown != val)
+		if (mouseIsDown != true)
 		{
-			if (inPool == val)
+			if (inPool == true)
 			{
 				timeTracker = Time.time;
 				mouseIsDown = true;
