@@ -34,8 +34,7 @@ public class EndOfLevel : MonoBehaviour
 		if (other.gameObject.tag == "Player" && !krog.listening)
 		{
 			Destroy(healthBar);
-			GameObject currentActiveDialog = null;
-			currentActiveDialog = GameObject.FindGameObjectWithTag("activeDialog");
+			GameObject currentActiveDialog = GameObject.FindGameObjectWithTag("activeDialog");
 			if (currentActiveDialog != null)
 			{
 				Destroy(currentActiveDialog);
@@ -60,10 +59,10 @@ public class EndOfLevel : MonoBehaviour
 	{
 		if (Application.loadedLevelName == "Random1" || Application.loadedLevelName == "Random2")
 		{
-			string[] a = new string[2];
-			a[0] = "Random1";
-			a[1] = "Random2";
-			levelToLoad = a[Random.Range(0, 2)];
+			string[] randomLevels = new string[2];
+			randomLevels[0] = "Random1";
+			randomLevels[1] = "Random2";
+			levelToLoad = randomLevels[Random.Range(0, 2)];
 		}
 		Application.LoadLevel(levelToLoad);
 	}
