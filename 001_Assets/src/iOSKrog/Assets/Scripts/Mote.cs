@@ -35,15 +35,13 @@ public class Mote : MonoBehaviour
 
     public IEnumerator  OnCollisionStay (Collision other)
     {
-        bool dash = true;
-        if (other.gameObject.tag == "Player" && ClickToMove.Dashing == dash)
+        if (other.gameObject.tag == "Player" && ClickToMove.Dashing == true)
         {
-            GameObject dissipateSource = null;
             gameObject.collider.enabled = false;
             quantity = PlayerPrefs.GetInt("whitemote");
             quantity++;
             PlayerPrefs.SetInt("whitemote", quantity);
-            dissipateSource = Resources.Load("Motes/MoteDissipate") as GameObject;
+            GameObject dissipateSource = Resources.Load("Motes/MoteDissipate") as GameObject;
             dissipateFX = ((GameObject)Instantiate(dissipateSource, gameObject.transform.position, gameObject.transform.rotation));
             dissipateFX.audio.pitch = UnityEngine.Random.Range(0.8f, 1.2f);
             dissipateFX.transform.parent = other.transform;

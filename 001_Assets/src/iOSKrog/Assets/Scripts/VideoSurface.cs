@@ -32,7 +32,6 @@ public class VideoSurface : MonoBehaviour
 
     public void  panTexture ()
     {
-        bool forw = true;
         if (dir == false)
         {
             nudge += 0.1f;
@@ -41,7 +40,7 @@ public class VideoSurface : MonoBehaviour
                 dir = true;
             }
         }
-        if (dir == forw)
+        if (dir == true)
         {
             nudge -= 0.1f;
             if (nudge < 0.1f)
