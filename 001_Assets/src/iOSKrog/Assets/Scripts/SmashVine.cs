@@ -70,14 +70,13 @@ public class SmashVine : MonoBehaviour
 
     public void  OnCollisionStay (Collision other)
     {
-        bool dash = true;
         if (other.gameObject.tag == "Player")
         {
             if (krog == null)
             {
                 krog = other.gameObject;
             }
-            if ((ClickToMove.Dashing == dash && state != "hit"))
+            if ((ClickToMove.Dashing == true && state != "hit"))
             {
                 state = "hit";
                 StartCoroutine(GetHit());
@@ -89,8 +88,8 @@ public class SmashVine : MonoBehaviour
     {
         Health = (int)(Health - ((ClickToMove)krog.GetComponent(typeof(ClickToMove))).krogAttack);
         Instantiate(getHitParticle, krog.transform.position, Quaternion.identity);
-        float a = transform.localScale.y * 0.95f;
-        transform.localScale = new Vector3(transform.localScale.x, a, transform.localScale.z);
+        float scaleY = transform.localScale.y * 0.95f;
+        transform.localScale = new Vector3(transform.localScale.x, scaleY, transform.localScale.z);
         animation.Play("hit");
         yield return new WaitForSeconds(0.5f);
         state = "idle";

@@ -19,20 +19,18 @@ public class VineWall : MonoBehaviour
 
     public void  Update ()
     {
-        bool play = true;
-        if ((collider.enabled == play && !animation.IsPlaying("idle")))
+        if ((collider.enabled == true && !animation.IsPlaying("idle")))
         {
             animation.Play("idle");
         }
     }
 
-    public void  OnCollisionStay (Collision blarg)
+    public void  OnCollisionStay (Collision other)
     {
-        bool dash = true;
-        if (blarg.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
-            krog = (ClickToMove)blarg.gameObject.GetComponent(typeof(ClickToMove));
-            if (ClickToMove.Dashing == dash)
+            krog = (ClickToMove)other.gameObject.GetComponent(typeof(ClickToMove));
+            if (ClickToMove.Dashing == true)
             {
                 StartCoroutine(GetHit());
             }
@@ -44,8 +42,8 @@ public class VineWall : MonoBehaviour
         ClickToMove.Dashing = false;
         krog.dontMove = true;
         Health--;
-        float a = transform.localScale.y * 0.8f;
-        transform.localScale = new Vector3(transform.localScale.x, a, transform.localScale.z);
+        float scaleY = transform.localScale.y * 0.8f;
+        transform.localScale = new Vector3(transform.localScale.x, scaleY, transform.localScale.z);
         if (Health <= 0)
         {
             animation.Play("falldown");
