@@ -22,8 +22,7 @@ public class WallBreak : MonoBehaviour {
 	}
 	
 	public System.Collections.IEnumerator ShouldIBreak (Collision other) {
-		var go = true;
-		if (((other.gameObject.tag == "Player") && (ClickToMove.Dashing == go))) {
+		if (((other.gameObject.tag == "Player") && (ClickToMove.Dashing == true))) {
 			Instantiate(brokenFX, ((playerPos.transform.position + playerPos.transform.forward) + playerPos.transform.up), playerPos.transform.rotation);
 			yield return new WaitForSeconds(0.1f);
 			Destroy(gameObject);

@@ -13,8 +13,7 @@ public class fadeIn : MonoBehaviour {
 	}
 	
 	public void Update () {
-		var go = true;
-		if ((we == go)) {
+		if ((we == true)) {
 			var color = guiTexture.color;
 			color.a = guiTexture.color.a - (Time.deltaTime * 5);
 			guiTexture.color = color;

@@ -29,8 +29,7 @@ public class pushButton : MonoBehaviour {
 	}
 	
 	public void FixedUpdate () {
-		var go = true;
-		if ((flipped == go)) {
+		if ((flipped == true)) {
 			transform.position = Vector3.Lerp(transform.position, targetPos, (Time.deltaTime * 10));
 		}
 	}

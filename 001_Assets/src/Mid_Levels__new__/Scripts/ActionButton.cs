@@ -31,7 +31,6 @@ public class ActionButton : MonoBehaviour {
 	}
 	
 	public void Update () {
-		var go = true;
 		if (thisGUITexture.enabled) {
 			for (var i = 0; i < Input.touchCount; i++) {
 				currentTouch = Input.touches[i];
@@ -41,13 +40,13 @@ public class ActionButton : MonoBehaviour {
 					}
 				}
 				if ((currentTouch.phase == TouchPhase.Ended)) {
-					if (target.animation.IsPlaying("drinkpool") || (inPool == go)) {
+					if (target.animation.IsPlaying("drinkpool") || (inPool == true)) {
 						StopDrink();
 					}
 				}
 			}
 			if (Input.GetKeyUp(KeyCode.Joystick1Button1)) {
-				if (target.animation.IsPlaying("drinkpool") || (inPool == go)) {
+				if (target.animation.IsPlaying("drinkpool") || (inPool == true)) {
 					StopDrink();
 				}
 			}
@@ -68,12 +67,11 @@ public class ActionButton : MonoBehaviour {
 	}
 	
 	public void OnGUI () {
-		var go = true;
 		if ((inPool != true)) {
 			thisGUITexture.enabled = false;
 			guiTexture.texture = buttonImages[0];
 		}
-		if ((inPool == go)) {
+		if ((inPool == true)) {
 			thisGUITexture.enabled = true;
 			float tX;
 			float tY;
@@ -114,9 +112,8 @@ public class ActionButton : MonoBehaviour {
 	}
 	
 	public void StopDrink () {
-		var go = true;
 		theCamera.SendMessage("Control", false);
-		if ((inPool == go)) {
+		if ((inPool == true)) {
 			guiTexture.texture = buttonImages[1];
 			target.audio.Stop();
 		}

@@ -19,9 +19,8 @@ public class touchNudge : MonoBehaviour {
 	}
 	
 	public void Update () {
-		var go = true;
 		if ((Application.platform != RuntimePlatform.IPhonePlayer)) {
-			if ((squish == go)) {
+			if ((squish == true)) {
 				if ((transform.localScale.y > (yScale / 1.5f))) {
 					var scale = transform.localScale;
 					scale.y = transform.localScale.y - 0.01f;
@@ -35,7 +34,7 @@ public class touchNudge : MonoBehaviour {
 					transform.localScale = scale;
 				}
 			}
-			if ((dashSquish == go)) {
+			if ((dashSquish == true)) {
 				squish = false;
 				if ((transform.localScale.y > (yScale / 10))) {
 					var scale = transform.localScale;
@@ -47,13 +46,12 @@ public class touchNudge : MonoBehaviour {
 	}
 	
 	public void OnTriggerEnter (Collider other) {
-		var go = true;
 		if ((Application.platform != RuntimePlatform.IPhonePlayer)) {
 			if ((other.gameObject.tag == "Player")) {
 				if ((ClickToMove.Dashing != true)) {
 					squish = true;
 				}
-				if ((ClickToMove.Dashing == go)) {
+				if ((ClickToMove.Dashing == true)) {
 					dashSquish = true;
 				}
 			}
