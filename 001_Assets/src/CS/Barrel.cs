@@ -42,15 +42,13 @@ public class Barrel : MonoBehaviour {
   krog.Stunned = true;
   ClickToMove.Dashing = false;
   Instantiate ( HitParticle, new Vector3( transform.position.x, transform.position.y + 1, transform.position.z ), Quaternion.Euler(0,0,0));
-  GameObject oneInstance = null;
-  oneInstance = (GameObject)Instantiate ( BrokenMesh, new Vector3( transform.position.x, transform.position.y + 0.5f, transform.position.z ), Quaternion.Euler(0,0,0));
+  GameObject oneInstance = (GameObject)Instantiate ( BrokenMesh, new Vector3( transform.position.x, transform.position.y + 0.5f, transform.position.z ), Quaternion.Euler(0,0,0));
   oneInstance.audio.pitch = Random.Range ( 0.6f, 1.4f );
   Instantiate ( DroppedItems[Random.Range(0,DroppedItems.Length)], new Vector3( transform.position.x, transform.position.y + 0.5f, transform.position.z ), Quaternion.Euler(0,0,0));
   krog.trackContainers = krog.trackContainers + 1;
   if ( complaint != null )
   {
-   int diceRoll;
-   diceRoll = Random.Range ( 0, 10 );
+   int diceRoll = Random.Range ( 0, 10 );
    if ( diceRoll == 5 && GameObject.FindWithTag("activeDialog") == null && GameObject.Find("Cursor"))
    Instantiate ( complaint );
   }

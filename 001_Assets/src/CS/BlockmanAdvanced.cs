@@ -28,8 +28,7 @@ public class BlockmanAdvanced : MonoBehaviour {
  Health = 3;
  if ( transform.localScale.x < 2 )
  {
-  float randomScale;
-  randomScale = Random.Range ( 1.5f, 2.0f );
+  float randomScale = Random.Range ( 1.5f, 2.0f );
   transform.localScale = new Vector3 ( randomScale, randomScale, randomScale );
  }
  pushForce = 1875 * transform.localScale.x;
@@ -150,8 +149,7 @@ public class BlockmanAdvanced : MonoBehaviour {
  public IEnumerator Shoot ()
 {
  int shootForce = 8000;
- Transform clone = null;
- clone = (Transform)Instantiate(projectile, new Vector3(transform.position.x, transform.position.y + 1, transform.position.z) + transform.forward + transform.forward, transform.rotation);
+ Transform clone = (Transform)Instantiate(projectile, new Vector3(transform.position.x, transform.position.y + 1, transform.position.z) + transform.forward + transform.forward, transform.rotation);
  clone.transform.localScale =  transform.localScale * 0.4f;
  clone.rigidbody.AddForce(transform.forward       * (shootForce));
  clone.rigidbody.AddForce(transform.up            * (shootForce * 0.8f));

@@ -73,10 +73,8 @@ public class ActionButton : MonoBehaviour {
 		}
 		if ((inPool == true)) {
 			thisGUITexture.enabled = true;
-			float tX;
-			float tY;
-			tX = ((Screen.width / 2) - 50);
-			tY = ((Screen.height / 2) + 50);
+			float tX = ((Screen.width / 2) - 50);
+			float tY = ((Screen.height / 2) + 50);
 			if (target.animation.IsPlaying("drinkpool")) {
 				GUI.DrawTexture(new Rect(tX, tY, 100, 20), BarBG);
 				GUI.DrawTexture(new Rect(tX, tY, Mathf.Clamp((drinkTime * 40), 0, 100), 20), BarFG);

@@ -68,9 +68,8 @@ public class cavedoor02 : MonoBehaviour {
 	}
 	
 	public void SpawnLocoman () {
-		GameObject soldier;
 		Vector3 spawnspot = transform.position+transform.forward*2;
-		soldier = (GameObject)Instantiate(hatchSoldier, spawnspot, Random.rotation);
+		GameObject soldier = (GameObject)Instantiate(hatchSoldier, spawnspot, Random.rotation);
 		soldier.rigidbody.AddForce(transform.forward*8000);
 		
 	}

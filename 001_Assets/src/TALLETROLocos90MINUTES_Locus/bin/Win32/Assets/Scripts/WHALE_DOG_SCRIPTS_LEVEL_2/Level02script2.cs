@@ -22,8 +22,7 @@ public class Level02script2 : MonoBehaviour {
 	public bool checkedPool;
 	
 	void Start () {
-		GameObject krogObj = null;
-		krogObj = GameObject.FindGameObjectWithTag("Player");
+		GameObject krogObj = GameObject.FindGameObjectWithTag("Player");
 		krog = krogObj.GetComponent(typeof(ClickToMove)) as ClickToMove;
 		
 		//gets camera object
