@@ -309,15 +309,13 @@ public class upgradeMainMenu : MonoBehaviour {
 	
 	public void ParticleEffect (string myColor) {
 		Color color = new Color();
-		GameObject obj1 = null;
-		GameObject obj2 = null;
 		
 		if (myColor == "blue") color = Color.blue;
 		if (myColor == "red") color = Color.red;
 		if (myColor == "green") color = Color.green;
 		
-		obj1 = Resources.Load("Motes/MoteDissipate") as GameObject;
-		obj2 = (GameObject)Instantiate(obj1, instHere.position, transform.rotation);
-		obj2.GetComponent<ParticleSystem>().startColor = color;
+		GameObject dissipatePrefab = Resources.Load("Motes/MoteDissipate") as GameObject;
+		GameObject dissipate = (GameObject)Instantiate(dissipatePrefab, instHere.position, transform.rotation);
+		dissipate.GetComponent<ParticleSystem>().startColor = color;
 	}
 }
