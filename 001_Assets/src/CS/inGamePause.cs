@@ -65,23 +65,15 @@ public partial class inGamePause : MonoBehaviour {
 }
  public void UpgradeMenu() 
 {
- Texture2D krogAttackMeter = null;
- Texture2D krogMaxHealthMeter = null;
- Texture2D krogSpeedMeter = null;
- Texture2D krogAttackBar = null;
- Texture2D krogMaxHealthBar = null;
- Texture2D krogSpeedBar = null;
- Texture2D fillIn = null;
- Texture2D moteIcon = null;
  float offsetWidth = Screen.width * 0.66f;
- krogMaxHealthMeter = Resources.Load("Textures_UI/upgradeUI_barframeHealth") as Texture2D;
- krogAttackMeter = Resources.Load("Textures_UI/upgradeUI_barframeAttack") as Texture2D;
- krogSpeedMeter = Resources.Load("Textures_UI/upgradeUI_barframeSpeed") as Texture2D;
- krogAttackBar = Resources.Load("Textures_UI/upgradeUI_attackbar") as Texture2D;
- krogMaxHealthBar = Resources.Load("Textures_UI/upgradeUI_healthbar") as Texture2D;
- krogSpeedBar = Resources.Load("Textures_UI/upgradeUI_speedbar") as Texture2D;
- fillIn = Resources.Load("Textures_UI/upgradeUI_add") as Texture2D;
- moteIcon = Resources.Load("Textures_UI/UI_mote") as Texture2D;
+ Texture2D krogMaxHealthMeter = Resources.Load("Textures_UI/upgradeUI_barframeHealth") as Texture2D;
+ Texture2D krogAttackMeter = Resources.Load("Textures_UI/upgradeUI_barframeAttack") as Texture2D;
+ Texture2D krogSpeedMeter = Resources.Load("Textures_UI/upgradeUI_barframeSpeed") as Texture2D;
+ Texture2D krogAttackBar = Resources.Load("Textures_UI/upgradeUI_attackbar") as Texture2D;
+ Texture2D krogMaxHealthBar = Resources.Load("Textures_UI/upgradeUI_healthbar") as Texture2D;
+ Texture2D krogSpeedBar = Resources.Load("Textures_UI/upgradeUI_speedbar") as Texture2D;
+ Texture2D fillIn = Resources.Load("Textures_UI/upgradeUI_add") as Texture2D;
+ Texture2D moteIcon = Resources.Load("Textures_UI/UI_mote") as Texture2D;
  GUI.Label( new Rect(offsetWidth * -(1-(pulledAttack / maxLevel)), Screen.height * 0.1f, (offsetWidth * 0.746f), (Screen.width * 0.1f)), krogAttackBar);
  GUI.Label( new Rect(offsetWidth * -(1-(pulledMaxHealth / maxLevel)), Screen.height * 0.3f, (offsetWidth * 0.746f), (Screen.width * 0.1f)), krogMaxHealthBar);
  GUI.Label( new Rect(offsetWidth * -(1-(pulledSpeed / maxLevel)), Screen.height * 0.5f, (offsetWidth * 0.746f), (Screen.width * 0.1f)), krogSpeedBar);
