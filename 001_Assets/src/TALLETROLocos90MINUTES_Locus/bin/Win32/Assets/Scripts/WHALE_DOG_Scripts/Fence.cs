@@ -7,9 +7,8 @@ public class Fence : MonoBehaviour {
 	void Update () {
 		if (button.flipped==true) {
 			if (transform.position.y>-4) {
-				float y =transform.position.y-(Time.deltaTime*3);
 				Vector3 pos = transform.position;
-				pos.y = y;
+				pos.y = transform.position.y-(Time.deltaTime*3);
 				transform.position = pos;
 			}
 		}
