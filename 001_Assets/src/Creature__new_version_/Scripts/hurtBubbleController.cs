@@ -9,8 +9,8 @@ public class hurtBubbleController : MonoBehaviour {
 	
 	public void Start () {
 		var hit = new RaycastHit();
-		var r = (collider as SphereCollider);
-		if (Physics.SphereCast(transform.position, r.radius, transform.forward, out hit, (r.radius * 2))) {
+		var sphere = (collider as SphereCollider);
+		if (Physics.SphereCast(transform.position, sphere.radius, transform.forward, out hit, (sphere.radius * 2))) {
 			if (((hit.collider.tag == "Player") && (hit.collider.name == "whaledog"))) {
 				if (hitEffect == null) {
 					hitEffect = Resources.Load("Effects/HitParticle") as GameObject;
