@@ -19,13 +19,13 @@ public Light dirLight;
 		
 	}
 	public virtual void LoadFirst ()
-	{ GameObject oxo = (GameObject)Instantiate(oneByOne[UnityEngine.Random.Range (0, (oneByOne).Length)], transform.position, transform.rotation); GameObject txo = (GameObject)Instantiate(twoByOne[UnityEngine.Random.Range (0, (twoByOne).Length)], transform.position, transform.rotation);
+	{ GameObject level1X1 = (GameObject)Instantiate(oneByOne[UnityEngine.Random.Range (0, (oneByOne).Length)], transform.position, transform.rotation); GameObject level2X1 = (GameObject)Instantiate(twoByOne[UnityEngine.Random.Range (0, (twoByOne).Length)], transform.position, transform.rotation);
 	}
 	public virtual void LoadSecond ()
-	{ GameObject oxt = (GameObject)Instantiate(oneByTwo[UnityEngine.Random.Range (0, (oneByTwo).Length)], transform.position, transform.rotation); GameObject txt = (GameObject)Instantiate(twoByTwo[UnityEngine.Random.Range (0, (twoByTwo).Length)], transform.position, transform.rotation);
+	{ GameObject level1X2 = (GameObject)Instantiate(oneByTwo[UnityEngine.Random.Range (0, (oneByTwo).Length)], transform.position, transform.rotation); GameObject level2X2 = (GameObject)Instantiate(twoByTwo[UnityEngine.Random.Range (0, (twoByTwo).Length)], transform.position, transform.rotation);
 	}
 	public virtual void LoadThird ()
-	{ GameObject oxt = (GameObject)Instantiate(oneByThree[UnityEngine.Random.Range (0, (oneByThree).Length)], transform.position, transform.rotation); GameObject txt = (GameObject)Instantiate(twoByThree[UnityEngine.Random.Range (0, (twoByThree).Length)], transform.position, transform.rotation);
+	{ GameObject level1X3 = (GameObject)Instantiate(oneByThree[UnityEngine.Random.Range (0, (oneByThree).Length)], transform.position, transform.rotation); GameObject level2X3 = (GameObject)Instantiate(twoByThree[UnityEngine.Random.Range (0, (twoByThree).Length)], transform.position, transform.rotation);
 	}
 	// Update is called once per frame
 	public virtual void Update ()
