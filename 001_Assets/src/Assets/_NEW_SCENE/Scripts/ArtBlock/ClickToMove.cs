@@ -296,7 +296,7 @@ public class ClickToMove : MonoBehaviour
 			MoveHorizontal = Input.GetAxis("Horizontal");	
 			MoveVertical = Input.GetAxis("Vertical");	
 			
-			transform.rotation = Quaternion.Euler(0, 57.29578f * Mathf.Atan2(MoveHorizontal,MoveVertical),0);
+			transform.rotation = Quaternion.Euler(0, Mathf.Rad2Deg * Mathf.Atan2(MoveHorizontal,MoveVertical),0);
 			transform.Translate(Vector3.forward * Time.deltaTime * krogSpeed);
 			
 			if (!animation.IsPlaying("walkfast") || !animation.IsPlaying("run") || !animation.IsPlaying("pushwalk")){
