@@ -13,7 +13,7 @@ public class eekScript : MonoBehaviour
 
     public virtual IEnumerator Start()
     {
-        yield return new WaitForSeconds((float) System.Convert.ToDouble(2));
+        yield return new WaitForSeconds(2);
         Destroy(gameObject);
     }
 

@@ -52,8 +52,8 @@ public class introScene : MonoBehaviour
 
     public virtual IEnumerator NextLev()
     {
-        Instantiate(fadeOut, new Vector3(0.500000f, 0.500000f, System.Convert.ToSingle(5)), Quaternion.Euler(System.Convert.ToSingle(0), System.Convert.ToSingle(0), System.Convert.ToSingle(0)));
-        yield return new WaitForSeconds((float) System.Convert.ToDouble(2));
+        Instantiate(fadeOut, new Vector3(0.500000f, 0.500000f, 5), Quaternion.Euler(0, 0, 0));
+        yield return new WaitForSeconds(2);
         Application.LoadLevel("Act1_castlegarden");
     }
 
@@ -93,17 +93,17 @@ public class introScene : MonoBehaviour
         }
         if (progress == 5)
         {
-            yield return new WaitForSeconds(System.Convert.ToSingle(0.300000f));
+            yield return new WaitForSeconds(0.300000f);
             audio.PlayOneShot(noises[2]);
         }
         if (progress == 3)
         {
-            yield return new WaitForSeconds(System.Convert.ToSingle(0.400000f));
+            yield return new WaitForSeconds(0.400000f);
             audio.PlayOneShot(noises[1]);
         }
         if (progress == 8)
         {
-            yield return new WaitForSeconds((float) System.Convert.ToDouble(3));
+            yield return new WaitForSeconds(3);
             StartCoroutine(NextLev());
         }
         timeForward = Time.time + animation[animSeq].length;

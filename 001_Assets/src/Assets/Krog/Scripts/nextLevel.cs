@@ -33,7 +33,7 @@ public class nextLevel : MonoBehaviour
         if (who.gameObject.tag == "Player")
         {
             collider.enabled = false;
-            if ((bool) who.gameObject.GetComponent(typeof (ClickToMove)))
+            if (who.gameObject.GetComponent(typeof (ClickToMove)))
             {
                 player = (ClickToMove) who.gameObject.GetComponent(typeof (ClickToMove));
                 PlayerPrefs.SetInt("enemiesDefeated", player.trackEnemy);

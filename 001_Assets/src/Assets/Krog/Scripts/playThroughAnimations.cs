@@ -97,24 +97,24 @@ public class playThroughAnimations : MonoBehaviour
         {
             yield return null;
         }
-        yield return new WaitForSeconds(System.Convert.ToSingle(0.500000f));
+        yield return new WaitForSeconds(0.500000f);
         Instantiate(fadeOut);
-        yield return new WaitForSeconds((float) System.Convert.ToDouble(1));
+        yield return new WaitForSeconds(1);
         Application.LoadLevel("Act1_castlegarden");
     }
 
     public virtual void OnGUI()
     {
         GUI.skin = guiCustom;
-        if (state == "none" && GUI.Button(new Rect(Screen.width - Screen.width*0.200000f, System.Convert.ToSingle(0), Screen.width*0.200000f, Screen.width*0.100000f), skipButton))
+        if (state == "none" && GUI.Button(new Rect(Screen.width - Screen.width*0.200000f, 0, Screen.width*0.200000f, Screen.width*0.100000f), skipButton))
         {
             state = "confirm";
         }
         if (state == "confirm")
         {
             GUI.skin = guiCustom2;
-            GUI.DrawTexture(new Rect(System.Convert.ToSingle(-5), System.Convert.ToSingle(-5), System.Convert.ToSingle(Screen.width + 10), System.Convert.ToSingle(Screen.height + 10)), skipButton2);
-            GUI.Label(new Rect(System.Convert.ToSingle(0), Screen.height*0.400000f, System.Convert.ToSingle(Screen.width), Screen.width*0.070000f), "Skip this scene?");
+            GUI.DrawTexture(new Rect(-5, -5, Screen.width + 10, Screen.height + 10), skipButton2);
+            GUI.Label(new Rect(0, Screen.height*0.400000f, Screen.width, Screen.width*0.070000f), "Skip this scene?");
             if (GUI.Button(new Rect(Screen.width*0.370000f, Screen.height*0.500000f, Screen.width*0.140000f, Screen.width*0.100000f), "Yes"))
             {
                 Application.LoadLevel("Act1_castlegarden");
